@@ -1,0 +1,13 @@
+using System;
+
+namespace Elsavio.Chat
+{
+	/// <summary>
+	/// Caught when posting; the chat view shows the limitation alert.
+	/// </summary>
+	public class LimitedException : Exception
+	{
+		public LimitedException() {
+		}
+	}
+}

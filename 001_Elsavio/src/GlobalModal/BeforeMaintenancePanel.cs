@@ -1,0 +1,9 @@
+namespace Elsavio.GlobalModal
+{
+    /// <summary>
+    /// Same behaviour as MaintenancePanel, but its type name selects separate message keys.
+    /// </summary>
+    public class BeforeMaintenancePanel : MaintenancePanel
+    {
+    }
+}

@@ -1,0 +1,38 @@
+namespace Elsavio.MessagePackSerializers
+{
+    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("MsgPack.Serialization.CodeDomSerializers.CodeDomSerializerBuilder", "0.6.0.0")]
+    public class Elsavio_Core_Game_Campaign_CampaignTypeSerializer : global::MsgPack.Serialization.EnumMessagePackSerializer<global::Elsavio.Core.Game.Campaign.CampaignType>
+    {
+
+        public Elsavio_Core_Game_Campaign_CampaignTypeSerializer(global::MsgPack.Serialization.SerializationContext context) : this(context, global::MsgPack.Serialization.EnumSerializationMethod.ByName)
+        {
+        }
+
+        public Elsavio_Core_Game_Campaign_CampaignTypeSerializer(global::MsgPack.Serialization.SerializationContext context, global::MsgPack.Serialization.EnumSerializationMethod enumSerializationMethod) : base(context, enumSerializationMethod)
+        {
+        }
+
+        protected override void PackUnderlyingValueTo(global::MsgPack.Packer packer, global::Elsavio.Core.Game.Campaign.CampaignType enumValue)
+        {
+            packer.Pack(((int)(enumValue)));
+        }
+
+        protected override global::Elsavio.Core.Game.Campaign.CampaignType UnpackFromUnderlyingValue(global::MsgPack.MessagePackObject messagePackObject)
+        {
+            return ((global::Elsavio.Core.Game.Campaign.CampaignType)(messagePackObject.AsInt32()));
+        }
+        
+        private static T __Conditional<T>(bool condition, T whenTrue, T whenFalse)
+        {
+            if (condition)
+            {
+                return whenTrue;
+            }
+            else
+            {
+                return whenFalse;
+            }
+        }
+    }
+}

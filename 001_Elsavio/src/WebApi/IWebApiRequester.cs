@@ -1,0 +1,23 @@
+using UniRx;
+using Elsavio.Core.WebApi.Request;
+using Elsavio.Core.WebApi.Response;
+using UnityEngine;
+
+namespace Elsavio.WebApi
+{
+    public interface IWebApiRequester
+    {
+        /// <summary>
+        /// canRetry defaults to true on every call, so pass false to opt out.
+        /// </summary>
+        IObservable<RES> Get<RES>(string path, bool canRetry = true) where RES : IResponse;
+        IObservable<RES> Get<REQ, RES>(string path, REQ requestParam, bool canRetry = true) where REQ : IRequest where RES : IResponse;
+        IObservable<RES> Post<RES>(string path, bool canRetry = true) where RES : IResponse;
+        IObservable<RES> Post<REQ, RES>(string path, REQ requestParam, bool canRetry = true) where REQ : IRequest where RES : IResponse;
+        /// <summary>
+        /// Takes a Unity WWWForm as the body instead of a typed IRequest.
+        /// </summary>
+        IObservable<RES> Post<RES>(string path, WWWForm from, bool canRetry = true) where RES : IResponse;
+        IObservable<bool> LoginForUnityEditor(bool isLoadAll = true);
+    }
+}

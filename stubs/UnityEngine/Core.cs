@@ -83,6 +83,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal SceneData sceneData;
         bool active = true;
+        internal bool asset;
         Transform tr;
         internal event Action Destroyed;
 
@@ -103,10 +104,18 @@ namespace UnityEngine
             EngineLoop.objects.Add(this);
         }
 
+        internal static GameObject Asset(string name)
+        {
+            var g = new GameObject(name);
+            EngineLoop.objects.Remove(g);
+            g.asset = true;
+            return g;
+        }
+
         public Transform transform { get { return tr; } }
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
-        public bool activeInHierarchy { get { return active && !destroyed && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); } }
+        public bool activeInHierarchy { get { return active && !destroyed && !asset && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); } }
         public string tag { get; set; }
         public int layer { get; set; }
         public Scene scene { get { return new Scene(tr.root.gameObject.sceneData); } }
@@ -314,14 +323,12 @@ namespace UnityEngine
             parentTr = p;
             if (p != null) p.children.Add(this);
         }
-        public int GetSiblingIndex() { return parentTr == null ? 0 : parentTr.children.IndexOf(this); }
         public void SetSiblingIndex(int index)
         {
             if (parentTr == null) return;
             parentTr.children.Remove(this);
             parentTr.children.Insert(Math.Max(0, Math.Min(index, parentTr.children.Count)), this);
         }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
         public Transform Find(string path)
         {
@@ -333,13 +340,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string path) { return Find(path); }
-        public bool IsChildOf(Transform p)
-        {
-            for (var t = this; t != null; t = t.parentTr) if (t == p) return true;
-            return false;
-        }
-        public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
 
         public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
         public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
@@ -363,8 +363,6 @@ namespace UnityEngine
             Vector3 s = lossyScale, d = Quaternion.Inverse(rotation) * (p - position);
             return new Vector3(s.x == 0 ? 0 : d.x / s.x, s.y == 0 ? 0 : d.y / s.y, s.z == 0 ? 0 : d.z / s.z);
         }
-        public void Translate(Vector3 v) { localPos += v; }
-        public void Rotate(Vector3 euler) { localRot = localRot * Quaternion.Euler(euler); }
     }
 
     public partial class RectTransform : Transform
@@ -374,6 +372,16 @@ namespace UnityEngine
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
+        public Vector2 offsetMin
+        {
+            get { return anchoredPosition - Vector2.Scale(sizeDelta, pivot); }
+            set { Vector2 d = value - offsetMin; sizeDelta -= d; anchoredPosition += Vector2.Scale(d, Vector2.one - pivot); }
+        }
+        public Vector2 offsetMax
+        {
+            get { return anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot); }
+            set { Vector2 d = value - offsetMax; sizeDelta += d; anchoredPosition += Vector2.Scale(d, pivot); }
+        }
         public Rect rect { get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); } }
     }
 

@@ -125,7 +125,7 @@ namespace UnityEngine
             foreach (var c in coroutines.ToArray())
             {
                 if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) c.done = true;
-                else if (!c.done && (c.wait is WaitForEndOfFrame) == endOfFrame && c.Ready()) c.Step();
+                else if (!c.done && (c.wait is WaitForEndOfFrame) == endOfFrame && (endOfFrame ? c.endStep : c.step) < Time.frameCount && c.Ready()) c.Step(endOfFrame);
             }
         }
     }
@@ -190,6 +190,7 @@ namespace UnityEngine
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object wait;
         internal bool done;
+        internal int step, endStep;
         double until;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
@@ -204,8 +205,10 @@ namespace UnityEngine
             return true;
         }
 
-        internal void Step()
+        internal void Step(bool endOfFrame = false)
         {
+            step = Time.frameCount;
+            if (endOfFrame) endStep = step;
             wait = null;
             while (!done && stack.Count > 0)
             {

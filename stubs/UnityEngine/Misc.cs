@@ -56,9 +56,105 @@ namespace UnityEngine
         public static void Quit() { EngineLoop.QuitRequested = true; }
     }
 
-    public partial class Sprite : Object { }
-    public partial class Texture : Object { }
-    public partial class Texture2D : Texture { }
-    public partial class Material : Object { }
-    public partial class AudioClip : Object { }
+    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
+
+    public static partial class Screen
+    {
+        public static int width { get { return 1280; } }
+        public static int height { get { return 720; } }
+        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+        public static bool autorotateToLandscapeLeft { get; set; }
+        public static bool autorotateToLandscapeRight { get; set; }
+        public static bool autorotateToPortrait { get; set; }
+        public static bool autorotateToPortraitUpsideDown { get; set; }
+    }
+
+    public static partial class SystemInfo
+    {
+        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
+        public static string deviceModel { get { return Environment.MachineName; } }
+        public static string deviceUniqueIdentifier
+        {
+            get
+            {
+                string id = File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : Environment.MachineName + "/" + Environment.UserName;
+                var hash = System.Security.Cryptography.SHA1.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(id));
+                return BitConverter.ToString(hash).Replace("-", "").ToLowerInvariant();
+            }
+        }
+    }
+
+    public static partial class Social
+    {
+        public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+        {
+            Debug.Log("Social.ReportProgress " + achievementID + " " + progress + ": no signed-in user");
+            EngineLoop.Post(() => callback(false));
+        }
+    }
+
+    public partial class AndroidJavaObject : IDisposable
+    {
+        public AndroidJavaObject(string className, params object[] args) { }
+        public void Call(string methodName, params object[] args) { }
+        public T Call<T>(string methodName, params object[] args) { return default(T); }
+        public void CallStatic(string methodName, params object[] args) { }
+        public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
+        public T GetStatic<T>(string fieldName) { return default(T); }
+        public void Dispose() { }
+    }
+
+    public partial class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className) { }
+    }
+
+    public partial class AndroidJavaProxy
+    {
+        public AndroidJavaProxy(string javaInterface) { }
+    }
+}
+
+namespace UnityEngine
+{
+    public partial class Canvas : Behaviour
+    {
+        public Camera worldCamera { get; set; }
+        public int sortingOrder { get; set; }
+    }
+
+    public partial class CanvasGroup : Component
+    {
+        public float alpha { get; set; } = 1f;
+    }
+
+    public partial class Camera : Behaviour
+    {
+        public static Camera main { get { return FindObjectOfType<Camera>(); } }
+    }
+
+    public partial class Renderer : Component
+    {
+        public int sortingOrder { get; set; }
+    }
+    public partial class MeshRenderer : Renderer { }
+
+    public partial class Animator : Behaviour { }
+
+    public partial class ParticleSystem : Component
+    {
+        public bool isPlaying { get; private set; }
+        public void Play(bool withChildren = true) { isPlaying = true; }
+        public void Stop(bool withChildren = true) { isPlaying = false; }
+    }
+
+    public partial class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public bool loop { get; set; }
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = clip != null; }
+        public void Stop() { isPlaying = false; }
+    }
 }

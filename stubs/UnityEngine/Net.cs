@@ -14,17 +14,25 @@ namespace UnityEngine
         volatile bool done;
         byte[] body = new byte[0];
         long received, length = -1;
+        AssetBundle bundle;
 
         public WWW(string url) : this(url, null, null) { }
         public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
         public WWW(string url, byte[] postData) : this(url, postData, null) { }
-        public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+        public WWW(string url, byte[] postData, Dictionary<string, string> headers) : this(url, postData, headers, null) { }
+        WWW(string url, byte[] postData, Dictionary<string, string> headers, string cacheFile)
         {
             this.url = url;
             responseHeaders = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            var thread = new Thread(() => Fetch(postData, headers ?? new Dictionary<string, string>()));
+            var thread = new Thread(() => Fetch(postData, headers ?? new Dictionary<string, string>(), cacheFile));
             thread.IsBackground = true;
             thread.Start();
+        }
+
+        public static WWW LoadFromCacheOrDownload(string url, int version)
+        {
+            string key = BitConverter.ToString(System.Security.Cryptography.SHA1.Create().ComputeHash(Encoding.UTF8.GetBytes(url.Split('?')[0]))).Replace("-", "");
+            return new WWW(url, null, null, Path.Combine(Caching.Folder, key + "." + version));
         }
 
         public string url { get; private set; }
@@ -33,13 +41,28 @@ namespace UnityEngine
         public Dictionary<string, string> responseHeaders { get; private set; }
         public byte[] bytes { get { return done ? body : new byte[0]; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
+        public AssetBundle assetBundle
+        {
+            get
+            {
+                if (bundle == null && done && error == null) bundle = AssetBundle.FromBytes(body);
+                return bundle;
+            }
+        }
+        public Texture2D texture { get { return Texture2D.FromBytes(bytes); } }
+        public Texture2D textureNonReadable { get { return texture; } }
         public float progress { get { return done ? 1f : length > 0 ? (float)Interlocked.Read(ref received) / length : 0f; } }
         public void Dispose() { }
 
-        void Fetch(byte[] postData, Dictionary<string, string> headers)
+        void Fetch(byte[] postData, Dictionary<string, string> headers, string cacheFile)
         {
             try
             {
+                if (cacheFile != null && File.Exists(cacheFile))
+                {
+                    body = File.ReadAllBytes(cacheFile);
+                    return;
+                }
                 var req = (HttpWebRequest)WebRequest.Create(url);
                 req.Method = postData == null ? "GET" : "POST";
                 req.AllowAutoRedirect = false;
@@ -80,6 +103,11 @@ namespace UnityEngine
                     }
                     body = ms.ToArray();
                     if ((int)res.StatusCode >= 400) error = (int)res.StatusCode + " " + res.StatusDescription;
+                    else if (cacheFile != null)
+                    {
+                        Directory.CreateDirectory(Path.GetDirectoryName(cacheFile));
+                        File.WriteAllBytes(cacheFile, body);
+                    }
                 }
             }
             catch (Exception e) { error = e.Message; }

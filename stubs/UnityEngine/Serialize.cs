@@ -39,6 +39,7 @@ namespace UnityEngine
                     {
                         var child = new GameObject(f.Name);
                         child.transform.SetParent(c.transform, false);
+                        if (c.transform.root.gameObject.asset) EngineLoop.objects.Remove(child);
                         f.SetValue(c, ft == typeof(GameObject) ? (object)child : child.AddComponent(ft));
                     }
                     else if (ft == typeof(Sprite) || ft == typeof(AudioClip) || ft == typeof(Texture2D) || ft == typeof(Material))

@@ -15,8 +15,6 @@ namespace UnityEngine
         string objName = "";
 
         public virtual string name { get { return objName; } set { objName = value; } }
-        public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() { return id; }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
         public override bool Equals(object other) { return other is Object ? this == (Object)other : other == null && destroyed; }
         public override int GetHashCode() { return id; }
@@ -37,31 +35,18 @@ namespace UnityEngine
             GameObject go = o as GameObject ?? (o is Component ? ((Component)o).gameObject : null);
             if (go != null) go.transform.root.gameObject.sceneData = SceneManager.dontDestroy;
         }
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object FindObjectOfType(Type t) { return FindObjectsOfType(t).FirstOrDefault(); }
-        public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
-        public static Object[] FindObjectsOfType(Type t)
+        public static T FindObjectOfType<T>() where T : Object
         {
-            var all = EngineLoop.objects.Where(g => g.activeInHierarchy);
-            if (t == typeof(GameObject)) return all.ToArray();
-            return all.SelectMany(g => g.components).Where(c => t.IsInstanceOfType(c) && (!(c is Behaviour) || ((Behaviour)c).enabled)).ToArray();
+            var live = EngineLoop.objects.Where(g => g.activeInHierarchy).ToArray();
+            if (typeof(T) == typeof(GameObject)) return (T)(Object)live.FirstOrDefault();
+            return live.SelectMany(g => g.components).OfType<T>().FirstOrDefault(c => !(c is Behaviour) || ((Behaviour)(Object)c).enabled);
         }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Clone(original, parent); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return Instantiate(original, position, rotation, null); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            T copy = (T)Clone(original, parent);
-            Transform tr = copy is GameObject ? ((GameObject)(Object)copy).transform : copy is Component ? ((Component)(Object)copy).transform : null;
-            if (tr != null) { tr.position = position; tr.rotation = rotation; }
-            return copy;
-        }
-        public static Object Instantiate(Object original) { return Clone(original, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, false); }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent, false); }
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Clone(original, parent, worldPositionStays); }
 
-        static Object Clone(Object original, Transform parent)
+        static Object Clone(Object original, Transform parent, bool world)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject go = original as GameObject ?? (original is Component ? ((Component)original).gameObject : null);
@@ -69,7 +54,7 @@ namespace UnityEngine
             var map = new Dictionary<object, object>();
             GameObject copy = Cloner.CopyTree(go, map);
             copy.name = go.name + "(Clone)";
-            if (parent != null) copy.transform.SetParent(parent, false);
+            if (parent != null) copy.transform.SetParent(parent, world);
             Cloner.CopyFields(map);
             if (go.activeSelf) copy.SetActive(true);
             return (Object)map[original];
@@ -89,11 +74,6 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) { Init(name); }
-        public GameObject(string name, params Type[] types)
-        {
-            Init(name);
-            foreach (var t in types) AddComponent(t);
-        }
         void Init(string n)
         {
             name = n;
@@ -116,10 +96,7 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && !destroyed && !asset && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); } }
-        public string tag { get; set; }
-        public int layer { get; set; }
         public Scene scene { get { return new Scene(tr.root.gameObject.sceneData); } }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -166,7 +143,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type t) { return components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed); }
-        public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed); }
         public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
@@ -177,15 +153,6 @@ namespace UnityEngine
             var list = new List<T>(GetComponents<T>());
             foreach (Transform child in tr.children) list.AddRange(child.gameObject.GetComponentsInChildren<T>(includeInactive));
             return list.ToArray();
-        }
-        public T GetComponentInParent<T>()
-        {
-            for (var t = tr; t != null; t = t.parent)
-            {
-                var c = t.gameObject.GetComponent<T>();
-                if (c != null && t.gameObject.activeInHierarchy) return c;
-            }
-            return default(T);
         }
 
         public static GameObject Find(string name)
@@ -202,7 +169,6 @@ namespace UnityEngine
             }
             return EngineLoop.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
-        public static GameObject FindWithTag(string tag) { return EngineLoop.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
 
         internal override void DestroyNow()
         {
@@ -231,8 +197,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
         public override string name { get { return go.name; } set { go.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
-        public bool CompareTag(string t) { return go.CompareTag(t); }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public Component GetComponent(Type t) { return go.GetComponent(t); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
@@ -240,7 +204,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive) { return go.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
 
         internal override void DestroyNow()
         {
@@ -369,8 +332,6 @@ namespace UnityEngine
     {
         public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
-        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 offsetMin
         {
@@ -384,6 +345,4 @@ namespace UnityEngine
         }
         public Rect rect { get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); } }
     }
-
-    public enum HideFlags { None = 0, HideAndDontSave = 61, DontSave = 52 }
 }

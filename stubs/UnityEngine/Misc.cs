@@ -22,12 +22,10 @@ namespace UnityEngine
         public static void LogException(Exception exception) { Console.Error.WriteLine("Exception: " + exception); }
     }
 
-    public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
     public static partial class Application
     {
-        static string data;
-
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static bool isEditor { get { return false; } }
         public static string version { get { return "1.0"; } }
@@ -36,11 +34,10 @@ namespace UnityEngine
         {
             get
             {
-                if (data != null) return data;
                 string dir = Environment.GetEnvironmentVariable("ELSAVIO_DATA");
                 if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Path.GetTempPath(), "elsavio-data");
                 Directory.CreateDirectory(dir);
-                return data = dir;
+                return dir;
             }
         }
         public static string temporaryCachePath
@@ -56,7 +53,7 @@ namespace UnityEngine
         public static void Quit() { EngineLoop.QuitRequested = true; }
     }
 
-    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
+    public enum ScreenOrientation { LandscapeLeft = 3, AutoRotation = 5 }
 
     public static partial class Screen
     {
@@ -113,10 +110,7 @@ namespace UnityEngine
     {
         public AndroidJavaProxy(string javaInterface) { }
     }
-}
 
-namespace UnityEngine
-{
     public partial class Canvas : Behaviour
     {
         public Camera worldCamera { get; set; }

@@ -134,6 +134,7 @@ namespace UnityEngine
     public static partial class PlayerPrefs
     {
         static Dictionary<string, string> values;
+        static string loadedFrom;
 
         static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
 
@@ -141,8 +142,9 @@ namespace UnityEngine
         {
             get
             {
-                if (values != null) return values;
+                if (values != null && loadedFrom == FilePath) return values;
                 values = new Dictionary<string, string>();
+                loadedFrom = FilePath;
                 if (File.Exists(FilePath))
                     foreach (var line in File.ReadAllLines(FilePath))
                     {

@@ -63,8 +63,6 @@ namespace UnityEngine
         {
             var dst = new GameObject(src.name);
             dst.SetActive(map.Count == 0 ? false : src.activeSelf);
-            dst.tag = src.tag;
-            dst.layer = src.layer;
             map[src] = dst;
             Transform s = src.transform, d = dst.transform;
             map[s] = d;
@@ -73,8 +71,6 @@ namespace UnityEngine
             d.localScale = s.localScale;
             RectTransform rs = (RectTransform)s, rd = (RectTransform)d;
             rd.sizeDelta = rs.sizeDelta;
-            rd.anchorMin = rs.anchorMin;
-            rd.anchorMax = rs.anchorMax;
             rd.pivot = rs.pivot;
             foreach (var c in src.components)
             {

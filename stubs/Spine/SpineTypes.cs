@@ -1,8 +1,8 @@
 // Stand-in for the Spine runtime: the types ISound.cs's Spine interfaces name.
 namespace Spine
 {
-    public class AtlasPage { }
-    public class Skeleton { }
-    public class ExposedList<T> { }
-    public class Event { }
+    public partial class AtlasPage { }
+    public partial class Skeleton { }
+    public partial class ExposedList<T> { }
+    public partial class Event { }
 }

@@ -35,17 +35,10 @@ namespace UnityEngine.EventSystems
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
 
-    public partial class UIBehaviour : MonoBehaviour
-    {
-        public RectTransform rectTransform { get { return (RectTransform)transform; } }
-    }
+    public partial class UIBehaviour : MonoBehaviour { }
 
     public partial class BaseEventData { }
-    public partial class PointerEventData : BaseEventData
-    {
-        public Vector2 position { get; set; }
-        public GameObject pointerPress { get; set; }
-    }
+    public partial class PointerEventData : BaseEventData { }
 
     public static partial class ExecuteEvents
     {
@@ -78,6 +71,7 @@ namespace UnityEngine.UI
     {
         public Color color { get; set; } = Color.white;
         public Material material { get; set; }
+        public RectTransform rectTransform { get { return (RectTransform)transform; } }
     }
     public abstract partial class MaskableGraphic : Graphic { }
 

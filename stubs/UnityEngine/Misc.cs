@@ -81,15 +81,6 @@ namespace UnityEngine
         }
     }
 
-    public static partial class Social
-    {
-        public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
-        {
-            Debug.Log("Social.ReportProgress " + achievementID + " " + progress + ": no signed-in user");
-            EngineLoop.Post(() => callback(false));
-        }
-    }
-
     public partial class AndroidJavaObject : IDisposable
     {
         public AndroidJavaObject(string className, params object[] args) { }

@@ -6,7 +6,7 @@ namespace Elsavio.Chat
 {
     /// <summary>
     /// Thin layer over GlobalContainer.WebApiRequester that maps each chat action to a path string
-    /// and a request body. Every call passes isReleaseAssistUnits: true, so adding an endpoint
+    /// and a request body. Every call passes canRetry: true, so adding an endpoint
     /// should keep that flag unless a different behaviour is intended.
     /// </summary>
     public class WebApiRequester
@@ -25,7 +25,7 @@ namespace Elsavio.Chat
                 new PostChatMessageRequest {
                     Message = message
                 },
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
 
@@ -36,7 +36,7 @@ namespace Elsavio.Chat
         {			
             return GlobalContainer.WebApiRequester.Get<ChatMessageListResponse> (
                 "Chat/GuildChatMessageList",
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
 
@@ -52,7 +52,7 @@ namespace Elsavio.Chat
                     MaxCreatedAt = maxCreatedAt, 
                     MaxID = maxId
                 },
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
 
@@ -66,7 +66,7 @@ namespace Elsavio.Chat
                 new PostChatMessageRequest {
                     Message = message
                 },
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
 
@@ -74,7 +74,7 @@ namespace Elsavio.Chat
         {
             return GlobalContainer.WebApiRequester.Get<ChatMessageListResponse> (
                 "Chat/GlobalChatMessageList",
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
 
@@ -89,7 +89,7 @@ namespace Elsavio.Chat
                     MaxCreatedAt = maxCreatedAt,
                     MaxID = maxId
                 },
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
 
@@ -104,7 +104,7 @@ namespace Elsavio.Chat
                     TargetPlayerID = targetPlayerId,
                     Message = message
                 },
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
 
@@ -116,7 +116,7 @@ namespace Elsavio.Chat
                     new PrivateChatMessageListRequest {
                         TargetPlayerID = targetPlayerId
                     },
-                    isReleaseAssistUnits: true
+                    canRetry: true
                 );
         }
 
@@ -133,7 +133,7 @@ namespace Elsavio.Chat
                         MaxCreatedAt = maxCreatedAt,
                         MaxID = maxId
                     },
-                    isReleaseAssistUnits: true
+                    canRetry: true
                 );
         }
 
@@ -148,7 +148,7 @@ namespace Elsavio.Chat
                     EventID = eventId,
                     Message = message
                 },
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
 
@@ -160,7 +160,7 @@ namespace Elsavio.Chat
                     new EventChatMessageListRequest {
                         EventID = eventId
                     },
-                    isReleaseAssistUnits: true
+                    canRetry: true
                 );
         }
 
@@ -178,7 +178,7 @@ namespace Elsavio.Chat
                         MaxCreatedAt = maxCreatedAt,
                         MaxID = maxId
                     },
-                    isReleaseAssistUnits: true
+                    canRetry: true
                 );
         }
 
@@ -192,7 +192,7 @@ namespace Elsavio.Chat
                 new BlockOrUnblockPrivateChatMessageRequest {
                     TargetPlayerID = targetPlayerId
                 },
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
 
@@ -203,7 +203,7 @@ namespace Elsavio.Chat
                 new BlockOrUnblockPrivateChatMessageRequest {
                     TargetPlayerID = targetPlayerId
                 },
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
 
@@ -214,7 +214,7 @@ namespace Elsavio.Chat
         {
             return GlobalContainer.WebApiRequester.Get<PrivateChatListResponse> (
                 "Chat/PrivateChatList",
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
 
@@ -222,7 +222,7 @@ namespace Elsavio.Chat
         {
             return GlobalContainer.WebApiRequester.Get<BlockPlayerListResponse> (
                 "Chat/BlockPlayerList",
-                isReleaseAssistUnits: true
+                canRetry: true
             );
         }
         #region Request

@@ -23,7 +23,7 @@ namespace Elsavio.Master
 
             if (!ShouldBeCached) {
                 return webApiRequester
-                    .Get<T>(_url(), useCache: true)
+                    .Get<T>(_url(), canRetry: true)
                     .Do(_onResponse)
                     .Select(_ => (IMaster) this);
             }
@@ -40,7 +40,7 @@ namespace Elsavio.Master
                         return Observable.Return((IMaster) this);
                     } else {
                         return webApiRequester
-                            .Get<T>(_url(), useCache: true)
+                            .Get<T>(_url(), canRetry: true)
                             .Do(_onResponse)
                             .Select(_ => (IMaster) this);
                     }

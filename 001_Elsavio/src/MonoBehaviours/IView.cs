@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Elsavio.Grid;
-using Elsavio.Scene;
 using UniRx;
 
 namespace Elsavio.MonoBehaviours

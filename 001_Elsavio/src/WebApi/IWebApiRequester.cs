@@ -10,14 +10,14 @@ namespace Elsavio.WebApi
         /// <summary>
         /// canRetry defaults to true on every call, so pass false to opt out.
         /// </summary>
-        IObservable<RES> Get<RES>(string path, bool canRetry = true) where RES : IResponse;
-        IObservable<RES> Get<REQ, RES>(string path, REQ requestParam, bool canRetry = true) where REQ : IRequest where RES : IResponse;
-        IObservable<RES> Post<RES>(string path, bool canRetry = true) where RES : IResponse;
-        IObservable<RES> Post<REQ, RES>(string path, REQ requestParam, bool canRetry = true) where REQ : IRequest where RES : IResponse;
+        IObservable<RES> Get<RES>(string path, bool canRetry = true);
+        IObservable<RES> Get<REQ, RES>(string path, REQ requestParam, bool canRetry = true);
+        IObservable<RES> Post<RES>(string path, bool canRetry = true);
+        IObservable<RES> Post<REQ, RES>(string path, REQ requestParam, bool canRetry = true);
         /// <summary>
         /// Takes a Unity WWWForm as the body instead of a typed IRequest.
         /// </summary>
-        IObservable<RES> Post<RES>(string path, WWWForm from, bool canRetry = true) where RES : IResponse;
+        IObservable<RES> Post<RES>(string path, WWWForm from, bool canRetry = true);
         IObservable<bool> LoginForUnityEditor(bool isLoadAll = true);
     }
 }

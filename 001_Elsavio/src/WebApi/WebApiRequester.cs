@@ -272,7 +272,7 @@ namespace Elsavio.WebApi {
                                .Open(error.GlobalModalPanel, canRetry, error.MessageTextKey, error.Parameters)
                                .SelectMany(
                                    globalModalEvent => {
-                                       if (globalModalEvent.Command == GlobalModalCommand.Ok) {
+                                       if (globalModalEvent.Command == GlobalModalCommand.Retry) {
                                            return _getRequestObservable<T>(url, requestAndGetBytes, canRetry);
                                        }
                                        _requestTriggers.Clear();

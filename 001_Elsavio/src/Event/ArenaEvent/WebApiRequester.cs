@@ -34,7 +34,7 @@ namespace Elsavio.Event.ArenaEvent
                 new IndexRequest
                 {
                     EventID = eventId
-                }, isAutoRetry: true
+                }, canRetry: true
             );
         }
 
@@ -51,7 +51,7 @@ namespace Elsavio.Event.ArenaEvent
                 new GetOwnArenaEventStatusRequest
                 {
                     EventID = eventId
-                }, isAutoRetry: true
+                }, canRetry: true
             );
         }
 
@@ -70,7 +70,7 @@ namespace Elsavio.Event.ArenaEvent
                 {
                     EventID = eventId,
                     PlayerID = playerId
-                }, isAutoRetry: true
+                }, canRetry: true
             );
         }
 
@@ -93,7 +93,7 @@ namespace Elsavio.Event.ArenaEvent
                     EventID = eventId,
                     Department = department
 
-                }, isAutoRetry: true
+                }, canRetry: true
             );
         }
 
@@ -113,7 +113,7 @@ namespace Elsavio.Event.ArenaEvent
                     EventID = eventId,
                     Department = department
 
-                }, isAutoRetry: true
+                }, canRetry: true
             );
         }
 
@@ -136,7 +136,7 @@ namespace Elsavio.Event.ArenaEvent
                     EventID = eventId,
                     Department = department
 
-                }, isAutoRetry: true
+                }, canRetry: true
             );
         }
 
@@ -162,7 +162,7 @@ namespace Elsavio.Event.ArenaEvent
                     Department = department,
                     PlayerCharacterIDs = playerCharacterIds
 
-                }, isAutoRetry: true
+                }, canRetry: true
             );
         }
 
@@ -183,7 +183,7 @@ namespace Elsavio.Event.ArenaEvent
                 new RecoverArenaEventBPRequest
                 {
                     EventID = eventId
-                }, isAutoRetry: true
+                }, canRetry: true
             );
         }
 
@@ -203,7 +203,7 @@ namespace Elsavio.Event.ArenaEvent
                 new ReceivePointRequest
                 {
                     EventID = eventId
-                }, isAutoRetry: true
+                }, canRetry: true
             );
         }
     }

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Elsavio.Tests
+{
+    /// <summary>
+    /// Each test starts from an empty engine, a cleared GlobalContainer and the host's scenes;
+    /// a test that talks to the game server gets the stand-in server on a free loopback port,
+    /// answering from a temp folder the test writes.
+    /// </summary>
+    public sealed class Harness : IDisposable
+    {
+        public readonly string DataDir = Path.Combine(Path.GetTempPath(), "elsavio-test-" + Guid.NewGuid().ToString("N"));
+        private StandInServer _server;
+
+        public Harness()
+        {
+            EngineLoop.Reset();
+            GlobalContainer.Clear();
+            Host.Scenes.Register();
+            Directory.CreateDirectory(DataDir);
+        }
+
+        public StandInServer Server
+        {
+            get
+            {
+                if (_server == null)
+                {
+                    _server = StandInServer.Start(0, DataDir);
+                    GlobalContainer.Config.SetWebApiHost("http://127.0.0.1:" + _server.Port);
+                }
+                return _server;
+            }
+        }
+
+        /// <summary>Writes the answer for /api/{path} (JSON text; single quotes stand for double quotes).</summary>
+        public Harness Answer(string path, string json)
+        {
+            var file = Path.Combine(DataDir, path + ".json");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, json.Replace('\'', '"'));
+            return this;
+        }
+
+        public IEnumerable<GameServer.ReceivedRequest> Requests(string path)
+        {
+            return Server.Requests.Where(r => r.Path == "/api/" + path);
+        }
+
+        public static void RunUntil(Func<bool> condition, double seconds = 10)
+        {
+            Assert.True(EngineLoop.RunUntil(condition, seconds), "timed out waiting on the engine loop");
+        }
+
+        /// <summary>Every component of type T in the live objects, inactive ones too.</summary>
+        public static T[] All<T>() where T : Component
+        {
+            return EngineLoop.Roots().SelectMany(r => r.GetComponentsInChildren<T>(true)).ToArray();
+        }
+
+        public static T Find<T>() where T : Component
+        {
+            return All<T>().FirstOrDefault();
+        }
+
+        public void Dispose()
+        {
+            if (_server != null)
+            {
+                _server.Dispose();
+            }
+            EngineLoop.Reset();
+            try { Directory.Delete(DataDir, true); } catch (IOException) { }
+        }
+    }
+}

@@ -66,6 +66,13 @@ namespace Elsavio.Tests
             return EngineLoop.Roots().SelectMany(r => r.GetComponentsInChildren<T>(true)).ToArray();
         }
 
+        /// <summary>Runs frames until an active T is in the live objects, and returns it.</summary>
+        public static T Shown<T>() where T : Component
+        {
+            RunUntil(() => All<T>().Any(c => c.gameObject.activeInHierarchy));
+            return All<T>().First(c => c.gameObject.activeInHierarchy);
+        }
+
         public static T Find<T>() where T : Component
         {
             return All<T>().FirstOrDefault();

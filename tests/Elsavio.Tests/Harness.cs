@@ -18,10 +18,13 @@ namespace Elsavio.Tests
     public sealed class Harness : IDisposable
     {
         public readonly string DataDir = Path.Combine(Path.GetTempPath(), "elsavio-test-" + Guid.NewGuid().ToString("N"));
+        /// <summary>The device's own storage (Application.persistentDataPath).</summary>
+        public string DeviceDir { get { return DataDir + "-device"; } }
         private StandInServer _server;
 
         public Harness()
         {
+            Environment.SetEnvironmentVariable("ELSAVIO_DATA", DeviceDir);
             EngineLoop.Reset();
             GlobalContainer.Clear();
             Host.Scenes.Register();
@@ -85,7 +88,10 @@ namespace Elsavio.Tests
                 _server.Dispose();
             }
             EngineLoop.Reset();
-            try { Directory.Delete(DataDir, true); } catch (IOException) { }
+            foreach (var dir in new[] { DataDir, DeviceDir })
+            {
+                try { Directory.Delete(dir, true); } catch (IOException) { }
+            }
         }
     }
 }

@@ -1,7 +1,9 @@
+using Elsavio.Advertising;
 using Elsavio.GlobalModal;
 using Elsavio.Localization;
 using Elsavio.MessagePackSerializers;
 using Elsavio.Random;
+using Elsavio.Social;
 using Elsavio.TimeUtil;
 using Elsavio.WebApi;
 using MsgPack.Serialization;
@@ -30,6 +32,10 @@ namespace Elsavio
             _container.SetFactory<IRandomGenerator>(() => new RandomGenerator());
             _container.SetFactory(() => new LocalizationManager());
             _container.SetFactory<IWebApiRequester>(() => new WebApiRequester());
+            // Sign-in, purchase, ads, push and Google Play
+            _container.SetFactory(() => AdvertisingManager.Instance(UnityEngine.Debug.isDebugBuild));
+            _container.SetFactory(() => new PushNotification.NotificationManager());
+            _container.SetFactory(() => new GooglePlayGameServiceManager());
         }
 
         public static Config Config { get { return _container.Get<Config>(); } }
@@ -39,6 +45,10 @@ namespace Elsavio
         public static IRandomGenerator RandomGenerator { get { return _container.Get<IRandomGenerator>(); } }
         public static LocalizationManager LocalizationManager { get { return _container.Get<LocalizationManager>(); } }
         public static IWebApiRequester WebApiRequester { get { return _container.Get<IWebApiRequester>(); } }
+        // Sign-in, purchase, ads, push and Google Play
+        public static AdvertisingManager AdvertisingManager { get { return _container.Get<AdvertisingManager>(); } }
+        public static PushNotification.NotificationManager NotificationManager { get { return _container.Get<PushNotification.NotificationManager>(); } }
+        public static GooglePlayGameServiceManager GooglePlayGameServiceManager { get { return _container.Get<GooglePlayGameServiceManager>(); } }
 
         public static uint PlayerID { get; private set; }
         public static string SessionID { get; private set; }

@@ -30,7 +30,7 @@ namespace Elsavio.Aiming
             }
             var onGetLinkAuthToken = new Subject<string>();
             LinkAuth.RequestLinkAuthToken((LinkErrorHandle.ResultCode resultCode, string linkAuthToken) => {
-                if (resultCode == LinkErrorHandle.ResultCode.Success)
+                if (resultCode == LinkErrorHandle.ResultCode.SUCCESS)
                 {
                     // The subject completes right after one token, so subscribers receive at most
                     // one value.
@@ -71,7 +71,7 @@ namespace Elsavio.Aiming
                 {
                     onCloseUi();
                 }
-                if (resultCode == LinkErrorHandle.ResultCode.Success)
+                if (resultCode == LinkErrorHandle.ResultCode.SUCCESS)
                 {
                     onRestoreLinkAuthToken.OnNext(linkAuthToken);
                     onRestoreLinkAuthToken.OnCompleted();

@@ -6,7 +6,6 @@ namespace Elsavio.Aiming
     using Core.Game.Purchase;
     using Core.WebApi.Response.Purchase;
     using Core.WebApi.Response.Aiming;
-    using Core.WebApi.Request.Aiming;
     using Cysanor.Extensions.Heam;
     
     public class PurchaseHandler

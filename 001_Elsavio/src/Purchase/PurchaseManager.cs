@@ -5,10 +5,11 @@ using UniRx;
 using Elsavio.Cache;
 using Dbg = System.Diagnostics.Debug;
 using IO   = System.IO;
-using Core = Elsavio.Core.Game;
 
 namespace Elsavio.Purchase
 {
+    using Core = Elsavio.Core.Game;
+
     /// <summary>
     /// Handles one purchase flow at a time. A receipt kept in local storage stands for a purchase
     /// the server has not yet accepted.

@@ -1,10 +1,18 @@
+using System;
+using Elsavio.AssetBundle;
+using Elsavio.Banner;
+using Elsavio.Cache;
+using Elsavio.Core.Game.AssetBundle;
 using Elsavio.GlobalModal;
 using Elsavio.Localization;
+using Elsavio.Master;
 using Elsavio.MessagePackSerializers;
 using Elsavio.Random;
+using Elsavio.Sound;
 using Elsavio.TimeUtil;
 using Elsavio.WebApi;
 using MsgPack.Serialization;
+using UniRx;
 
 namespace Elsavio
 {
@@ -30,6 +38,11 @@ namespace Elsavio
             _container.SetFactory<IRandomGenerator>(() => new RandomGenerator());
             _container.SetFactory(() => new LocalizationManager());
             _container.SetFactory<IWebApiRequester>(() => new WebApiRequester());
+            // Masters, asset bundles, sound and banners
+            _container.SetFactory(() => new MasterManager());
+            _container.SetFactory(() => new AssetBundleManager());
+            _container.SetFactory(() => new SoundManager(new SoundFactory()));
+            _container.SetFactory(() => new BannerFactory(MasterManager.ConfigMaster.GetImageBaseUrl(), MasterManager.ConfigMaster.GetImageVersionHash()));
         }
 
         public static Config Config { get { return _container.Get<Config>(); } }
@@ -39,6 +52,11 @@ namespace Elsavio
         public static IRandomGenerator RandomGenerator { get { return _container.Get<IRandomGenerator>(); } }
         public static LocalizationManager LocalizationManager { get { return _container.Get<LocalizationManager>(); } }
         public static IWebApiRequester WebApiRequester { get { return _container.Get<IWebApiRequester>(); } }
+        // Masters, asset bundles, sound and banners
+        public static MasterManager MasterManager { get { return _container.Get<MasterManager>(); } }
+        public static AssetBundleManager AssetBundleManager { get { return _container.Get<AssetBundleManager>(); } }
+        public static SoundManager SoundManager { get { return _container.Get<SoundManager>(); } }
+        public static BannerFactory BannerFactory { get { return _container.Get<BannerFactory>(); } }
 
         public static uint PlayerID { get; private set; }
         public static string SessionID { get; private set; }
@@ -56,6 +74,45 @@ namespace Elsavio
         }
 
         /// <summary>
+        /// ログイン前に要るもの: ConfigMaster (これで MasterVersion が決まる)。
+        /// </summary>
+        public static IObservable<Unit> LoadMinimum()
+        {
+            return MasterManager.LoadMinimum().Select(_ => Unit.Default);
+        }
+
+        /// <summary>
+        /// タイトル画面に要るもの: そのためのマスタ、文言、最小段階のアセットバンドル。
+        /// </summary>
+        public static IObservable<Unit> LoadForFirstScene()
+        {
+            return MasterManager.LoadForFirstScene()
+                .Do(masterManager => LocalizationManager.SetDynamicTexts(masterManager.TextMaster))
+                .SelectMany(_ => AssetBundleManager.LoadForFirstScene())
+                .Select(_ => Unit.Default);
+        }
+
+        /// <summary>
+        /// 全マスタ、続いて step までのアセットバンドルを読む。loadProgress には今読んでいるもの
+        /// (MasterManager, AssetBundleManager) の型を、他の二つにはそれぞれの (読んだ数, 全数) を報告する。
+        /// </summary>
+        public static IObservable<Unit> LoadAll(Step step, IProgress<Type> loadProgress, IProgress<ProgressStatus> masterProgress, IProgress<ProgressStatus> assetBundleProgress)
+        {
+            return Observable.Defer(() =>
+                {
+                    loadProgress.Report(typeof(MasterManager));
+                    return MasterManager.LoadAll(masterProgress);
+                })
+                .Do(masterManager => LocalizationManager.SetDynamicTexts(masterManager.TextMaster))
+                .SelectMany(_ =>
+                {
+                    loadProgress.Report(typeof(AssetBundleManager));
+                    return AssetBundleManager.LoadAll(step, assetBundleProgress);
+                })
+                .Select(_ => Unit.Default);
+        }
+
+        /// <summary>
         /// セッションを破棄する。
         /// </summary>
         public static void ClearSession()
@@ -65,11 +122,13 @@ namespace Elsavio
         }
 
         /// <summary>
-        /// マスタデータを破棄する。次のログインで取り直す。
+        /// マスタデータ (保持分と端末の保存分) とセッションを破棄する。次のログインでサーバから取り直す。
         /// </summary>
         public static void ClearMaster()
         {
+            MasterManager.ClearCache();
             MasterVersion = null;
+            ClearSession();
         }
 
         /// <summary>
@@ -77,6 +136,8 @@ namespace Elsavio
         /// </summary>
         public static void ClearCache()
         {
+            LocalStorage.ClearAll();
+            AssetBundleManager.UnloadAll(true);
             Clear();
         }
 
@@ -86,6 +147,14 @@ namespace Elsavio
         public static void Clear()
         {
             var config = Config;
+            if (_container.Contains<SoundManager>())
+            {
+                SoundManager.Dispose();
+            }
+            if (_container.Contains<AssetBundleManager>())
+            {
+                AssetBundleManager.UnloadAll();
+            }
             ClearSession();
             MasterVersion = null;
             _container.Clear();

@@ -34,7 +34,10 @@ namespace UnityEngine
     }
 
     public partial class Material : Object { }
-    public partial class AudioClip : Object { }
+    public partial class AudioClip : Object
+    {
+        public float length { get; internal set; }
+    }
 
     public partial class ResourceRequest : AsyncOperation
     {

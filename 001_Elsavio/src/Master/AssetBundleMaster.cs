@@ -8,7 +8,7 @@ namespace Elsavio.Master
 {
     public class AssetBundleMaster : AbstractMaster<AssetBundleMasterResponse>
     {
-        public AssetBundle[] GetAssetBundlesByMaxGroup(Step group)
+        public Elsavio.Core.WebApi.Response.Master.AssetBundle[] GetAssetBundlesByMaxGroup(Step group)
         {
             // Steps are compared by numeric value. Bundles of the given step and of every lower
             // step are returned.
@@ -17,7 +17,7 @@ namespace Elsavio.Master
                 .ToArray ();
         }
 
-        public Dictionary<string, AssetBundle> GetAllAssetBundlesByBundleName ()
+        public Dictionary<string, Elsavio.Core.WebApi.Response.Master.AssetBundle> GetAllAssetBundlesByBundleName ()
         {
             // ToDictionary throws if two bundles share a BundleName.
             return _response.AssetBundles.

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Collections.Generic;
-using Elsavio.Core.Game.State;
 using Elsavio.Core.WebApi.Response.Master;
 using Cysanor.Extensions.Heam;
 

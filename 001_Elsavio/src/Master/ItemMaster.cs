@@ -14,7 +14,7 @@ namespace Elsavio.Master
     {
         private Dictionary<uint, Soul> _soulCache;
         private Dictionary<uint, Drug> _drugCache;
-        private Dictionary<uint, Gear> _gearCache;
+        private Dictionary<uint, Elsavio.Core.WebApi.Response.Master.Gear> _gearCache;
         private Dictionary<uint, GearPiece> _gearPieceCache;
         private Dictionary<uint, GearEnchantMaterial> _gearEnchantMaterialCache;
         private Dictionary<uint, ExchangeCashGift> _exchangeCashGiftCache;
@@ -73,7 +73,7 @@ namespace Elsavio.Master
             return _response.Drugs;
         }
 
-        public Gear GetGear(uint id)
+        public Elsavio.Core.WebApi.Response.Master.Gear GetGear(uint id)
         {
             _setCacheIfNeed();
             if (!_gearCache.ContainsKey(id))
@@ -84,7 +84,7 @@ namespace Elsavio.Master
             return _gearCache[id];
         }
 
-        public Gear[] GetGears()
+        public Elsavio.Core.WebApi.Response.Master.Gear[] GetGears()
         {
             return _response.Gears;
         }

@@ -1,15 +1,14 @@
 using System.Linq;
 using System.Collections.Generic;
-using Elsavio.Core.Game.State;
 using Elsavio.Core.WebApi.Response.Master;
 
 namespace Elsavio.Master
 {
     public class SoundMaster : AbstractMaster<SoundMasterResponse>
     {
-        private Dictionary<uint, Sound> _cache;
+        private Dictionary<uint, Elsavio.Core.WebApi.Response.Master.Sound> _cache;
 
-        public Sound Get(uint id)
+        public Elsavio.Core.WebApi.Response.Master.Sound Get(uint id)
         {
             _setCacheIfNeed ();
             // An unknown id throws KeyNotFoundException instead of returning null.

@@ -1,0 +1,9 @@
+namespace Elsavio.Core.Game.Sound
+{
+    public enum SoundType
+    {
+        SE,
+        Bgm,
+        Voice,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Elsavio.Core.WebApi.Response.Master
+{
+    public class CharacterEffect
+    {
+        public uint ID { get; set; }
+    }
+}

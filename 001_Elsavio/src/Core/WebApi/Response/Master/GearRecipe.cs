@@ -1,0 +1,7 @@
+namespace Elsavio.Core.WebApi.Response.Master
+{
+    public class GearRecipe
+    {
+        public uint CraftGearID { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Elsavio.Core.WebApi.Response.Master
+{
+    public class Tip
+    {
+    }
+}

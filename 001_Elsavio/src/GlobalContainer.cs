@@ -1,5 +1,6 @@
 using System;
 using Elsavio.Advertising;
+using Elsavio.Aiming;
 using Elsavio.AssetBundle;
 using Elsavio.Banner;
 using Elsavio.Cache;
@@ -63,7 +64,9 @@ namespace Elsavio
         public static AssetBundleManager AssetBundleManager { get { return _container.Get<AssetBundleManager>(); } }
         public static SoundManager SoundManager { get { return _container.Get<SoundManager>(); } }
         public static BannerFactory BannerFactory { get { return _container.Get<BannerFactory>(); } }
-        // Sign-in, purchase, ads, push and Google Play
+        // Sign-in, purchase, ads, push and Google Play (the Link SDK is set up once per process, so LinkManager outlives Clear)
+        private static LinkManager _linkManager;
+        public static LinkManager LinkManager { get { return _linkManager ?? (_linkManager = LinkManager.Instance(UnityEngine.Debug.isDebugBuild)); } }
         public static AdvertisingManager AdvertisingManager { get { return _container.Get<AdvertisingManager>(); } }
         public static PushNotification.NotificationManager NotificationManager { get { return _container.Get<PushNotification.NotificationManager>(); } }
         public static GooglePlayGameServiceManager GooglePlayGameServiceManager { get { return _container.Get<GooglePlayGameServiceManager>(); } }

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Elsavio.Aiming;
 using Elsavio.Core.Game.Player;
+using Elsavio.Core.Game.Purchase;
 using Elsavio.Core.Game.PushNotification;
+using Elsavio.Core.WebApi.Response.Account;
 using GooglePlayGames;
 using UniRx;
 using UnityEngine;
@@ -13,11 +15,101 @@ namespace Elsavio.Tests
 {
     public class PurchaseTests
     {
+        private const string ProductList = "{'Error': null, 'Products': [" +
+            "{'ID': 101, 'TextKey': 'Gem.S', 'PlatformProductID': 'gem_s', 'Price': 120, 'CanAddProduct': true, 'BaseNum': 100}," +
+            "{'ID': 113, 'TextKey': 'Gem.Lucky', 'PlatformProductID': 'gem_lucky', 'Price': 3000, 'CanAddProduct': false, 'BaseNum': 2500}]}";
+
         private static List<T> Collect<T>(UniRx.IObservable<T> source, List<Exception> errors = null)
         {
             var values = new List<T>();
             source.Subscribe(values.Add, e => { if (errors != null) errors.Add(e); });
             return values;
+        }
+
+        private static Aiming.Product[] LoadProducts(Harness h)
+        {
+            h.Answer("Purchase/List", ProductList);
+            var server = h.Server;
+            var products = Collect(GlobalContainer.LinkManager.PurchaseHandler.LoadAndBuildProducts());
+            Harness.RunUntil(() => products.Count == 1);
+            return products[0];
+        }
+
+        [Fact]
+        public void SignInPostsTheLinkTokenAndKeepsTheLoginIds()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("Account/LoginWithLinkAccount", "{'Error': null, 'PlayerID': 1234, 'SessionID': 's-1', 'PlayerStatus': null}");
+                var server = h.Server;
+                var link = GlobalContainer.LinkManager;
+                var logins = Collect(link.AuthenticationHandler.GetLinkAuthToken().SelectMany(token =>
+                {
+                    var form = new WWWForm();
+                    form.AddField("linkAuthToken", token);
+                    return GlobalContainer.WebApiRequester.Post<LoginResponse>("Account/LoginWithLinkAccount", form, true);
+                }));
+                Harness.RunUntil(() => logins.Count == 1);
+                GlobalContainer.SetPlayerIDAndSessionID(logins[0].PlayerID, logins[0].SessionID);
+
+                var token = h.Requests("Account/LoginWithLinkAccount").Single().Field("linkAuthToken");
+                Assert.False(string.IsNullOrEmpty(token));
+                Assert.Equal(new[] { token }, Collect(link.AuthenticationHandler.GetLinkAuthToken()));
+                Assert.Equal(1234u, GlobalContainer.PlayerID);
+                Assert.Equal("s-1", GlobalContainer.SessionID);
+                GlobalContainer.Clear();
+                Assert.Same(link, GlobalContainer.LinkManager);
+            }
+        }
+
+        [Fact]
+        public void ProductsAreTheServersListAndAShopNotOpenFails()
+        {
+            using (var h = new Harness())
+            {
+                var products = LoadProducts(h);
+
+                Assert.Equal(new uint[] { 101, 113 }, products.Select(p => p.GameProductID));
+                Assert.Equal(new[] { "gem_s", "gem_lucky" }, products.Select(p => p.PlatformProductID));
+                Assert.Equal(new[] { "Gem.S", "Gem.Lucky" }, products.Select(p => p.TextKey));
+                Assert.Equal(new[] { true, false }, products.Select(p => p.CanAddProduct));
+                Assert.Equal(((byte)PurchasePlatform.GooglePlay).ToString(), h.Requests("Purchase/List").Single().Field("Platform"));
+
+                h.Answer("Purchase/List", "{'Error': {'IsNotOpen': true}, 'Products': null}");
+                var errors = new List<Exception>();
+                Collect(GlobalContainer.LinkManager.PurchaseHandler.LoadAndBuildProducts(), errors);
+                Harness.RunUntil(() => errors.Count == 1);
+                Assert.Equal(ProductError.IsNotOpen, ((ProductException)errors[0]).ProductError);
+            }
+        }
+
+        [Fact]
+        public void BuyingPreparesThenEndsUnpaidAndOnlyAPaidPurchaseIsTracked()
+        {
+            using (var h = new Harness())
+            {
+                var products = LoadProducts(h);
+                var handler = GlobalContainer.LinkManager.PurchaseHandler;
+                h.Answer("AimingLink/PreparePurchase", "{'Error': null, 'SessionID': 'p-1'}");
+                int tracked = AppsFlyer.TrackedEvents.Count;
+
+                var unpaid = Collect(handler.BuyProduct(products[0]));
+                Harness.RunUntil(() => unpaid.Count == 1);
+                Assert.Equal(PurchaseError.OtherError, unpaid[0].Error);
+                Assert.Equal("101", h.Requests("AimingLink/PreparePurchase").Single().Field("ProductID"));
+                Assert.Equal(tracked, AppsFlyer.TrackedEvents.Count);
+
+                LinkPurchase.NextPurchaseSucceeds = true;
+                var paid = Collect(handler.BuyProduct(products[1]));
+                Harness.RunUntil(() => paid.Count == 1);
+                Assert.Same(products[1], paid[0].Product);
+                Assert.Equal("gem_lucky", AppsFlyer.TrackedEvents.Last().Value["af_content_id"]);
+
+                h.Answer("AimingLink/PreparePurchase", "{'Error': {'CannotApplyProduct': true}, 'SessionID': null}");
+                var refused = Collect(handler.BuyProduct(products[0]));
+                Harness.RunUntil(() => refused.Count == 1);
+                Assert.Equal(PurchaseError.PrepareError, refused[0].Error);
+            }
         }
 
         [Fact]

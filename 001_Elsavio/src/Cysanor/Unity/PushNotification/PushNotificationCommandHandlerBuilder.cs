@@ -2,7 +2,7 @@ namespace Cysanor.Unity.PushNotification
 {
     /// <summary>
     /// 受け取った通知のコマンドを処理するハンドラの組み立て。CloudMessaging.Initialize に渡す。
-    /// このゲームは通知にコマンドを載せないので、組み立てるハンドラは無い。
+    /// 呼び出し元はハンドラを登録しないので、組み立てるものは無い。
     /// </summary>
     public class PushNotificationCommandHandlerBuilder
     {

@@ -1,0 +1,12 @@
+using System;
+
+namespace Elsavio.UI
+{
+    /// <summary>
+    /// 画面側で使う定数。サーバーの時刻 (Unix 秒) はこの起点からの秒数。
+    /// </summary>
+    public class Constant
+    {
+        public static readonly DateTime UNIX_EPOCH = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+    }
+}

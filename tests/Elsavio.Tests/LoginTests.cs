@@ -1,0 +1,182 @@
+using System.Collections.Generic;
+using System.Linq;
+using Elsavio.Login;
+using Elsavio.UI;
+using UniRx;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Elsavio.Tests
+{
+    public class LoginTests
+    {
+        private static void Tap(Component button)
+        {
+            ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerClickHandler);
+        }
+
+        private static T Part<T>(Component panel, string field) where T : Component
+        {
+            return panel.transform.Find(field).GetComponent<T>();
+        }
+
+        private static GameObject Part(Component panel, string field)
+        {
+            return panel.transform.Find(field).gameObject;
+        }
+
+        [Fact]
+        public void RefundFlowShowsTheAccountRefusesBadFieldsAndFilesTheTicket()
+        {
+            using (var h = new Harness())
+            {
+                var server = h.Server;
+                var panel = new GameObject("RefundPanel").AddComponent<RefundPanel>();
+                var selector = Part<UnityEngine.UI.Dropdown>(panel, "accountTypeSelector");
+                selector.options.Add(new UnityEngine.UI.Dropdown.OptionData());
+                selector.options.Add(new UnityEngine.UI.Dropdown.OptionData());
+                System.Action<string> show = json =>
+                {
+                    h.Answer("Refund/GetPlayerRefund", json);
+                    bool done = false;
+                    Elsavio.Refund.WebApiRequester.List().Subscribe(res => { panel.SetRefundData(res); done = true; });
+                    Harness.RunUntil(() => done);
+                };
+
+                show("{'PlayerRefund': {'PlayerID': 42, 'Name': 'Alice', 'RefundPrice': 12345}, 'Error': null}");
+                Assert.Equal(new[] { "42", "Alice", "12,345\r" }, new[] { "txtAccountID", "txtPlayerName", "txtRefundAmount" }.Select(f => Part<UnityEngine.UI.Text>(panel, f).text));
+                Tap(Part<BtnCommon>(panel, "btnRefundMenu"));
+                Assert.True(Part(panel, "refundBox").activeSelf);
+                Assert.False(Part(panel, "infoBox").activeSelf);
+
+                var fields = new[] { "inputMailAddress", "inputBankName", "inputBranchName", "inputAccountNumber", "inputAccountHolder" }.Select(f => Part<UnityEngine.UI.InputField>(panel, f)).ToArray();
+                var confirm = Part<BtnCommon>(panel, "btnConfirm");
+                panel.CheckInputEmpty();
+                Tap(confirm);
+                string[] values = { "alice@", "Bank", "Branch", "12x", "Alice A" };
+                for (int i = 0; i < fields.Length; i++) fields[i].text = values[i];
+                panel.CheckInputEmpty();
+
+                h.Answer("Refund/RefundConfirm", "{'Success': false, 'Error': {'MailAddressFormatError': true}}");
+                Tap(confirm);
+                Harness.RunUntil(() => Part(panel, "alertMailAddressError").activeSelf);
+                h.Answer("Refund/RefundConfirm", "{'Success': false, 'Error': {'AccountNumberFormatError': true}}");
+                Tap(confirm);
+                Harness.RunUntil(() => Part(panel, "alertAccountNumberError").activeSelf);
+                Assert.False(Part(panel, "alertMailAddressError").activeSelf);
+                Assert.False(Part(panel, "confirmBox").activeSelf);
+
+                fields[0].text = "alice@example.jp";
+                fields[3].text = "1234567";
+                h.Answer("Refund/RefundConfirm", "{'Success': true, 'Error': null}");
+                Tap(confirm);
+                Harness.RunUntil(() => Part(panel, "confirmBox").activeSelf);
+                h.Answer("Refund/RefundCreateTicket", "{'Success': true, 'Error': null}");
+                Tap(Part<BtnCommon>(panel, "btnDecide"));
+                Harness.RunUntil(() => Part(panel, "doneBox").activeSelf);
+
+                Assert.Equal(3, h.Requests("Refund/RefundConfirm").Count());
+                var ticket = h.Requests("Refund/RefundCreateTicket").Single();
+                Assert.Equal("alice@example.jp", ticket.Field("Email"));
+                Assert.Equal("1234567", ticket.Field("AccountNumber"));
+                Assert.Equal("1", ticket.Field("AccountType"));
+                Assert.False(Part(panel, "btnRefundMenu").activeSelf);
+
+                show("{'PlayerRefund': {'PlayerID': 42, 'Name': 'Alice', 'RefundPrice': 12345}, 'Error': {'IsNotTarget': true}}");
+                Assert.True(Part(panel, "alertNotTarget").activeSelf);
+                show("{'PlayerRefund': {'PlayerID': 42, 'Name': 'Alice', 'RefundPrice': 12345}, 'Error': {'IsApplied': true}}");
+                Assert.True(Part(panel, "alertIsApplied").activeSelf);
+                Assert.False(Part(panel, "alertNotTarget").activeSelf);
+                Assert.False(Part(panel, "btnRefundMenu").activeSelf);
+            }
+        }
+
+        [Fact]
+        public void TermsCloseOrCancelAndCacheClearDecideEachSignalOnce()
+        {
+            using (new Harness())
+            {
+                var terms = new GameObject("TermsPanel").AddComponent<TermsPanel>();
+                var cacheClear = new GameObject("CacheClearConfirmPanel").AddComponent<CacheClearConfirmPanel>();
+                var signals = new List<string>();
+                terms.OnCloseTerms.Subscribe(_ => signals.Add("close"));
+                terms.OnCancelTerms.Subscribe(_ => signals.Add("cancel"));
+                cacheClear.OnDecideCacheClear.Subscribe(_ => signals.Add("decide"));
+                EngineLoop.RunFrame();
+
+                terms.OpenTerms();
+                Tap(Part<BtnCommon>(terms, "btnAgreeTerms"));
+                Harness.RunUntil(() => !terms.gameObject.activeSelf);
+                terms.OpenTerms();
+                Tap(Part<BtnCommon>(terms, "btnNotAgreeTerms"));
+                Harness.RunUntil(() => !terms.gameObject.activeSelf);
+
+                cacheClear.OpenCacheClearConfirm();
+                Tap(Part<BtnCommon>(cacheClear, "btnCancel"));
+                Harness.RunUntil(() => !cacheClear.gameObject.activeSelf);
+                cacheClear.OpenCacheClearConfirm();
+                Tap(Part<BtnCommon>(cacheClear, "btnOK"));
+                Harness.RunUntil(() => !cacheClear.gameObject.activeSelf);
+
+                Assert.Equal(new[] { "close", "cancel", "decide" }, signals);
+            }
+        }
+
+        [Fact]
+        public void AnEnabledTapCarriesTheIdAndADisabledTapOnlySaysSo()
+        {
+            using (new Harness())
+            {
+                var button = new GameObject("Button").AddComponent<BtnCommon>();
+                button.id = 7;
+                var seen = new List<string>();
+                button.OnEnableClickMoment.Subscribe(id => seen.Add("moment" + id));
+                button.OnPlaySE.Subscribe(_ => seen.Add("se"));
+                button.OnEnableClick.Subscribe(id => seen.Add("click" + id));
+                button.OnDisableClick.Subscribe(id => seen.Add("disabled" + id));
+                button.OnEnableTouch.Subscribe(id => seen.Add("touch" + id));
+                button.OnEnableRelease.Subscribe(id => seen.Add("release" + id));
+
+                Tap(button);
+                ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerDownHandler);
+                button.SetEnable(false);
+                ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerUpHandler);
+                ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerDownHandler);
+                Tap(button);
+
+                Assert.Equal(new[] { "moment7", "se", "click7", "touch7", "release7", "disabled7" }, seen);
+            }
+        }
+
+        [Fact]
+        public void LoadSceneRemembersTheSceneLeftAndQueriesOutliveTheLoad()
+        {
+            using (new Harness())
+            {
+                var loading = UILoading.Instance;
+                Assert.Equal(string.Empty, loading.GetPreviousHistory());
+                SceneManager.LoadScene("Story");
+                Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Story");
+                loading.SetQuery("SelectedChapter", 3);
+                loading.SetQuery("WorldType", 1);
+
+                loading.LoadScene("BattleScene");
+                var overlay = loading.transform.Find("loadingImage").gameObject;
+                Assert.True(overlay.activeSelf);
+                Harness.RunUntil(() => SceneManager.GetActiveScene().name == "BattleScene");
+                Assert.Equal("Story", loading.GetPreviousHistory());
+                Assert.Equal(3, loading.GetQuery("SelectedChapter"));
+                loading.RemoveQuery("SelectedChapter");
+                Assert.Equal(-1, loading.GetQuery("SelectedChapter"));
+                Assert.Equal(1, loading.GetQuery("WorldType"));
+                loading.ClearQuery();
+                Assert.Equal(-1, loading.GetQuery("WorldType"));
+
+                loading.HideLoading();
+                Harness.RunUntil(() => !overlay.activeSelf);
+            }
+        }
+    }
+}

@@ -11,6 +11,14 @@ namespace Host
         public static void Register()
         {
             Root<Elsavio.GlobalModal.GlobalModalController>("GlobalModal");
+            EngineLoop.RegisterScene("Login", () =>
+            {
+                var login = new GameObject("Login").AddComponent<Elsavio.Login.LoginController>();
+                // RefundPanel relabels the first two options of its account-type dropdown.
+                var accountType = login.GetComponentInChildren<Elsavio.Login.RefundPanel>(true).GetComponentsInChildren<UnityEngine.UI.Dropdown>(true)[0];
+                accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
+                accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
+            });
         }
 
         private static void Root<T>(string name) where T : Component

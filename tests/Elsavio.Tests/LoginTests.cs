@@ -28,6 +28,27 @@ namespace Elsavio.Tests
         }
 
         [Fact]
+        public void TheStartShowsTheServiceEndMessageAndSignsNobodyIn()
+        {
+            using (var h = new Harness())
+            {
+                var server = h.Server;
+                var output = new System.IO.StringWriter();
+                var console = System.Console.Out;
+                System.Console.SetOut(output);
+                try { Host.Program.Main(new[] { "--server", "http://127.0.0.1:" + server.Port, "--seconds", "1" }); }
+                finally { System.Console.SetOut(console); }
+                var screen = output.ToString().Split('\n').Select(l => l.Trim()).ToList();
+
+                Assert.Contains("Login/refundPanel/infoBox", screen);
+                Assert.DoesNotContain("Login/refundPanel/btnRefundMenu", screen);
+                Assert.DoesNotContain("Login/refundPanel/refundDescription", screen);
+                Assert.DoesNotContain("Login/processing", screen);
+                Assert.Empty(server.Requests);
+            }
+        }
+
+        [Fact]
         public void RefundFlowShowsTheAccountRefusesBadFieldsAndFilesTheTicket()
         {
             using (var h = new Harness())

@@ -158,6 +158,10 @@ namespace Elsavio.Tests
                 sound.Stop(SoundType.Bgm);
                 Assert.False(Run(bgm));
                 Assert.False(bgmSource.isPlaying);
+                Elsavio.UI.SoundController.Instance.PlayBGM(1001002);
+                Harness.RunUntil(() => bgmSource.isPlaying);
+                Elsavio.UI.SoundController.Instance.StopBGM();
+                Assert.False(bgmSource.isPlaying);
                 Assert.False(Run(sound.Play(9, string.Empty)));
                 Assert.False(Run(sound.Play(404, string.Empty)));
             }

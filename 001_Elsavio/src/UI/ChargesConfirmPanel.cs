@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UniRx;
 using Uween;
 using DG.Tweening;
-using Elsavio.Core.WebAPI.Response;
 
 namespace Elsavio.UI
 {

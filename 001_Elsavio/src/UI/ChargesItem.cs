@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
-using Elsavio.Core.WebAPI.Response;
 using DG.Tweening;
 
 namespace Elsavio.UI

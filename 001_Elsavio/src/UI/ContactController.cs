@@ -6,8 +6,6 @@ using System.Text.RegularExpressions;
 using System.Collections;
 using UniRx;
 using Elsavio.WebApi;
-using Elsavio.WebApi.Settings;
-using Elsavio.WebApi.Requester;
 using Uween;
 using DG.Tweening;
 

@@ -1,4 +1,5 @@
 using System;
+using Elsavio.Advertising;
 using Elsavio.AssetBundle;
 using Elsavio.Banner;
 using Elsavio.Cache;
@@ -9,6 +10,7 @@ using Elsavio.Master;
 using Elsavio.MessagePackSerializers;
 using Elsavio.Random;
 using Elsavio.Sound;
+using Elsavio.Social;
 using Elsavio.TimeUtil;
 using Elsavio.WebApi;
 using MsgPack.Serialization;
@@ -43,6 +45,10 @@ namespace Elsavio
             _container.SetFactory(() => new AssetBundleManager());
             _container.SetFactory(() => new SoundManager(new SoundFactory()));
             _container.SetFactory(() => new BannerFactory(MasterManager.ConfigMaster.GetImageBaseUrl(), MasterManager.ConfigMaster.GetImageVersionHash()));
+            // Sign-in, purchase, ads, push and Google Play
+            _container.SetFactory(() => AdvertisingManager.Instance(UnityEngine.Debug.isDebugBuild));
+            _container.SetFactory(() => new PushNotification.NotificationManager());
+            _container.SetFactory(() => new GooglePlayGameServiceManager());
         }
 
         public static Config Config { get { return _container.Get<Config>(); } }
@@ -57,6 +63,10 @@ namespace Elsavio
         public static AssetBundleManager AssetBundleManager { get { return _container.Get<AssetBundleManager>(); } }
         public static SoundManager SoundManager { get { return _container.Get<SoundManager>(); } }
         public static BannerFactory BannerFactory { get { return _container.Get<BannerFactory>(); } }
+        // Sign-in, purchase, ads, push and Google Play
+        public static AdvertisingManager AdvertisingManager { get { return _container.Get<AdvertisingManager>(); } }
+        public static PushNotification.NotificationManager NotificationManager { get { return _container.Get<PushNotification.NotificationManager>(); } }
+        public static GooglePlayGameServiceManager GooglePlayGameServiceManager { get { return _container.Get<GooglePlayGameServiceManager>(); } }
 
         public static uint PlayerID { get; private set; }
         public static string SessionID { get; private set; }

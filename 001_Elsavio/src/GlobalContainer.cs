@@ -9,6 +9,7 @@ using Elsavio.Localization;
 using Elsavio.Master;
 using Elsavio.MessagePackSerializers;
 using Elsavio.Random;
+using Elsavio.Repositories;
 using Elsavio.Sound;
 using Elsavio.Social;
 using Elsavio.TimeUtil;
@@ -49,6 +50,8 @@ namespace Elsavio
             _container.SetFactory(() => AdvertisingManager.Instance(UnityEngine.Debug.isDebugBuild));
             _container.SetFactory(() => new PushNotification.NotificationManager());
             _container.SetFactory(() => new GooglePlayGameServiceManager());
+            // Player state
+            _container.SetFactory(() => new RepositoryManager());
         }
 
         public static Config Config { get { return _container.Get<Config>(); } }
@@ -67,6 +70,8 @@ namespace Elsavio
         public static AdvertisingManager AdvertisingManager { get { return _container.Get<AdvertisingManager>(); } }
         public static PushNotification.NotificationManager NotificationManager { get { return _container.Get<PushNotification.NotificationManager>(); } }
         public static GooglePlayGameServiceManager GooglePlayGameServiceManager { get { return _container.Get<GooglePlayGameServiceManager>(); } }
+        // Player state
+        public static RepositoryManager RepositoryManager { get { return _container.Get<RepositoryManager>(); } }
 
         public static uint PlayerID { get; private set; }
         public static string SessionID { get; private set; }

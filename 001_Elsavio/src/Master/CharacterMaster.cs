@@ -11,13 +11,13 @@ namespace Elsavio.Master
         /// Tables keyed by ID, filled together on the first keyed lookup and then kept for the life
         /// of the instance.
         /// </summary>
-        private Dictionary<uint, Character> _characterCache;
+        private Dictionary<uint, Core.WebApi.Response.Master.Character> _characterCache;
         private Dictionary<uint, Action> _actionCache;
         private Dictionary<uint, Attribute> _attributeCache;
         private Dictionary<uint, ShadowCharacter> _shadowCharacterCache;
         private Dictionary<uint, CharacterEffect> _characterEffectCache;
 
-        public Character Get(uint id)
+        public Core.WebApi.Response.Master.Character Get(uint id)
         {
             _setCacheIfNeed ();
             // Get, GetAction, GetAttribute and GetShadowCharacter throw KeyNotFoundException on an

@@ -5,7 +5,6 @@ using Elsavio.Character;
 using Elsavio.Core.WebApi.Response;
 using Elsavio.Core.WebApi.Response.Character;
 using Elsavio.Datas.Request;
-using Elsavio.LocalDatas;
 using Elsavio.WebApi;
 using UniLinq;
 using UniRx;

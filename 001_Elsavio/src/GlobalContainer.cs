@@ -53,6 +53,8 @@ namespace Elsavio
             _container.SetFactory(() => new GooglePlayGameServiceManager());
             // Player state
             _container.SetFactory(() => new RepositoryManager());
+            // Chat
+            _container.SetFactory(() => new Chat.ChatManager(MasterManager.ConfigMaster.GetPollingInterval()));
         }
 
         public static Config Config { get { return _container.Get<Config>(); } }
@@ -75,6 +77,8 @@ namespace Elsavio
         public static GooglePlayGameServiceManager GooglePlayGameServiceManager { get { return _container.Get<GooglePlayGameServiceManager>(); } }
         // Player state
         public static RepositoryManager RepositoryManager { get { return _container.Get<RepositoryManager>(); } }
+        // Chat
+        public static Chat.ChatManager ChatManager { get { return _container.Get<Chat.ChatManager>(); } }
 
         public static uint PlayerID { get; private set; }
         public static string SessionID { get; private set; }

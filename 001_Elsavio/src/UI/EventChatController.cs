@@ -1,6 +1,5 @@
 using UnityEngine;
 using Elsavio.Chat;
-using Elsavio.Guild.Chat.UI;
 using Elsavio.Core.WebApi.Response.Guild;
 using Elsavio.Core.WebApi.Response.Event.HanbokoEvent;
 using System;

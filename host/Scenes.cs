@@ -11,6 +11,7 @@ namespace Host
         public static void Register()
         {
             Root<Elsavio.GlobalModal.GlobalModalController>("GlobalModal");
+            Root<Elsavio.UI.ContactController>("Contact");
             EngineLoop.RegisterScene("Login", () =>
             {
                 var login = new GameObject("Login").AddComponent<Elsavio.Login.LoginController>();

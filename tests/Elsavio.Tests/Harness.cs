@@ -76,6 +76,23 @@ namespace Elsavio.Tests
             return All<T>().First(c => c.gameObject.activeInHierarchy);
         }
 
+        /// <summary>A tap on the object, as the event system delivers it.</summary>
+        public static void Tap(Component target)
+        {
+            UnityEngine.EventSystems.ExecuteEvents.Execute(target.gameObject, new UnityEngine.EventSystems.PointerEventData(), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+        }
+
+        /// <summary>The part wired for a serialized field (a child named after the field).</summary>
+        public static T Part<T>(Component owner, string field) where T : Component
+        {
+            return owner.transform.Find(field).GetComponent<T>();
+        }
+
+        public static GameObject Part(Component owner, string field)
+        {
+            return owner.transform.Find(field).gameObject;
+        }
+
         public static T Find<T>() where T : Component
         {
             return All<T>().FirstOrDefault();

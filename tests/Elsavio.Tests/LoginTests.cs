@@ -12,21 +12,6 @@ namespace Elsavio.Tests
 {
     public class LoginTests
     {
-        private static void Tap(Component button)
-        {
-            ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerClickHandler);
-        }
-
-        private static T Part<T>(Component panel, string field) where T : Component
-        {
-            return panel.transform.Find(field).GetComponent<T>();
-        }
-
-        private static GameObject Part(Component panel, string field)
-        {
-            return panel.transform.Find(field).gameObject;
-        }
-
         [Fact]
         public void TheStartShowsTheServiceEndMessageAndSignsNobodyIn()
         {
@@ -55,7 +40,7 @@ namespace Elsavio.Tests
             {
                 var server = h.Server;
                 var panel = new GameObject("RefundPanel").AddComponent<RefundPanel>();
-                var selector = Part<UnityEngine.UI.Dropdown>(panel, "accountTypeSelector");
+                var selector = Harness.Part<UnityEngine.UI.Dropdown>(panel, "accountTypeSelector");
                 selector.options.Add(new UnityEngine.UI.Dropdown.OptionData());
                 selector.options.Add(new UnityEngine.UI.Dropdown.OptionData());
                 System.Action<string> show = json =>
@@ -67,50 +52,50 @@ namespace Elsavio.Tests
                 };
 
                 show("{'PlayerRefund': {'PlayerID': 42, 'Name': 'Alice', 'RefundPrice': 12345}, 'Error': null}");
-                Assert.Equal(new[] { "42", "Alice", "12,345\r" }, new[] { "txtAccountID", "txtPlayerName", "txtRefundAmount" }.Select(f => Part<UnityEngine.UI.Text>(panel, f).text));
-                Tap(Part<BtnCommon>(panel, "btnRefundMenu"));
-                Assert.True(Part(panel, "refundBox").activeSelf);
-                Assert.False(Part(panel, "infoBox").activeSelf);
+                Assert.Equal(new[] { "42", "Alice", "12,345\r" }, new[] { "txtAccountID", "txtPlayerName", "txtRefundAmount" }.Select(f => Harness.Part<UnityEngine.UI.Text>(panel, f).text));
+                Harness.Tap(Harness.Part<BtnCommon>(panel, "btnRefundMenu"));
+                Assert.True(Harness.Part(panel, "refundBox").activeSelf);
+                Assert.False(Harness.Part(panel, "infoBox").activeSelf);
 
-                var fields = new[] { "inputMailAddress", "inputBankName", "inputBranchName", "inputAccountNumber", "inputAccountHolder" }.Select(f => Part<UnityEngine.UI.InputField>(panel, f)).ToArray();
-                var confirm = Part<BtnCommon>(panel, "btnConfirm");
+                var fields = new[] { "inputMailAddress", "inputBankName", "inputBranchName", "inputAccountNumber", "inputAccountHolder" }.Select(f => Harness.Part<UnityEngine.UI.InputField>(panel, f)).ToArray();
+                var confirm = Harness.Part<BtnCommon>(panel, "btnConfirm");
                 panel.CheckInputEmpty();
-                Tap(confirm);
+                Harness.Tap(confirm);
                 string[] values = { "alice@", "Bank", "Branch", "12x", "Alice A" };
                 for (int i = 0; i < fields.Length; i++) fields[i].text = values[i];
                 panel.CheckInputEmpty();
 
                 h.Answer("Refund/RefundConfirm", "{'Success': false, 'Error': {'MailAddressFormatError': true}}");
-                Tap(confirm);
-                Harness.RunUntil(() => Part(panel, "alertMailAddressError").activeSelf);
+                Harness.Tap(confirm);
+                Harness.RunUntil(() => Harness.Part(panel, "alertMailAddressError").activeSelf);
                 h.Answer("Refund/RefundConfirm", "{'Success': false, 'Error': {'AccountNumberFormatError': true}}");
-                Tap(confirm);
-                Harness.RunUntil(() => Part(panel, "alertAccountNumberError").activeSelf);
-                Assert.False(Part(panel, "alertMailAddressError").activeSelf);
-                Assert.False(Part(panel, "confirmBox").activeSelf);
+                Harness.Tap(confirm);
+                Harness.RunUntil(() => Harness.Part(panel, "alertAccountNumberError").activeSelf);
+                Assert.False(Harness.Part(panel, "alertMailAddressError").activeSelf);
+                Assert.False(Harness.Part(panel, "confirmBox").activeSelf);
 
                 fields[0].text = "alice@example.jp";
                 fields[3].text = "1234567";
                 h.Answer("Refund/RefundConfirm", "{'Success': true, 'Error': null}");
-                Tap(confirm);
-                Harness.RunUntil(() => Part(panel, "confirmBox").activeSelf);
+                Harness.Tap(confirm);
+                Harness.RunUntil(() => Harness.Part(panel, "confirmBox").activeSelf);
                 h.Answer("Refund/RefundCreateTicket", "{'Success': true, 'Error': null}");
-                Tap(Part<BtnCommon>(panel, "btnDecide"));
-                Harness.RunUntil(() => Part(panel, "doneBox").activeSelf);
+                Harness.Tap(Harness.Part<BtnCommon>(panel, "btnDecide"));
+                Harness.RunUntil(() => Harness.Part(panel, "doneBox").activeSelf);
 
                 Assert.Equal(3, h.Requests("Refund/RefundConfirm").Count());
                 var ticket = h.Requests("Refund/RefundCreateTicket").Single();
                 Assert.Equal("alice@example.jp", ticket.Field("Email"));
                 Assert.Equal("1234567", ticket.Field("AccountNumber"));
                 Assert.Equal("1", ticket.Field("AccountType"));
-                Assert.False(Part(panel, "btnRefundMenu").activeSelf);
+                Assert.False(Harness.Part(panel, "btnRefundMenu").activeSelf);
 
                 show("{'PlayerRefund': {'PlayerID': 42, 'Name': 'Alice', 'RefundPrice': 12345}, 'Error': {'IsNotTarget': true}}");
-                Assert.True(Part(panel, "alertNotTarget").activeSelf);
+                Assert.True(Harness.Part(panel, "alertNotTarget").activeSelf);
                 show("{'PlayerRefund': {'PlayerID': 42, 'Name': 'Alice', 'RefundPrice': 12345}, 'Error': {'IsApplied': true}}");
-                Assert.True(Part(panel, "alertIsApplied").activeSelf);
-                Assert.False(Part(panel, "alertNotTarget").activeSelf);
-                Assert.False(Part(panel, "btnRefundMenu").activeSelf);
+                Assert.True(Harness.Part(panel, "alertIsApplied").activeSelf);
+                Assert.False(Harness.Part(panel, "alertNotTarget").activeSelf);
+                Assert.False(Harness.Part(panel, "btnRefundMenu").activeSelf);
             }
         }
 
@@ -128,17 +113,17 @@ namespace Elsavio.Tests
                 EngineLoop.RunFrame();
 
                 terms.OpenTerms();
-                Tap(Part<BtnCommon>(terms, "btnAgreeTerms"));
+                Harness.Tap(Harness.Part<BtnCommon>(terms, "btnAgreeTerms"));
                 Harness.RunUntil(() => !terms.gameObject.activeSelf);
                 terms.OpenTerms();
-                Tap(Part<BtnCommon>(terms, "btnNotAgreeTerms"));
+                Harness.Tap(Harness.Part<BtnCommon>(terms, "btnNotAgreeTerms"));
                 Harness.RunUntil(() => !terms.gameObject.activeSelf);
 
                 cacheClear.OpenCacheClearConfirm();
-                Tap(Part<BtnCommon>(cacheClear, "btnCancel"));
+                Harness.Tap(Harness.Part<BtnCommon>(cacheClear, "btnCancel"));
                 Harness.RunUntil(() => !cacheClear.gameObject.activeSelf);
                 cacheClear.OpenCacheClearConfirm();
-                Tap(Part<BtnCommon>(cacheClear, "btnOK"));
+                Harness.Tap(Harness.Part<BtnCommon>(cacheClear, "btnOK"));
                 Harness.RunUntil(() => !cacheClear.gameObject.activeSelf);
 
                 Assert.Equal(new[] { "close", "cancel", "decide" }, signals);
@@ -160,12 +145,12 @@ namespace Elsavio.Tests
                 button.OnEnableTouch.Subscribe(id => seen.Add("touch" + id));
                 button.OnEnableRelease.Subscribe(id => seen.Add("release" + id));
 
-                Tap(button);
+                Harness.Tap(button);
                 ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerDownHandler);
                 button.SetEnable(false);
                 ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerUpHandler);
                 ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerDownHandler);
-                Tap(button);
+                Harness.Tap(button);
 
                 Assert.Equal(new[] { "moment7", "se", "click7", "touch7", "release7", "disabled7" }, seen);
             }

@@ -6,6 +6,7 @@ using Elsavio.Core.Game.Player;
 using Elsavio.Core.Game.Purchase;
 using Elsavio.Core.Game.PushNotification;
 using Elsavio.Core.WebApi.Response.Account;
+using Elsavio.UI;
 using GooglePlayGames;
 using UniRx;
 using UnityEngine;
@@ -172,6 +173,74 @@ namespace Elsavio.Tests
 
                 Assert.Equal(new[] { "YOUR_ACHIEVEMENT_ID_TUTORIAL", "YOUR_ACHIEVEMENT_ID_ARENA" }, reported.Skip(before).Select(r => r.Key));
                 Assert.True(closed[0]);
+            }
+        }
+
+        private const string Player = "{'PlayerID': 7, 'Name': 'Ann', 'TotalGem': 100, 'VipLevel': 0, 'VipExpInLevel': 10}";
+
+        [Fact]
+        public void GemChargeModalListsTheProductsAndShowsAnUnpaidPurchaseAsAnError()
+        {
+            using (var h = new Harness())
+            {
+                // ID 120 % 100 picks none of the prefab's pack sprites, which the wiring leaves out.
+                h.Answer("Purchase/List", ProductList.Replace("101", "120")).Answer("PlayerStatus/Get", Player)
+                    .Answer("Master/LevelMaster", "{'PlayerLevels': [], 'CharacterLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}]}")
+                    .Answer("AimingLink/PreparePurchase", "{'Error': null, 'SessionID': 'p-1'}");
+                var server = h.Server;
+                var levelMaster = Collect(GlobalContainer.MasterManager.LevelMaster.Load(GlobalContainer.WebApiRequester));
+                Harness.RunUntil(() => PlayerInfo.Instance.isLoad && levelMaster.Count == 1);
+                var modal = new GameObject("GemChargeModal").AddComponent<GemChargeModal>();
+                EngineLoop.RunFrame();
+                modal.Open();
+
+                var rows = Harness.Part<RectTransform>(modal, "itemWrapper");
+                Harness.RunUntil(() => rows.GetComponentsInChildren<ChargesItem>().Length == 1 && Harness.Part(modal, "openComment").activeSelf);
+                Assert.Equal("100\r", Harness.Part<UnityEngine.UI.Text>(modal, "txtCurrentGem").text);
+                Assert.Equal("100", Harness.Part<UnityEngine.UI.Text>(rows.GetComponentsInChildren<ChargesItem>()[0], "txtItemNum").text);
+                var error = Harness.Part(modal, "errorPanel");
+                error.SetActive(false);
+                Harness.Tap(rows.GetComponentsInChildren<ChargesItem>()[0]);
+                var confirm = Harness.Part<ChargesConfirmPanel>(modal, "chargesConfirmPanel");
+                Harness.Tap(Harness.Part<BtnCommon>(confirm, "btnDecideCharges"));
+                Harness.RunUntil(() => error.activeSelf);
+
+                Assert.Equal("120", h.Requests("AimingLink/PreparePurchase").Single().Field("ProductID"));
+                Assert.Equal(100u, PlayerInfo.Instance.HaveGem);
+            }
+        }
+
+        [Fact]
+        public void ContactRefusesABadMailOrABlankMessageAndSendsAGoodOne()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("PlayerStatus/Get", Player).Answer("CustomerSupport/CreateTicket", "{'Success': true}");
+                var server = h.Server;
+                UnityEngine.SceneManagement.SceneManager.LoadScene("Contact");
+                var contact = Harness.Shown<ContactController>();
+                Harness.RunUntil(() => Harness.Part<UnityEngine.UI.Text>(contact, "txtAccountID").text == "7");
+                var mail = Harness.Part<UnityEngine.UI.InputField>(contact, "inputMailAddress");
+                var message = Harness.Part<UnityEngine.UI.InputField>(contact, "inputMessage");
+                var send = Harness.Part<BtnCommon>(contact, "btnSend");
+
+                mail.text = "ann.example.jp";
+                message.text = "Hello";
+                Harness.Tap(send);
+                Assert.True(Harness.Part(contact, "alertInputMailAddress").activeSelf);
+                mail.text = "ann@example.jp";
+                message.text = "   ";
+                Harness.Tap(send);
+                Assert.True(Harness.Part(contact, "alertInputMessage").activeSelf);
+                Assert.True(string.IsNullOrEmpty(Harness.Part<UnityEngine.UI.Text>(contact, "txtConfirmMailAddress").text));
+
+                message.text = "Hello";
+                Harness.Tap(send);
+                Assert.Equal("ann@example.jp", Harness.Part<UnityEngine.UI.Text>(contact, "txtConfirmMailAddress").text);
+                Harness.Tap(Harness.Part<BtnCommon>(contact, "btnOK"));
+                Harness.RunUntil(() => mail.text == string.Empty && message.text == string.Empty);
+                var ticket = h.Requests("CustomerSupport/CreateTicket").Single();
+                Assert.Equal("Hello", ticket.Fields.Single(f => f.Value == "Hello").Value);
             }
         }
     }

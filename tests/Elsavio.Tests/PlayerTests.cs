@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Elsavio.Core.Game.Event;
 using Elsavio.Core.Game.Event.ArenaEvent;
 using Elsavio.Core.Game.Player;
 using Elsavio.Core.WebApi.Response;
 using Elsavio.UI;
 using UniRx;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Elsavio.Tests
@@ -135,6 +139,54 @@ namespace Elsavio.Tests
                 Assert.Equal("9", h.Requests("PlayerStatus/GetOther").Single().Field("ID"));
                 Assert.Equal(101u, characters.Single().Single().CharacterID);
                 Assert.Equal(4u, inventory[0].PossessionObjects.Single().Num);
+            }
+        }
+    
+        [Fact]
+        public void ALoadLevelButtonGoesToItsSceneThroughUILoadingOnlyWhenEnabled()
+        {
+            using (new Harness())
+            {
+                BtnLoadLevel button = null;
+                EngineLoop.RegisterScene("From", () => button = new GameObject("btnTo").AddComponent<BtnLoadLevel>());
+                EngineLoop.RegisterScene("To", () => new GameObject("ToRoot"));
+                SceneManager.LoadScene("From");
+                Harness.RunUntil(() => button != null);
+                button.SetSceneName("To");
+                button.SetEnable(false, false);
+                var refused = Collect(button.OnDisableClick);
+                EngineLoop.RunFrame();
+
+                ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerClickHandler);
+                EngineLoop.Run(0.5);
+                Assert.Equal("From", SceneManager.GetActiveScene().name);
+                Assert.Single(refused);
+                button.SetEnable(true, false);
+                ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerClickHandler);
+                Harness.RunUntil(() => SceneManager.GetActiveScene().name == "To");
+                Assert.Equal("From", UILoading.Instance.GetPreviousHistory());
+            }
+        }
+
+        [Fact]
+        public void MenuEmitsTheServersNoticeAndTheCharacterNoticeWhenItStarts()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("Notice/MyPage", "{'CanLotFreeGacha': true, 'UnreadNormalGuildChatNotice': ['hi'], 'EventNotices': [{'EventID': 3, 'EventType': 'Arena'}]}")
+                    .Answer("PlayerStatus/Get", "{'LastActionLevelPoint': 0, 'LastActionLevelPointUpdatedAt': 0, 'MaxActionLevelPoint': 5}")
+                    .Answer("Inventory/Get", "{'PossessionObjects': [{'Category': 5, 'ID': 1, 'Num': 1}]}");
+                var server = h.Server;
+                var menu = new GameObject("Menu").AddComponent<MenuController>();
+                var notices = Collect(menu.OnCheckNotification);
+                var characterNotices = Collect(menu.OnCheckCharacterNotification);
+                Harness.RunUntil(() => notices.Count == 1 && characterNotices.Count == 1);
+
+                Assert.True(notices[0].CanLotFreeGacha);
+                Assert.Equal(new[] { "hi" }, notices[0].UnreadNormalGuildChatNotice);
+                Assert.Equal(EventType.Arena, notices[0].EventNotices.Single().EventType);
+                Assert.False(characterNotices[0]["equip"]);
+                Assert.True(characterNotices[0]["skill"]);
             }
         }
     }

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Elsavio.UI;
 using Elsavio.Core.WebApi.Response.Possession;
-using Elsavio.Utility;
 
 namespace Elsavio.UI
 {

@@ -190,9 +190,8 @@ namespace Elsavio.Tests
                 var server = h.Server;
                 var levelMaster = Collect(GlobalContainer.MasterManager.LevelMaster.Load(GlobalContainer.WebApiRequester));
                 Harness.RunUntil(() => PlayerInfo.Instance.isLoad && levelMaster.Count == 1);
-                var modal = new GameObject("GemChargeModal").AddComponent<GemChargeModal>();
-                EngineLoop.RunFrame();
-                modal.Open();
+                PlayerInfo.Instance.OpenGemChargeModal();
+                var modal = Harness.Shown<GemChargeModal>();
 
                 var rows = Harness.Part<RectTransform>(modal, "itemWrapper");
                 Harness.RunUntil(() => rows.GetComponentsInChildren<ChargesItem>().Length == 1 && Harness.Part(modal, "openComment").activeSelf);

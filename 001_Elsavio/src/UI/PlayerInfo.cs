@@ -45,9 +45,32 @@ namespace Elsavio.UI
         public uint HaveGold { get { return _status.Gold; } }
         public int PlayerLevel { get { return _status.Level; } }
 
+        [SerializeField]
+        private GemChargeModal _gemChargeModal;
+        [SerializeField]
+        private NotEnoughGemModal _notEnoughGemModal;
+
         void Awake()
         {
+            // モーダルは Open で表示するまで隠しておく。
+            _gemChargeModal.gameObject.SetActive(false);
+            _notEnoughGemModal.gameObject.SetActive(false);
             UpdatePlayerStatus();
+            // ジェム不足から「購入する」を選ぶとジェム購入を開く。
+            _notEnoughGemModal.OnDecideBuyGem.Subscribe(_ => OpenGemChargeModal()).AddTo(this);
+        }
+
+        /// <summary>
+        /// productID の下 2 桁が一致する商品があれば、その購入確認まで開く。
+        /// </summary>
+        public void OpenGemChargeModal(uint? productID = null)
+        {
+            _gemChargeModal.Open(productID);
+        }
+
+        public void OpenNotEnoughGemModal()
+        {
+            _notEnoughGemModal.Open();
         }
 
         void Update()

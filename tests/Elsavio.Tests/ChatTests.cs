@@ -4,7 +4,6 @@ using Elsavio.Core.WebApi.Response;
 using Elsavio.UI;
 using UniRx;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Elsavio.Tests
@@ -12,16 +11,6 @@ namespace Elsavio.Tests
     public class ChatTests
     {
         private const string BOB = "{'ID': 9, 'Name': 'Bob', 'Level': 3, 'AvatarCharacterID': 101}";
-
-        private static void Tap(Component button)
-        {
-            ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerClickHandler);
-        }
-
-        private static T Part<T>(Component owner, string field) where T : Component
-        {
-            return owner.transform.Find(field).GetComponent<T>();
-        }
 
         private static string Messages(params string[] messages)
         {
@@ -36,7 +25,7 @@ namespace Elsavio.Tests
         /// <summary>An alert as the screen starts with it: closed.</summary>
         private static GameObject Closed(Component owner, string alert)
         {
-            var gameObject = owner.transform.Find(alert).gameObject;
+            var gameObject = Harness.Part(owner, alert);
             gameObject.SetActive(false);
             return gameObject;
         }
@@ -73,14 +62,14 @@ namespace Elsavio.Tests
             var view = open();
             var wrapper = view.transform.Find("chatWrapper");
             Harness.RunUntil(() => wrapper.childCount == 2);
-            Assert.Equal("Bob", Part<UnityEngine.UI.Text>(wrapper.GetChild(0), "txtPlayerName").text);
+            Assert.Equal("Bob", Harness.Part<UnityEngine.UI.Text>(wrapper.GetChild(0), "txtPlayerName").text);
             Assert.NotNull(wrapper.GetChild(1).GetComponent<MyChatPiece>());
 
             h.Answer("Chat/" + room + "ChatMessageList", Messages(Message(1, "hi", BOB), Message(3, "new", BOB)));
             Harness.RunUntil(() => wrapper.childCount == 3);
-            Assert.Equal("new", Part<UnityEngine.UI.Text>(wrapper.GetChild(2), "txtComment").text);
+            Assert.Equal("new", Harness.Part<UnityEngine.UI.Text>(wrapper.GetChild(2), "txtComment").text);
 
-            var input = Part<UnityEngine.UI.InputField>(view, "inputField");
+            var input = Harness.Part<UnityEngine.UI.InputField>(view, "inputField");
             var alerts = new[] { "{'Limited': true}", "{'NoAuthority': true}", "{'InvalidMessage': true}", "{'HasGarbledCharacters': true}" };
             var shown = new[] { "alertLimitationPost", "alertLimitationPost", "alertInputSpecialCharacter", "alertInputSpecialCharacter" };
             for (var i = 0; i < alerts.Length; i++)
@@ -88,7 +77,7 @@ namespace Elsavio.Tests
                 h.Answer("Chat/Post" + room + "ChatMessage", "{'Error': " + alerts[i] + "}");
                 input.text = "bad";
                 var alert = Closed(view, shown[i]);
-                Tap(Part<BtnCommon>(view, "btnPost"));
+                Harness.Tap(Harness.Part<BtnCommon>(view, "btnPost"));
                 Harness.RunUntil(() => alert.activeSelf);
                 Assert.Equal("bad", input.text);
             }
@@ -96,7 +85,7 @@ namespace Elsavio.Tests
             h.Answer("Chat/Post" + room + "ChatMessage", "{'Error': null}")
                 .Answer("Chat/" + room + "ChatMessageList", Messages(Message(1, "hi", BOB), Message(3, "new", BOB), Message(4, "hello", "{'ID': 7, 'Name': 'Ann'}")));
             input.text = "hello";
-            Tap(Part<BtnCommon>(view, "btnPost"));
+            Harness.Tap(Harness.Part<BtnCommon>(view, "btnPost"));
             Harness.RunUntil(() => wrapper.childCount == 4 && input.text == "");
             var post = h.Requests("Chat/Post" + room + "ChatMessage").Last();
             Assert.Equal("hello", post.Field("Message"));
@@ -113,7 +102,7 @@ namespace Elsavio.Tests
                 {
                     var guild = new GameObject("GuildChat").AddComponent<GuildChatContainer>();
                     guild.Init(GlobalContainer.ChatManager.GuildChatHandler, new Core.WebApi.Response.Guild.Guild { Name = "Knights" });
-                    Assert.Equal("Knights", Part<UnityEngine.UI.Text>(guild, "txtGuildName").text);
+                    Assert.Equal("Knights", Harness.Part<UnityEngine.UI.Text>(guild, "txtGuildName").text);
                     return guild;
                 });
                 RoomWorks(h, "Global", null, () =>
@@ -136,7 +125,7 @@ namespace Elsavio.Tests
                 {
                     var view = new GameObject("EventChat").AddComponent<EventChatContainer>();
                     view.Init(GlobalContainer.ChatManager.GetEventChatHandler(12), "Team A");
-                    Assert.Equal("Team A", Part<UnityEngine.UI.Text>(view, "txtForceName").text);
+                    Assert.Equal("Team A", Harness.Part<UnityEngine.UI.Text>(view, "txtForceName").text);
                     return view;
                 });
                 Assert.All(h.Requests("Chat/EventChatMessageList"), r => Assert.Equal("12", r.Field("EventID")));
@@ -159,8 +148,8 @@ namespace Elsavio.Tests
                 list.SetMessageList();
                 var rows = list.transform.Find("messageListWrapper");
                 Harness.RunUntil(() => rows.childCount == 1);
-                Assert.Equal("yo", Part<UnityEngine.UI.Text>(rows.GetChild(0), "txtComment").text);
-                Tap(Part<BtnCommon>(rows.GetChild(0), "btnOpen"));
+                Assert.Equal("yo", Harness.Part<UnityEngine.UI.Text>(rows.GetChild(0), "txtComment").text);
+                Harness.Tap(Harness.Part<BtnCommon>(rows.GetChild(0), "btnOpen"));
                 Assert.Equal("Bob", Assert.Single(opened).Name);
 
                 // As the chat controllers open a conversation.
@@ -170,10 +159,10 @@ namespace Elsavio.Tests
                 Harness.RunUntil(() => wrapper.childCount == 2);
                 Assert.Equal("9", h.Requests("Chat/PrivateChatMessageList").First().Field("TargetPlayerID"));
 
-                Part<UnityEngine.UI.InputField>(chat, "inputField").text = "hello";
+                Harness.Part<UnityEngine.UI.InputField>(chat, "inputField").text = "hello";
                 var blocked = Closed(chat, "alertBlockPost");
                 var done = Closed(chat, "alertDonePost");
-                Tap(Part<BtnCommon>(chat, "btnPost"));
+                Harness.Tap(Harness.Part<BtnCommon>(chat, "btnPost"));
                 Harness.RunUntil(() => blocked.activeSelf);
                 Assert.False(done.activeSelf);
                 Assert.Equal("9", h.Requests("Chat/PostPrivateChatMessage").Single().Field("TargetPlayerID"));
@@ -193,10 +182,10 @@ namespace Elsavio.Tests
                 panel.OpenBlockList();
                 var rows = panel.transform.Find("blockListWrapper");
                 Harness.RunUntil(() => rows.childCount == 2);
-                Assert.Equal(new[] { "Bob", "Cid" }, rows.Cast<Transform>().Select(r => Part<UnityEngine.UI.Text>(r, "txtPlayerName").text));
+                Assert.Equal(new[] { "Bob", "Cid" }, rows.Cast<Transform>().Select(r => Harness.Part<UnityEngine.UI.Text>(r, "txtPlayerName").text));
 
                 var unblocked = Closed(panel, "alertUnblocked");
-                Tap(Part<BtnCommon>(rows.GetChild(0), "btnUnBlock"));
+                Harness.Tap(Harness.Part<BtnCommon>(rows.GetChild(0), "btnUnBlock"));
                 Harness.RunUntil(() => !rows.GetChild(0).gameObject.activeSelf);
                 Assert.Equal("9", h.Requests("Chat/UnblockPrivateChatMessage").Single().Field("TargetPlayerID"));
                 Assert.True(rows.GetChild(1).gameObject.activeSelf);

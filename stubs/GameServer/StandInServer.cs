@@ -70,7 +70,8 @@ namespace GameServer
                 {
                     return;
                 }
-                ThreadPool.QueueUserWorkItem(_ => Handle(context));
+                // A request still being answered when the listener closes fails quietly.
+                ThreadPool.QueueUserWorkItem(_ => { try { Handle(context); } catch (Exception) { } });
             }
         }
 

@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using UnityEngine;
 
 namespace Host
@@ -20,6 +22,87 @@ namespace Host
                 accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
                 accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
             });
+            RegisterStory();
+        }
+
+        // Story, game story, training and trial
+        private static void RegisterStory()
+        {
+            EngineLoop.RegisterScene("Story", () =>
+            {
+                // The map is hidden until an episode opens it; its star bar has a box per reward threshold (three).
+                var story = new GameObject("Story").AddComponent<Elsavio.UI.StoryController>();
+                EmptyArrays(story);
+                var map = story.GetComponentInChildren<Elsavio.UI.StoryMap>(true);
+                map.gameObject.SetActive(false);
+                foreach (var field in new[] { "txtNormalAchievementList", "txtEliteAchievementList", "imgNormalTreasureBoxList", "imgEliteTreasureBoxList", "spriteCloseTreasureBoxList", "spriteOpenTreasureBoxList" })
+                {
+                    Fill(map, field, 3);
+                }
+            });
+            Root<Elsavio.UI.GameStory.GameStoryController>("GameStory");
+            // Training has a panel per kind (defeat count, damage); Trial a panel per trial (four).
+            Panels<Elsavio.UI.TrainingController>("Training", 2);
+            Panels<Elsavio.UI.TrialController>("Trial", 4);
+        }
+
+        private static void Panels<T>(string name, int count) where T : Component
+        {
+            EngineLoop.RegisterScene(name, () =>
+            {
+                var root = new GameObject(name).AddComponent<T>();
+                EmptyArrays(root);
+                var panels = (Elsavio.UI.TrialTrainingPanel[])Fill(root, "panelList", count);
+                for (int i = 0; i < count; i++)
+                {
+                    panels[i].id = i;
+                }
+                // The stage info, not-open modal and no-chance alert stay hidden until opened.
+                root.GetComponentInChildren<Elsavio.UI.TrialTrainingStageInfo>().gameObject.SetActive(false);
+                root.GetComponentInChildren<Elsavio.UI.NotOpenModal>().gameObject.SetActive(false);
+                root.GetComponentInChildren<Elsavio.UI.AlertModal>().gameObject.SetActive(false);
+            });
+        }
+
+        /// <summary>
+        /// The editor never leaves a serialized array null: one the scene does not fill is empty.
+        /// </summary>
+        private static void EmptyArrays(Component root)
+        {
+            foreach (var component in root.GetComponentsInChildren<Component>(true))
+            {
+                foreach (var info in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    if (info.FieldType.IsArray && info.GetValue(component) == null && (info.IsPublic || info.IsDefined(typeof(SerializeField), true)))
+                    {
+                        info.SetValue(component, Array.CreateInstance(info.FieldType.GetElementType(), 0));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gives a serialized array the elements a scene or prefab holds: a child per element carrying
+        /// the element's component (or a blank sprite), as the engine wires a single field.
+        /// </summary>
+        public static Array Fill(Component owner, string field, int count)
+        {
+            var info = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            var type = info.FieldType.GetElementType();
+            var array = Array.CreateInstance(type, count);
+            for (int i = 0; i < count; i++)
+            {
+                if (type == typeof(Sprite))
+                {
+                    array.SetValue(Activator.CreateInstance(type, true), i);
+                    continue;
+                }
+                var child = new GameObject(field + i);
+                child.transform.SetParent(owner.transform, false);
+                array.SetValue(child.AddComponent(type), i);
+            }
+            info.SetValue(owner, array);
+            return array;
         }
 
         private static void Root<T>(string name) where T : Component

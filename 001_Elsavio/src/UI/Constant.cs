@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Elsavio.UI
 {
@@ -8,5 +9,9 @@ namespace Elsavio.UI
     public class Constant
     {
         public static readonly DateTime UNIX_EPOCH = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
+        // Story: StoryMap reads the story's reward maps under this name.
+        public static readonly Dictionary<byte, Dictionary<ushort, byte>> STAGE_NUM_TO_THRESHOLD_TO_EPISODE_RANK_REWARD_FREE_GEM_MAP = Core.Game.Story.Constant.STAGE_NUM_TO_THRESHOLD_TO_EPISODE_RANK_REWARD_FREE_GEM_MAP;
+        public static readonly Dictionary<uint, uint> BEGINNER_STAGE_CLEAR_REWARD_FREE_GEM_STAGE_MAP = Core.Game.Story.Constant.BEGINNER_STAGE_CLEAR_REWARD_FREE_GEM_STAGE_MAP;
     }
 }

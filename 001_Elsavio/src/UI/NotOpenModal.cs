@@ -1,6 +1,5 @@
 namespace Elsavio.UI
 {
-    using Elsavio.Core.Game.Skill;
     using Elsavio.Core.WebApi.Response.Battle;
     using System;
     using UniLinq;

@@ -7,11 +7,9 @@ using Elsavio.Core.Game.Player;
 using Elsavio.Core.WebApi.Response.Master;
 using Elsavio.Core.WebApi.Response.Story;
 using Elsavio.Story;
-using KMGUI;
 using System.Collections.Generic;
 using UniRx;
 using UniLinq;
-using KMEffect;
 
 namespace Elsavio.UI
 {
@@ -727,7 +725,7 @@ namespace Elsavio.UI
 		{
 			// GameStoryID 107 is excluded from the lookup, so epData is null for it and the
 			// prologue button stays hidden.
-			GameStory epData = this.chapterData.EpisodeDataList[this.normalWorldIndex].GameStoryID != 107 ?
+			Core.WebApi.Response.Master.GameStory epData = this.chapterData.EpisodeDataList[this.normalWorldIndex].GameStoryID != 107 ?
 				GlobalContainer.MasterManager.GameStoryMaster.GetGameStory(this.chapterData.EpisodeDataList[this.normalWorldIndex].GameStoryID) : null;
 
 			// The index is clamped to [0, Length-1]. The arrow buttons are enabled only when not

@@ -8,5 +8,7 @@ namespace Elsavio.Core.WebApi.Response
         public uint ID { get; set; }
         public uint CharacterID { get; set; }
         public ushort Level { get; set; }
+        public byte EvolutionLevel { get; set; }
+        public byte PromotionLevel { get; set; }
     }
 }

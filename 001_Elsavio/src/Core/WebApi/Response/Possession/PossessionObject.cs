@@ -8,5 +8,8 @@ namespace Elsavio.Core.WebApi.Response.Possession
         public byte Category { get; set; }
         public uint ID { get; set; }
         public uint Num { get; set; }
+        // 表示用: アイテム名のテキストキーと、プレイヤーの所持数。
+        public string TextKey { get; set; }
+        public uint PossessingNum { get; set; }
     }
 }

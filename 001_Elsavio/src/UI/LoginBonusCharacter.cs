@@ -4,7 +4,6 @@ using UniRx;
 using Uween;
 using Spine;
 using Spine.Unity;
-using Elsavio.FaceNotification;
 
 namespace Elsavio.UI {
 	/// <summary>

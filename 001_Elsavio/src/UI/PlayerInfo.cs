@@ -127,6 +127,32 @@ namespace Elsavio.UI
             OnUpdateDailyQuest.OnNext(dailyQuestId);
         }
 
+        // Profile and daily appeal: the gem charge modal and the VIP table, made on first use in the scene
+        private GemChargeModal _gemChargeModal;
+        private VipTableModal _vipTableModal;
+
+        /// <summary>
+        /// ジェム購入を開く (productID があればその商品の確認まで)。VIP の詳細ボタンは VIP 表の 1 番目のタブを開く。
+        /// </summary>
+        public void OpenGemChargeModal(uint? productID = null)
+        {
+            if (_gemChargeModal == null)
+            {
+                _gemChargeModal = Instantiate(Resources.Load<GemChargeModal>("UI/GemChargeModal"));
+                _gemChargeModal.OnOpenVipTable.Subscribe(_ => OpenVipTable(1)).AddTo(this);
+            }
+            _gemChargeModal.Open(productID);
+        }
+
+        public void OpenVipTable(int tabIndex)
+        {
+            if (_vipTableModal == null)
+            {
+                _vipTableModal = Instantiate(Resources.Load<VipTableModal>("UI/VipTableModal"));
+            }
+            _vipTableModal.Open(tabIndex);
+        }
+
         private byte _currentBP()
         {
             return _bpHandler.CurrentValue((byte)_status.LastBP, _status.LastBPUpdatedAt, GlobalContainer.TimeHandler.UnixTime);

@@ -45,7 +45,7 @@ namespace Elsavio.UI
             });
         }
 
-        public void OpenBulkReceivePanel (PresentBox[] receiveList)
+        public void OpenBulkReceivePanel (Elsavio.Core.WebApi.Response.PresentBox.PresentBox[] receiveList)
         {
             // Old rows are removed first so that reopening the panel does not pile up earlier
             // items. Destroy takes effect at the end of the frame, which makes removal during this
@@ -54,7 +54,7 @@ namespace Elsavio.UI
                 Destroy (t.gameObject);
             }
 
-            foreach (PresentBox d in receiveList) {
+            foreach (Elsavio.Core.WebApi.Response.PresentBox.PresentBox d in receiveList) {
                 // A box with several possession objects makes one row for each object, so the row
                 // count can exceed the number of boxes.
                 foreach (PossessionObject r in d.PossessionObjects) {

@@ -32,9 +32,9 @@ namespace Elsavio.UI
         }
 
         // 音量設定の保存先 (PlayerPrefs、0〜1、既定 1)
-        private const string BGM_VOLUME_KEY = "BGMVolume";
-        private const string SE_VOLUME_KEY = "SEVolume";
-        private const string VOICE_VOLUME_KEY = "VoiceVolume";
+        public const string BGM_VOLUME_KEY = "BGMVolume";
+        public const string SE_VOLUME_KEY = "SEVolume";
+        public const string VOICE_VOLUME_KEY = "VoiceVolume";
 
         private static SoundController _instance;
         private uint _currentBgmID;

@@ -1,6 +1,5 @@
 using System;
 using Spine;
-using Elsavio.Core.Game.State;
 using UnityEngine;
 using UniRx;
 

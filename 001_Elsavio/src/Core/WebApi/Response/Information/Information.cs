@@ -11,5 +11,10 @@ namespace Elsavio.Core.WebApi.Response.Information
         /// This is a uint like the other times, and ReadResponse returns the same field.
         /// </summary>
         public uint ConfirmedAt { get; set; }
+        public Game.Information.InformationCategory Category { get; set; }
+        public string TitleTextKey { get; set; }
+        public string BodyTextKey { get; set; }
+        public string BannerInformation { get; set; }
+        public bool HasReadInformation { get; set; }
     }
 }

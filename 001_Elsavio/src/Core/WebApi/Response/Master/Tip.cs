@@ -2,5 +2,6 @@ namespace Elsavio.Core.WebApi.Response.Master
 {
     public class Tip
     {
+        public string TextKey { get; set; }
     }
 }

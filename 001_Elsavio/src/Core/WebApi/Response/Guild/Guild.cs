@@ -1,0 +1,14 @@
+using Elsavio.Core.Game.Guild;
+
+namespace Elsavio.Core.WebApi.Response.Guild
+{
+    /// <summary>
+    /// ギルド (プロフィールに出す分)。
+    /// </summary>
+    public class Guild
+    {
+        public uint ID { get; set; }
+        public string Name { get; set; }
+        public GuildCategory Category { get; set; }
+    }
+}

@@ -48,6 +48,14 @@ namespace UnityEngine
                         o.name = f.Name;
                         f.SetValue(c, o);
                     }
+                    else if (ft.IsArray)
+                    {
+                        f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                    }
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+                    {
+                        f.SetValue(c, Activator.CreateInstance(ft));
+                    }
                 }
             }
             finally { depth--; }

@@ -45,9 +45,33 @@ namespace Elsavio.UI
         public uint HaveGold { get { return _status.Gold; } }
         public int PlayerLevel { get { return _status.Level; } }
 
+        [SerializeField]
+        private GemChargeModal _gemChargeModal;
+        [SerializeField]
+        private NotEnoughGemModal _notEnoughGemModal;
+
         void Awake()
         {
+            // モーダルは Open で表示するまで隠しておく。
+            _gemChargeModal.gameObject.SetActive(false);
+            _notEnoughGemModal.gameObject.SetActive(false);
+            _vipTableModal.gameObject.SetActive(false);
             UpdatePlayerStatus();
+            // ジェム不足から「購入する」を選ぶとジェム購入を開く。
+            _notEnoughGemModal.OnDecideBuyGem.Subscribe(_ => OpenGemChargeModal()).AddTo(this);
+        }
+
+        /// <summary>
+        /// productID の下 2 桁が一致する商品があれば、その購入確認まで開く。
+        /// </summary>
+        public void OpenGemChargeModal(uint? productID = null)
+        {
+            _gemChargeModal.Open(productID);
+        }
+
+        public void OpenNotEnoughGemModal()
+        {
+            _notEnoughGemModal.Open();
         }
 
         void Update()
@@ -127,29 +151,12 @@ namespace Elsavio.UI
             OnUpdateDailyQuest.OnNext(dailyQuestId);
         }
 
-        // Profile and daily appeal: the gem charge modal and the VIP table, made on first use in the scene
-        private GemChargeModal _gemChargeModal;
+        // Profile: the VIP table the screen holds, opened at the asked tab
+        [SerializeField]
         private VipTableModal _vipTableModal;
-
-        /// <summary>
-        /// ジェム購入を開く (productID があればその商品の確認まで)。VIP の詳細ボタンは VIP 表の 1 番目のタブを開く。
-        /// </summary>
-        public void OpenGemChargeModal(uint? productID = null)
-        {
-            if (_gemChargeModal == null)
-            {
-                _gemChargeModal = Instantiate(Resources.Load<GemChargeModal>("UI/GemChargeModal"));
-                _gemChargeModal.OnOpenVipTable.Subscribe(_ => OpenVipTable(1)).AddTo(this);
-            }
-            _gemChargeModal.Open(productID);
-        }
 
         public void OpenVipTable(int tabIndex)
         {
-            if (_vipTableModal == null)
-            {
-                _vipTableModal = Instantiate(Resources.Load<VipTableModal>("UI/VipTableModal"));
-            }
             _vipTableModal.Open(tabIndex);
         }
 

@@ -1,7 +1,7 @@
 namespace Elsavio.Core.Game.Guild
 {
     /// <summary>
-    /// ギルドの種類: 初心者ギルド、誰でも入れる通常ギルド、申請制の通常ギルド。
+    /// ギルドの種類: 初心者ギルド、誰でも入れるギルド、申請制のギルド。
     /// </summary>
     public enum GuildCategory : byte
     {

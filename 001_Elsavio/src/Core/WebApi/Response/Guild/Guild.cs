@@ -3,7 +3,7 @@ using Elsavio.Core.Game.Guild;
 namespace Elsavio.Core.WebApi.Response.Guild
 {
     /// <summary>
-    /// ギルド (プロフィールに出す分)。
+    /// ギルド。
     /// </summary>
     public class Guild
     {

@@ -19,6 +19,27 @@ namespace Host
                 accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
                 accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
             });
+            EngineLoop.RegisterScene("BattleScene", () =>
+            {
+                var battle = new GameObject("BattleScene").AddComponent<Elsavio.BattleScene.BattleController>();
+                // The raid-boss result has four reward chests (counts 1 to 4 index them), each an icon and a label.
+                var raid = battle.GetComponentInChildren<Elsavio.BattleScene.MonoBehaviours.ResultRaidBossUIView>(true);
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                var treasures = raid.GetType().GetField("_treasures", flags);
+                var chests = System.Array.CreateInstance(treasures.FieldType.GetElementType(), 4);
+                for (var i = 0; i < chests.Length; i++)
+                {
+                    var chest = System.Activator.CreateInstance(chests.GetType().GetElementType(), true);
+                    var go = new GameObject("treasure" + i);
+                    go.transform.SetParent(raid.transform, false);
+                    chest.GetType().GetField("_treasureIcon", flags).SetValue(chest, go.AddComponent<UnityEngine.UI.Image>());
+                    var label = new GameObject("bonusText");
+                    label.transform.SetParent(go.transform, false);
+                    chest.GetType().GetField("_bonusText", flags).SetValue(chest, label.AddComponent<UnityEngine.UI.Text>());
+                    chests.SetValue(chest, i);
+                }
+                treasures.SetValue(raid, chests);
+            });
         }
 
         private static void Root<T>(string name) where T : Component

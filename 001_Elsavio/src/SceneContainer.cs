@@ -35,6 +35,16 @@ namespace Elsavio
             _container.SetFactory<T>(factory);
         }
 
+        public static Elsavio.TimeUtil.ITimeHandler GetTimeHandler()
+        {
+            return Get<Elsavio.TimeUtil.ITimeHandler>();
+        }
+
+        public static Elsavio.WebApi.IWebApiRequester GetWebApiRequester()
+        {
+            return Get<Elsavio.WebApi.IWebApiRequester>();
+        }
+
         public static void Clear()
         {
             _container = new Container();

@@ -1,5 +1,4 @@
 using Elsavio.Core.WebApi.Response.Gear;
-using Elsavio.Core.WebApi.Status;
 using UniRx;
 
 namespace Elsavio.Gear

@@ -1,13 +1,13 @@
 namespace Elsavio.Grid
 {
     /// <summary>
-    /// バトルのグリッド上の位置。
+    /// バトルのグリッド上の位置 (左端が 0 の横の升目)。
     /// </summary>
     public struct GridPosition
     {
-        public readonly int HorizontalIndex;
+        public readonly ushort HorizontalIndex;
 
-        public GridPosition(int horizontalIndex)
+        public GridPosition(ushort horizontalIndex)
         {
             HorizontalIndex = horizontalIndex;
         }

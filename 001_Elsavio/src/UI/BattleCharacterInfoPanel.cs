@@ -1,4 +1,3 @@
-using Elsavio.Core.Game.Character;
 using Elsavio.Core.WebApi.Response.Master;
 using UnityEngine;
 using UnityEngine.UI;
@@ -71,7 +70,7 @@ namespace Elsavio.UI
             var m = GlobalContainer.MasterManager;
             var l = GlobalContainer.LocalizationManager;
 
-            Character characterMaster = m.CharacterMaster.Get(status.CharacterID);
+            Core.WebApi.Response.Master.Character characterMaster = m.CharacterMaster.Get(status.CharacterID);
 
             // Kept so the go-to button reports the last selected fighter.
             characterID = status.CharacterID;

@@ -8,5 +8,13 @@ namespace Elsavio.UI
     public class Constant
     {
         public static readonly DateTime UNIX_EPOCH = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        // Battle: the promotion level at which each skill number (from 1) opens
+        public static readonly System.Collections.Generic.Dictionary<byte, byte> PROMOTION_RANK_MAP = new System.Collections.Generic.Dictionary<byte, byte>
+        {
+            { 1, 0 },
+            { 2, 0 },
+            { 3, 1 },
+            { 4, 2 },
+        };
     }
 }

@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 
 using Elsavio.Core.WebApi.Response;
-using Elsavio.BattleScene.Supports;
 using Elsavio.Core.Game.Battle; using Elsavio.Core.Game.Battle.Action.Damage;
 using Elsavio.Grid;
-using Elsavio.Core.Extension;
 
 namespace Elsavio.BattleScene.Actions
 {
@@ -20,7 +18,7 @@ namespace Elsavio.BattleScene.Actions
 		GridPosition _centerGrid;
 		IActionTarget _centerTarget;
 
-		public RoundtripAttack(Master.Action data) : base(data) { }
+		public RoundtripAttack(Core.WebApi.Response.Master.Action data) : base(data) { }
 
 		#region 攻撃パラメータ
 		protected override Elsavio.BattleScene.Actions.Roles.TargetSelectType?	_targetSelectType		{ get { return _arg1 > 0 ? (Elsavio.BattleScene.Actions.Roles.TargetSelectType?)_arg1 : null; } }			// ターゲット選択式

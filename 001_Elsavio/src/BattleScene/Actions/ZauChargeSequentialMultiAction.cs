@@ -1,6 +1,4 @@
 using Elsavio.BattleScene.Actions.Roles;
-using Elsavio.Core.Game.Effect;
-using Elsavio.ViewCommon;
 
 namespace Elsavio.BattleScene.Actions
 {

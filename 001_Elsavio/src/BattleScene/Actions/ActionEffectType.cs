@@ -1,0 +1,12 @@
+namespace Elsavio.BattleScene.Actions
+{
+    /// <summary>
+    /// 攻撃が当たったときのエフェクトの大きさ。
+    /// </summary>
+    public enum ActionEffectType
+    {
+        Small = 1,
+        Medium,
+        Large,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Elsavio.Core.Game.Battle
+{
+    /// <summary>
+    /// サーバがバトルを始めなかった理由 (StartBattleResponse.InitialError)。
+    /// </summary>
+    public enum BattleInitialError
+    {
+        NotEnoughStamina = 1,
+        NotEnoughBP,
+        Closed,
+    }
+}

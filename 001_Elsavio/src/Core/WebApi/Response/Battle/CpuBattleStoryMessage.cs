@@ -1,0 +1,11 @@
+namespace Elsavio.Core.WebApi.Response.Battle
+{
+    /// <summary>
+    /// バトル前後の会話の一行。
+    /// </summary>
+    public class CpuBattleStoryMessage
+    {
+        public uint CharacterID { get; set; }
+        public string TextKey { get; set; }
+    }
+}

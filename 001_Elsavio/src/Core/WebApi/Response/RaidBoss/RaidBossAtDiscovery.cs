@@ -1,0 +1,10 @@
+namespace Elsavio.Core.WebApi.Response.RaidBoss
+{
+    /// <summary>
+    /// バトルの後に見つかったレイドボス。
+    /// </summary>
+    public class RaidBossAtDiscovery
+    {
+        public uint ID { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Elsavio.Sound
+{
+    public enum SoundCommand
+    {
+        Play,
+        Stop,
+    }
+}

@@ -20,6 +20,8 @@ namespace Host
                 accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
                 accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
             });
+            Root<Elsavio.UI.ShopController>("Shop");
+            Root<Elsavio.UI.ExpeditionController>("Expedition");
         }
 
         private static void Root<T>(string name) where T : Component

@@ -26,7 +26,7 @@ namespace Elsavio.UI
             imgItem.sprite = isSoul
                 ? assetBundles.LoadFromCharacterAssetBundle<Sprite>(GlobalContainer.MasterManager.ItemMaster.GetSoul(id).CharacterID, "thumb_1")
                 : assetBundles.LoadFromItemAssetBundle<Sprite>(id);
-            if (rarity >= 1 && rarity <= spriteRarityFrameList.Length)
+            if (spriteRarityFrameList != null && rarity >= 1 && rarity <= spriteRarityFrameList.Length)
             {
                 imgFrame.sprite = spriteRarityFrameList[rarity - 1];
             }

@@ -142,6 +142,7 @@ namespace Elsavio.Tests
                 Assert.Equal("x2", Text(Rows<SellItem>(Harness.Part<GetRewardModal>(expedition, "getRewardModal"), "rewardWrapper", 1)[0], "txtNum"));
                 Assert.Equal("spriteBronzeOpen", Harness.Part<Image>(treasures[0], "imgTreasure").sprite.name);
                 Harness.RunUntil(() => h.Requests("Expedition/Get").Count() == 2);
+                EngineLoop.Run(0.5);
                 Assert.True(string.IsNullOrEmpty(Text(levelUp, "txtPrevLevel")));
 
                 h.Answer("Expedition/Get", "{'CurrentExpedition': {'ID': 4, 'Level': 5}, 'PlayerExpedition': {'ExpeditionID': 0, 'TreasureStates': []}}");

@@ -55,6 +55,7 @@ namespace Elsavio.UI
             // モーダルは Open で表示するまで隠しておく。
             _gemChargeModal.gameObject.SetActive(false);
             _notEnoughGemModal.gameObject.SetActive(false);
+            _vipTableModal.gameObject.SetActive(false);
             UpdatePlayerStatus();
             // ジェム不足から「購入する」を選ぶとジェム購入を開く。
             _notEnoughGemModal.OnDecideBuyGem.Subscribe(_ => OpenGemChargeModal()).AddTo(this);
@@ -148,6 +149,15 @@ namespace Elsavio.UI
         public void UpdateDailyQuest(int dailyQuestId)
         {
             OnUpdateDailyQuest.OnNext(dailyQuestId);
+        }
+
+        // Profile: the VIP table the screen holds, opened at the asked tab
+        [SerializeField]
+        private VipTableModal _vipTableModal;
+
+        public void OpenVipTable(int tabIndex)
+        {
+            _vipTableModal.Open(tabIndex);
         }
 
         private byte _currentBP()

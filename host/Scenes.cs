@@ -12,6 +12,8 @@ namespace Host
         {
             Root<Elsavio.GlobalModal.GlobalModalController>("GlobalModal");
             Root<Elsavio.UI.ContactController>("Contact");
+            Root<Elsavio.UI.ShopController>("Shop");
+            Root<Elsavio.UI.ExpeditionController>("Expedition");
             EngineLoop.RegisterScene("Login", () =>
             {
                 var login = new GameObject("Login").AddComponent<Elsavio.Login.LoginController>();

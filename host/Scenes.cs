@@ -14,6 +14,8 @@ namespace Host
         {
             Root<Elsavio.GlobalModal.GlobalModalController>("GlobalModal");
             Root<Elsavio.UI.ContactController>("Contact");
+            Root<Elsavio.UI.ShopController>("Shop");
+            Root<Elsavio.UI.ExpeditionController>("Expedition");
             EngineLoop.RegisterScene("Login", () =>
             {
                 var login = new GameObject("Login").AddComponent<Elsavio.Login.LoginController>();
@@ -21,6 +23,27 @@ namespace Host
                 var accountType = login.GetComponentInChildren<Elsavio.Login.RefundPanel>(true).GetComponentsInChildren<UnityEngine.UI.Dropdown>(true)[0];
                 accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
                 accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
+            });
+            EngineLoop.RegisterScene("BattleScene", () =>
+            {
+                var battle = new GameObject("BattleScene").AddComponent<Elsavio.BattleScene.BattleController>();
+                // The raid-boss result has four reward chests (counts 1 to 4 index them), each an icon and a label.
+                var raid = battle.GetComponentInChildren<Elsavio.BattleScene.MonoBehaviours.ResultRaidBossUIView>(true);
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                var treasures = raid.GetType().GetField("_treasures", flags);
+                var chests = System.Array.CreateInstance(treasures.FieldType.GetElementType(), 4);
+                for (var i = 0; i < chests.Length; i++)
+                {
+                    var chest = System.Activator.CreateInstance(chests.GetType().GetElementType(), true);
+                    var go = new GameObject("treasure" + i);
+                    go.transform.SetParent(raid.transform, false);
+                    chest.GetType().GetField("_treasureIcon", flags).SetValue(chest, go.AddComponent<UnityEngine.UI.Image>());
+                    var label = new GameObject("bonusText");
+                    label.transform.SetParent(go.transform, false);
+                    chest.GetType().GetField("_bonusText", flags).SetValue(chest, label.AddComponent<UnityEngine.UI.Text>());
+                    chests.SetValue(chest, i);
+                }
+                treasures.SetValue(raid, chests);
             });
             RegisterStory();
         }
@@ -32,7 +55,6 @@ namespace Host
             {
                 // The map is hidden until an episode opens it; its star bar has a box per reward threshold (three).
                 var story = new GameObject("Story").AddComponent<Elsavio.UI.StoryController>();
-                EmptyArrays(story);
                 var map = story.GetComponentInChildren<Elsavio.UI.StoryMap>(true);
                 map.gameObject.SetActive(false);
                 foreach (var field in new[] { "txtNormalAchievementList", "txtEliteAchievementList", "imgNormalTreasureBoxList", "imgEliteTreasureBoxList", "spriteCloseTreasureBoxList", "spriteOpenTreasureBoxList" })
@@ -51,7 +73,6 @@ namespace Host
             EngineLoop.RegisterScene(name, () =>
             {
                 var root = new GameObject(name).AddComponent<T>();
-                EmptyArrays(root);
                 var panels = (Elsavio.UI.TrialTrainingPanel[])Fill(root, "panelList", count);
                 for (int i = 0; i < count; i++)
                 {
@@ -62,23 +83,6 @@ namespace Host
                 root.GetComponentInChildren<Elsavio.UI.NotOpenModal>().gameObject.SetActive(false);
                 root.GetComponentInChildren<Elsavio.UI.AlertModal>().gameObject.SetActive(false);
             });
-        }
-
-        /// <summary>
-        /// The editor never leaves a serialized array null: one the scene does not fill is empty.
-        /// </summary>
-        private static void EmptyArrays(Component root)
-        {
-            foreach (var component in root.GetComponentsInChildren<Component>(true))
-            {
-                foreach (var info in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                {
-                    if (info.FieldType.IsArray && info.GetValue(component) == null && (info.IsPublic || info.IsDefined(typeof(SerializeField), true)))
-                    {
-                        info.SetValue(component, Array.CreateInstance(info.FieldType.GetElementType(), 0));
-                    }
-                }
-            }
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Elsavio.BattleScene.Bridge;
+using Elsavio.Core.Game.Battle;
 using Elsavio.Master;
 using Elsavio.UI;
 using Elsavio.UI.GameStory;
@@ -112,7 +113,7 @@ namespace Elsavio.Tests
                 Tap(Part<BtnCommon>(info, "btnBattle"));
                 StartBattle("Imp.Name", "toggleStorySkip");
 
-                Assert.Equal(Transition.BattleKind.Story, Transition.Kind);
+                Assert.Equal(BattleCategory.Story, Transition.Category);
                 Assert.Equal(2012u, Transition.ID);
                 Assert.Equal(new uint[] { 12 }, Transition.PlayerCharacterIDs);
                 Assert.True(Transition.IsStorySkip);
@@ -173,7 +174,7 @@ namespace Elsavio.Tests
                 EngineLoop.RunFrame();
                 Tap(Part<BtnCommon>(info, "btnBattle"));
                 StartBattle("Hero.Name");
-                Assert.Equal(Transition.BattleKind.Training, Transition.Kind);
+                Assert.Equal(BattleCategory.Training, Transition.Category);
                 Assert.Equal(302u, Transition.ID);
                 Assert.Equal(new uint[] { 11 }, Transition.PlayerCharacterIDs);
                 RunUntil(battle);
@@ -209,7 +210,7 @@ namespace Elsavio.Tests
                 EngineLoop.RunFrame();
                 Tap(Part<BtnCommon>(info, "btnBattle"));
                 Assert.Equal(new[] { "Imp.Name" }, StartBattle("Imp.Name"));
-                Assert.Equal(Transition.BattleKind.Trial, Transition.Kind);
+                Assert.Equal(BattleCategory.Trial, Transition.Category);
                 Assert.Equal(401u, Transition.ID);
                 Assert.Equal(new uint[] { 12 }, Transition.PlayerCharacterIDs);
                 RunUntil(battle);

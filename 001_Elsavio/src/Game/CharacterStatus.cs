@@ -1,30 +1,21 @@
 using Elsavio.Core.Game.Character;
-using Elsavio.Core.WebApi.Response;
 
 namespace Elsavio.Game
 {
     /// <summary>
-    /// プレイヤーのキャラクター一体の状態と、キャラクターマスタから引いたタグ・名前。
+    /// 画面に出すキャラクターの状態 (レベル、昇格・進化段階、スキルレベル、戦力)。
     /// </summary>
     public class CharacterStatus
     {
-        public CharacterStatus(PlayerCharacter playerCharacter, Elsavio.Core.WebApi.Response.Master.Character master)
-        {
-            PlayerCharacterID = playerCharacter.ID;
-            CharacterID = playerCharacter.CharacterID;
-            Level = playerCharacter.Level;
-            EvolutionLevel = playerCharacter.EvolutionLevel;
-            PromotionLevel = playerCharacter.PromotionLevel;
-            TagSet = new CharacterTagSet(master.TagFlags);
-            TextKey = master.TextKey;
-        }
-
-        public uint PlayerCharacterID { get; private set; }
-        public uint CharacterID { get; private set; }
-        public ushort Level { get; private set; }
-        public byte EvolutionLevel { get; private set; }
-        public byte PromotionLevel { get; private set; }
-        public CharacterTagSet TagSet { get; private set; }
-        public string TextKey { get; private set; }
+        public uint CharacterID { get; set; }
+        public ushort Level { get; set; }
+        public byte PromotionLevel { get; set; }
+        public byte EvolutionLevel { get; set; }
+        public ushort[] ActionLevels { get; set; }
+        public float Score { get; set; }
+        // Party select: the player's character, and the master's tags and name key.
+        public uint PlayerCharacterID { get; set; }
+        public CharacterTagSet TagSet { get; set; }
+        public string TextKey { get; set; }
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Elsavio.Cache;
 using Elsavio.Core.Game.Character;
+using Elsavio.Core.WebApi.Response;
 using Elsavio.Core.WebApi.Response.Battle;
 using Elsavio.Game;
 using UniRx;
@@ -83,10 +84,24 @@ namespace Elsavio.UI
             GlobalContainer.RepositoryManager.PlayerCharacterRepository.GetAll()
                 .Subscribe(list =>
                 {
-                    _characters = list.Select(c => new CharacterStatus(c, GlobalContainer.MasterManager.CharacterMaster.Get(c.CharacterID))).ToArray();
+                    _characters = list.Select(c => _status(c, GlobalContainer.MasterManager.CharacterMaster.Get(c.CharacterID))).ToArray();
                     isLoad = true;
                 })
                 .AddTo(this);
+        }
+
+        static CharacterStatus _status(PlayerCharacter character, Elsavio.Core.WebApi.Response.Master.Character master)
+        {
+            return new CharacterStatus
+            {
+                PlayerCharacterID = character.ID,
+                CharacterID = character.CharacterID,
+                Level = character.Level,
+                EvolutionLevel = character.EvolutionLevel,
+                PromotionLevel = character.PromotionLevel,
+                TagSet = new CharacterTagSet(master.TagFlags),
+                TextKey = master.TextKey,
+            };
         }
 
         public uint[] GetDefaultCharacter(string key)

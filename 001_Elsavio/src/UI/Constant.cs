@@ -13,5 +13,14 @@ namespace Elsavio.UI
         // Story: StoryMap reads the story's reward maps under this name.
         public static readonly Dictionary<byte, Dictionary<ushort, byte>> STAGE_NUM_TO_THRESHOLD_TO_EPISODE_RANK_REWARD_FREE_GEM_MAP = Core.Game.Story.Constant.STAGE_NUM_TO_THRESHOLD_TO_EPISODE_RANK_REWARD_FREE_GEM_MAP;
         public static readonly Dictionary<uint, uint> BEGINNER_STAGE_CLEAR_REWARD_FREE_GEM_STAGE_MAP = Core.Game.Story.Constant.BEGINNER_STAGE_CLEAR_REWARD_FREE_GEM_STAGE_MAP;
+
+        // Battle: the promotion level at which each skill number (from 1) opens
+        public static readonly System.Collections.Generic.Dictionary<byte, byte> PROMOTION_RANK_MAP = new System.Collections.Generic.Dictionary<byte, byte>
+        {
+            { 1, 0 },
+            { 2, 0 },
+            { 3, 1 },
+            { 4, 2 },
+        };
     }
 }

@@ -1,5 +1,4 @@
 using Elsavio.BattleScene;
-using Elsavio.Core.Game.BattleScene;
 using Elsavio.MonoBehaviours;
 using Elsavio.Core.Game.GameStory;
 using Elsavio.Grid;

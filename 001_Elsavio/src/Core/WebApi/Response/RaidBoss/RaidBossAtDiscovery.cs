@@ -1,9 +1,10 @@
 namespace Elsavio.Core.WebApi.Response.RaidBoss
 {
     /// <summary>
-    /// バトルやクイックバトルの途中で見つかったレイドボス。
+    /// バトルの後に見つかったレイドボス。
     /// </summary>
     public class RaidBossAtDiscovery
     {
+        public uint ID { get; set; }
     }
 }

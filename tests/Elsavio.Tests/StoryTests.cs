@@ -91,7 +91,7 @@ namespace Elsavio.Tests
                 var battle = Serve(h);
                 ServeStory(h);
                 Host.Scenes.Fill(Resources.Load<StoryEpisodePanel>("Story/NormalEpisode/Normal201"), "btnStageList", 3);
-                var pieces = OpenStory();
+                OpenStory();
                 var select = Find<StorySelect>();
                 Tap(Part<BtnCommon>(select, "btnPrevChapter"));
                 Assert.Equal("Chapter1.Name", Part<Text>(select, "txtChapterName").text);

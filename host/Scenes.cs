@@ -22,7 +22,8 @@ namespace Host
             EngineLoop.RegisterScene("BattleScene", () =>
             {
                 var battle = new GameObject("BattleScene").AddComponent<Elsavio.BattleScene.BattleController>();
-                // The raid-boss result has four reward chests (counts 1 to 4 index them), each an icon and a label.
+                // The raid-boss result has four reward chests (counts 1 to 4 index them), each an icon and a label,
+                // three labels for the damage-ratio thresholds below the top one, and no win particles.
                 var raid = battle.GetComponentInChildren<Elsavio.BattleScene.MonoBehaviours.ResultRaidBossUIView>(true);
                 var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
                 var treasures = raid.GetType().GetField("_treasures", flags);
@@ -30,16 +31,23 @@ namespace Host
                 for (var i = 0; i < chests.Length; i++)
                 {
                     var chest = System.Activator.CreateInstance(chests.GetType().GetElementType(), true);
-                    var go = new GameObject("treasure" + i);
-                    go.transform.SetParent(raid.transform, false);
-                    chest.GetType().GetField("_treasureIcon", flags).SetValue(chest, go.AddComponent<UnityEngine.UI.Image>());
-                    var label = new GameObject("bonusText");
-                    label.transform.SetParent(go.transform, false);
-                    chest.GetType().GetField("_bonusText", flags).SetValue(chest, label.AddComponent<UnityEngine.UI.Text>());
+                    chest.GetType().GetField("_treasureIcon", flags).SetValue(chest, Child<UnityEngine.UI.Image>(raid.transform, "treasure" + i));
+                    chest.GetType().GetField("_bonusText", flags).SetValue(chest, Child<UnityEngine.UI.Text>(raid.transform.Find("treasure" + i), "bonusText"));
                     chests.SetValue(chest, i);
                 }
                 treasures.SetValue(raid, chests);
+                var ratios = new UnityEngine.UI.Text[3];
+                for (var i = 0; i < ratios.Length; i++) ratios[i] = Child<UnityEngine.UI.Text>(raid.transform, "minDamageRatioText" + i);
+                raid.GetType().GetField("_minDamageRatioTexts", flags).SetValue(raid, ratios);
+                raid.GetType().GetField("_raidBossWinParticles", flags).SetValue(raid, new ParticleSystem[0]);
             });
+        }
+
+        private static T Child<T>(Transform parent, string name) where T : Component
+        {
+            var child = new GameObject(name);
+            child.transform.SetParent(parent, false);
+            return child.AddComponent<T>();
         }
 
         private static void Root<T>(string name) where T : Component

@@ -71,7 +71,7 @@ namespace Elsavio.BattleScene
         public int MaxEnergy { get { return Energy.Max; } }
         public int CurrentEnergy { get { return Energy.Current; } }
         /// <summary>与えるダメージの基の値。MissDamage が掛かっている間は当たらない (0)。</summary>
-        public int Attack { get { return _attributes.Any(a => a is MissDamage) ? 0 : (int)(_statusForceSetter.Attack(_statusBooster.Attack((int)_data.Attack)) * (_data.DamageCoefficient ?? 1f)); } }
+        public int Attack { get { return _attributes.Any(a => a is MissDamage) ? 0 : (int)(_statusBooster.Attack((int)_data.Attack) * (_data.DamageCoefficient ?? 1f)); } }
         public int Armor { get { return _statusForceSetter.Armor(_statusBooster.Armor(_data.Armor)); } }
         public int MagicalResistance { get { return _data.MagicalResistance; } }
         /// <summary>行動の速さ (%)。100 で行動のアニメーションをそのままの時間で進める。</summary>

@@ -9,7 +9,6 @@ namespace Elsavio.BattleScene
     {
         public struct Factor
         {
-            public int? Attack;
             public int? Armor;
         }
 
@@ -23,12 +22,6 @@ namespace Elsavio.BattleScene
         public void Remove(Factor factor)
         {
             _factors.Remove(factor);
-        }
-
-        public int Attack(int value)
-        {
-            var factor = _factors.FindLast(f => f.Attack.HasValue);
-            return factor.Attack ?? value;
         }
 
         public int Armor(int value)

@@ -110,8 +110,8 @@ namespace MsgPack.Serialization
     }
 
     // A type with no registered serializer: scalars, Nullable, arrays, List<T>, Dictionary<K, V>, and
-    // classes as an array of their public properties sorted by name (read from such an array or from a
-    // map keyed by property name).
+    // classes as an array of their public properties and fields sorted by name, as MsgPack.Cli packs them
+    // (read from such an array or from a map keyed by member name).
     internal class ReflectionSerializer<T> : MessagePackSerializer<T>
     {
         private static readonly Type _type = typeof(T);
@@ -120,19 +120,19 @@ namespace MsgPack.Serialization
         private static readonly bool _isDictionary = _type.IsGenericType && _type.GetGenericTypeDefinition() == typeof(Dictionary<,>);
         private static readonly bool _isList = _type.IsGenericType && _type.GetGenericTypeDefinition() == typeof(List<>);
         private static readonly Type _itemType = _type.IsArray ? _type.GetElementType() : _isList ? _type.GetGenericArguments()[0] : null;
-        private List<PropertyInfo> _members;
+        private List<MemberInfo> _members;
 
         public ReflectionSerializer(SerializationContext context) : base(context)
         {
         }
 
-        private List<PropertyInfo> Members
+        private List<MemberInfo> Members
         {
             get
             {
                 if (_members == null)
                 {
-                    var byName = new Dictionary<string, PropertyInfo>();
+                    var byName = new Dictionary<string, MemberInfo>();
                     foreach (var property in _type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
                     {
                         if (property.GetGetMethod() != null && property.GetIndexParameters().Length == 0 && !byName.ContainsKey(property.Name))
@@ -140,7 +140,11 @@ namespace MsgPack.Serialization
                             byName.Add(property.Name, property);
                         }
                     }
-                    var members = new List<PropertyInfo>(byName.Values);
+                    foreach (var field in _type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                    {
+                        if (!byName.ContainsKey(field.Name)) byName.Add(field.Name, field);
+                    }
+                    var members = new List<MemberInfo>(byName.Values);
                     members.Sort((a, b) => StringComparer.OrdinalIgnoreCase.Compare(a.Name, b.Name));
                     _members = members;
                 }
@@ -184,7 +188,7 @@ namespace MsgPack.Serialization
                 packer.PackArrayHeader(Members.Count);
                 foreach (var member in Members)
                 {
-                    OwnerContext.GetSerializer(member.PropertyType).PackObject(packer, member.GetValue(value, null));
+                    OwnerContext.GetSerializer(TypeOf(member)).PackObject(packer, GetValue(member, value));
                 }
             }
         }
@@ -231,16 +235,36 @@ namespace MsgPack.Serialization
             for (var i = 0; i < count; i++)
             {
                 var member = isArray ? (i < Members.Count ? Members[i] : null) : FindMember((string)ReadItem(unpacker, typeof(string), i));
-                var value = ReadItem(unpacker, member == null ? null : member.PropertyType, i);
-                if (value != null && member.GetSetMethod(true) != null)
+                var value = ReadItem(unpacker, member == null ? null : TypeOf(member), i);
+                if (value != null)
                 {
-                    member.SetValue(result, value, null);
+                    SetValue(member, result, value);
                 }
             }
             return (T)result;
         }
 
-        private PropertyInfo FindMember(string name)
+        private static Type TypeOf(MemberInfo member)
+        {
+            var property = member as PropertyInfo;
+            return property != null ? property.PropertyType : ((FieldInfo)member).FieldType;
+        }
+
+        private static object GetValue(MemberInfo member, object target)
+        {
+            var property = member as PropertyInfo;
+            return property != null ? property.GetValue(target, null) : ((FieldInfo)member).GetValue(target);
+        }
+
+        // A property without a setter is left as it is.
+        private static void SetValue(MemberInfo member, object target, object value)
+        {
+            var property = member as PropertyInfo;
+            if (property == null) ((FieldInfo)member).SetValue(target, value);
+            else if (property.GetSetMethod(true) != null) property.SetValue(target, value, null);
+        }
+
+        private MemberInfo FindMember(string name)
         {
             var found = Members.Find(m => m.Name == name);
             return found ?? Members.Find(m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase));

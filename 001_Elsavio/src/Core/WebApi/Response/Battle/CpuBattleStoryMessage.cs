@@ -5,7 +5,5 @@ namespace Elsavio.Core.WebApi.Response.Battle
     /// </summary>
     public class CpuBattleStoryMessage
     {
-        public uint CharacterID { get; set; }
-        public string TextKey { get; set; }
     }
 }

@@ -5,6 +5,5 @@ namespace Elsavio.Core.WebApi.Response.RaidBoss
     /// </summary>
     public class RaidBossAtDiscovery
     {
-        public uint ID { get; set; }
     }
 }

@@ -11,6 +11,9 @@ namespace Host
         public static void Register()
         {
             Root<Elsavio.GlobalModal.GlobalModalController>("GlobalModal");
+            Root<Elsavio.UI.ContactController>("Contact");
+            Root<Elsavio.UI.ShopController>("Shop");
+            Root<Elsavio.UI.ExpeditionController>("Expedition");
             EngineLoop.RegisterScene("Login", () =>
             {
                 var login = new GameObject("Login").AddComponent<Elsavio.Login.LoginController>();

@@ -25,8 +25,7 @@ namespace Host
             EngineLoop.RegisterScene("BattleScene", () =>
             {
                 var battle = new GameObject("BattleScene").AddComponent<Elsavio.BattleScene.BattleController>();
-                // The raid-boss result has four reward chests (counts 1 to 4 index them), each an icon and a label,
-                // three labels for the damage-ratio thresholds below the top one, and no win particles.
+                // The raid-boss result has four reward chests (counts 1 to 4 index them), each an icon and a label.
                 var raid = battle.GetComponentInChildren<Elsavio.BattleScene.MonoBehaviours.ResultRaidBossUIView>(true);
                 var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
                 var treasures = raid.GetType().GetField("_treasures", flags);
@@ -39,10 +38,6 @@ namespace Host
                     chests.SetValue(chest, i);
                 }
                 treasures.SetValue(raid, chests);
-                var ratios = new UnityEngine.UI.Text[3];
-                for (var i = 0; i < ratios.Length; i++) ratios[i] = Child<UnityEngine.UI.Text>(raid.transform, "minDamageRatioText" + i);
-                raid.GetType().GetField("_minDamageRatioTexts", flags).SetValue(raid, ratios);
-                raid.GetType().GetField("_raidBossWinParticles", flags).SetValue(raid, new ParticleSystem[0]);
             });
         }
 

@@ -13,7 +13,6 @@ using Elsavio.Core.Game.Battle;
 using Elsavio.Core.WebApi.Response.Battle;
 using MsgPack.Serialization;
 using UniRx;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -88,12 +87,12 @@ namespace Elsavio.Tests
                 Assert.Equal(new uint[] { 11, 12 }, result.ActionTimings.Select(t => t.PlayerCharacterID));
 
                 var misc = Harness.Shown<ResultMiscContainer>();
-                var texts = new[] { "_playerAddExpText", "_goldText", "_playerLevelText" }.Select(f => misc.transform.Find(f).GetComponent<Text>()).ToArray();
+                var texts = new[] { "_playerAddExpText", "_goldText", "_playerLevelText" }.Select(f => Harness.Part<Text>(misc, f)).ToArray();
                 Harness.RunUntil(() => texts[1].text == "+300");
                 Assert.Equal(new[] { "+120", "+300", "UI.Heading.Level.3" }, texts.Select(t => t.text));
-                var next = Harness.Shown<BattleController>().transform.Find("_btnNext");
+                var next = Harness.Part<BtnCommon>(Harness.Shown<BattleController>(), "_btnNext");
                 Harness.RunUntil(() => next.gameObject.activeSelf);
-                ExecuteEvents.Execute(next.gameObject, new PointerEventData(), ExecuteEvents.pointerClickHandler);
+                Harness.Tap(next);
                 Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Story");
             }
         }

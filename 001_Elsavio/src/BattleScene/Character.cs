@@ -29,7 +29,6 @@ namespace Elsavio.BattleScene
         private readonly StatusForceSetter _statusForceSetter = new StatusForceSetter();
         private readonly StatusBooster _statusBooster = new StatusBooster();
         private GridPosition? _gridPosition;
-        private ICharacterView _temporaryView;
         private int _stopCount;
 
         protected Character(BattleCharacter data, Core.WebApi.Response.Master.Character master, Force force, ushort horizontalIndex)
@@ -235,14 +234,12 @@ namespace Elsavio.BattleScene
         /// </summary>
         public void ChangeViewTemporarily(ICharacterView view)
         {
-            _temporaryView = view;
             View.SetActive(false);
             view.SetActive(true);
         }
 
         public void ResetView(ICharacterView view)
         {
-            if (_temporaryView == view) _temporaryView = null;
             view.Stock();
             View.SetActive(true);
         }

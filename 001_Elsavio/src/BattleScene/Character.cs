@@ -29,7 +29,6 @@ namespace Elsavio.BattleScene
         private readonly StatusForceSetter _statusForceSetter = new StatusForceSetter();
         private readonly StatusBooster _statusBooster = new StatusBooster();
         private GridPosition? _gridPosition;
-        private ICharacterView _temporaryView;
         private int _stopCount;
 
         protected Character(BattleCharacter data, Core.WebApi.Response.Master.Character master, Force force, ushort horizontalIndex)
@@ -71,7 +70,7 @@ namespace Elsavio.BattleScene
         public int MaxEnergy { get { return Energy.Max; } }
         public int CurrentEnergy { get { return Energy.Current; } }
         /// <summary>与えるダメージの基の値。MissDamage が掛かっている間は当たらない (0)。</summary>
-        public int Attack { get { return _attributes.Any(a => a is MissDamage) ? 0 : (int)(_statusForceSetter.Attack(_statusBooster.Attack((int)_data.Attack)) * (_data.DamageCoefficient ?? 1f)); } }
+        public int Attack { get { return _attributes.Any(a => a is MissDamage) ? 0 : (int)(_statusBooster.Attack((int)_data.Attack) * (_data.DamageCoefficient ?? 1f)); } }
         public int Armor { get { return _statusForceSetter.Armor(_statusBooster.Armor(_data.Armor)); } }
         public int MagicalResistance { get { return _data.MagicalResistance; } }
         /// <summary>行動の速さ (%)。100 で行動のアニメーションをそのままの時間で進める。</summary>
@@ -235,14 +234,12 @@ namespace Elsavio.BattleScene
         /// </summary>
         public void ChangeViewTemporarily(ICharacterView view)
         {
-            _temporaryView = view;
             View.SetActive(false);
             view.SetActive(true);
         }
 
         public void ResetView(ICharacterView view)
         {
-            if (_temporaryView == view) _temporaryView = null;
             view.Stock();
             View.SetActive(true);
         }

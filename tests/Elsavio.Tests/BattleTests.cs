@@ -64,6 +64,8 @@ namespace Elsavio.Tests
                     " 'OwnCharacters': [{'ID': 11, 'CharacterID': 101, 'HP': 500, 'Attack': 60}, {'ID': 12, 'CharacterID': 101, 'HP': 500, 'Attack': 60}]}");
                 h.Answer("Battle/FinishBattle", "{'Rewards': [], 'AddCharacterExpResults': [], 'PlayerLevel': 3, 'PossessionAdditionalResultInformation': {'AddPlayerExpResult':" +
                     " {'PreviousPlayerLevel': 2, 'CurrentPlayerLevel': 3, 'PreviousExpRatio': 0.5, 'CurrentExpRatio': 0.25}}}");
+                // The player comes from the story map; its own requests are another test's.
+                UnityEngine.EngineLoop.RegisterScene("Story", () => { });
                 SceneManager.LoadScene("Story");
                 Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Story");
 

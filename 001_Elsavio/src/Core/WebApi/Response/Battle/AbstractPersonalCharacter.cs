@@ -7,6 +7,9 @@ namespace Elsavio.Core.WebApi.Response.Battle
     public abstract class AbstractPersonalCharacter
     {
         public uint CharacterID { get; set; }
+        public ushort Level { get; set; }
+        public byte EvolutionLevel { get; set; }
+        public byte PromotionLevel { get; set; }
         public ushort[] ActionLevels { get; set; }
         public uint HP { get; set; }
         public uint Attack { get; set; }

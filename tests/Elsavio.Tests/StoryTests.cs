@@ -73,7 +73,7 @@ namespace Elsavio.Tests
         private static string[] StartBattle(params string[] toggles)
         {
             var select = BattleCharacterSelect.Instance;
-            RunUntil(() => Part(select, "panel").activeSelf);
+            RunUntil(() => Part(select, "panel").activeSelf && toggles.All(n => Active<Toggle>().Any(t => t.name == n)));
             var offered = Active<Toggle>().Where(t => t.name != "toggleStorySkip").Select(t => t.name).ToArray();
             foreach (var name in toggles)
             {

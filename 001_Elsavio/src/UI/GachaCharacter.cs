@@ -90,7 +90,7 @@ namespace Elsavio.UI
 		public void PlayDrawAnimation()
 		{
 			// The integer overload excludes the upper bound, so index stays within drawVoiceList.
-			int index = Random.Range(0, drawVoiceList.Length);
+			int index = UnityEngine.Random.Range(0, drawVoiceList.Length);
 			SoundController.Instance.PlayVoice(drawVoiceList[index]);
 
 			// Idle starts after a fixed three seconds, whatever track 0 is playing then.
@@ -116,7 +116,7 @@ namespace Elsavio.UI
 
 				skeletonAnimation.state.SetAnimation(0, ANIM_TOP, false);
 			} else {
-				int index = Random.Range(0, tapVoiceList.Length);
+				int index = UnityEngine.Random.Range(0, tapVoiceList.Length);
 				SoundController.Instance.PlayVoice(tapVoiceList[index]);
 
 				skeletonAnimation.state.SetAnimation(0, ANIM_TAP, false);

@@ -10,7 +10,6 @@ using DG.Tweening;
 
 using Elsavio.Core.WebApi.Response.Gacha;
 using Elsavio.Core.WebApi.Response.Suggestion;
-using Elsavio.Core.WebApi.Response.Dictionary;
 using Elsavio.Gacha;
 using Elsavio.Suggestion;
 using Elsavio.Quest;

@@ -14,6 +14,8 @@ namespace Host
         {
             Root<Elsavio.GlobalModal.GlobalModalController>("GlobalModal");
             Root<Elsavio.UI.ContactController>("Contact");
+            Root<Elsavio.UI.ShopController>("Shop");
+            Root<Elsavio.UI.ExpeditionController>("Expedition");
             EngineLoop.RegisterScene("Login", () =>
             {
                 var login = new GameObject("Login").AddComponent<Elsavio.Login.LoginController>();
@@ -22,58 +24,125 @@ namespace Host
                 accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
                 accountType.options.Add(new UnityEngine.UI.Dropdown.OptionData());
             });
+            EngineLoop.RegisterScene("BattleScene", () =>
+            {
+                var battle = new GameObject("BattleScene").AddComponent<Elsavio.BattleScene.BattleController>();
+                // The raid-boss result has four reward chests (counts 1 to 4 index them), each an icon and a label.
+                var raid = battle.GetComponentInChildren<Elsavio.BattleScene.MonoBehaviours.ResultRaidBossUIView>(true);
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                var treasures = raid.GetType().GetField("_treasures", flags);
+                var chests = System.Array.CreateInstance(treasures.FieldType.GetElementType(), 4);
+                for (var i = 0; i < chests.Length; i++)
+                {
+                    var chest = System.Activator.CreateInstance(chests.GetType().GetElementType(), true);
+                    var go = new GameObject("treasure" + i);
+                    go.transform.SetParent(raid.transform, false);
+                    chest.GetType().GetField("_treasureIcon", flags).SetValue(chest, go.AddComponent<UnityEngine.UI.Image>());
+                    var label = new GameObject("bonusText");
+                    label.transform.SetParent(go.transform, false);
+                    chest.GetType().GetField("_bonusText", flags).SetValue(chest, label.AddComponent<UnityEngine.UI.Text>());
+                    chests.SetValue(chest, i);
+                }
+                treasures.SetValue(raid, chests);
+            });
+            RegisterStory();
+            RegisterGacha();
+        }
+
+        // Gacha and lucky box
+        private static void RegisterGacha()
+        {
             EngineLoop.RegisterScene("Gacha", () =>
             {
                 var gacha = new GameObject("Gacha").AddComponent<Elsavio.UI.GachaController>();
                 // One slot per GachaType (13), per tab (7), per detail slot (9) and per VIP alert (5); a button's id is its slot.
-                foreach (var field in new[] { "btnGachaList", "btnCloseConfirmList", "confirmPanelList" })
+                var slots = new[] { "btnGachaList", "btnCloseConfirmList", "confirmPanelList", "tabList", "gachaPanelList", "gachaCommentList", "btnDetailList", "vipGachaAlertList" };
+                var counts = new[] { 13, 13, 13, 7, 7, 7, 9, 5 };
+                for (int i = 0; i < slots.Length; i++)
                 {
-                    Parts(gacha, field, 13, field != "confirmPanelList");
+                    var parts = Fill(gacha, slots[i], counts[i]);
+                    for (int j = 0; j < counts[i]; j++)
+                    {
+                        var button = parts.GetValue(j) as Elsavio.BtnCommon;
+                        if (button != null)
+                        {
+                            button.id = j;
+                        }
+                    }
                 }
-                foreach (var field in new[] { "tabList", "gachaPanelList", "gachaCommentList" })
+                // Hidden until the code shows them: the confirm panels, the result, detail, alerts and modals, and the event and lucky-bag tabs (shown when such entries exist).
+                foreach (var field in new[] { "confirmPanelList", "gachaResult", "detailPanel", "notEnoughGoldAlert", "notEnoughMedalAlert", "notEnoughCoinAlert", "notEnoughTicketModal", "notOpenModal", "processing", "characterContainer", "gachaCommentWrappr" })
                 {
-                    Parts(gacha, field, 7, true);
+                    var part = gacha.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gacha);
+                    foreach (var o in part as Array ?? new[] { part })
+                    {
+                        (o as GameObject ?? ((Component)o).gameObject).SetActive(false);
+                    }
                 }
-                Parts(gacha, "btnDetailList", 9, true);
-                Parts(gacha, "vipGachaAlertList", 5, true);
-                // Shown by the code when their moment comes (the event and lucky-bag tabs when such entries exist).
-                foreach (var field in new[] { "gachaResult", "detailPanel", "notEnoughGoldAlert", "notEnoughMedalAlert", "notEnoughCoinAlert", "notEnoughTicketModal", "notOpenModal", "processing", "characterContainer", "gachaCommentWrappr" })
-                {
-                    var part = Field(gacha, field).GetValue(gacha);
-                    (part as GameObject ?? ((Component)part).gameObject).SetActive(false);
-                }
-                var tabs = (Elsavio.BtnCommon[])Field(gacha, "tabList").GetValue(gacha);
-                tabs[5].gameObject.SetActive(false);
-                tabs[6].gameObject.SetActive(false);
+                gacha.transform.Find("tabList5").gameObject.SetActive(false);
+                gacha.transform.Find("tabList6").gameObject.SetActive(false);
             });
         }
 
-        private static FieldInfo Field(Component owner, string name)
+        // Story, game story, training and trial
+        private static void RegisterStory()
         {
-            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            EngineLoop.RegisterScene("Story", () =>
+            {
+                // The map is hidden until an episode opens it; its star bar has a box per reward threshold (three).
+                var story = new GameObject("Story").AddComponent<Elsavio.UI.StoryController>();
+                var map = story.GetComponentInChildren<Elsavio.UI.StoryMap>(true);
+                map.gameObject.SetActive(false);
+                foreach (var field in new[] { "txtNormalAchievementList", "txtEliteAchievementList", "imgNormalTreasureBoxList", "imgEliteTreasureBoxList", "spriteCloseTreasureBoxList", "spriteOpenTreasureBoxList" })
+                {
+                    Fill(map, field, 3);
+                }
+            });
+            Root<Elsavio.UI.GameStory.GameStoryController>("GameStory");
+            // Training has a panel per kind (defeat count, damage); Trial a panel per trial (four).
+            Panels<Elsavio.UI.TrainingController>("Training", 2);
+            Panels<Elsavio.UI.TrialController>("Trial", 4);
+        }
+
+        private static void Panels<T>(string name, int count) where T : Component
+        {
+            EngineLoop.RegisterScene(name, () =>
+            {
+                var root = new GameObject(name).AddComponent<T>();
+                var panels = (Elsavio.UI.TrialTrainingPanel[])Fill(root, "panelList", count);
+                for (int i = 0; i < count; i++)
+                {
+                    panels[i].id = i;
+                }
+                // The stage info, not-open modal and no-chance alert stay hidden until opened.
+                root.GetComponentInChildren<Elsavio.UI.TrialTrainingStageInfo>().gameObject.SetActive(false);
+                root.GetComponentInChildren<Elsavio.UI.NotOpenModal>().gameObject.SetActive(false);
+                root.GetComponentInChildren<Elsavio.UI.AlertModal>().gameObject.SetActive(false);
+            });
         }
 
         /// <summary>
-        /// Fills an array field the prefab fills: count children named after the field and slot, each button's id its slot.
+        /// Gives a serialized array the elements a scene or prefab holds: a child per element carrying
+        /// the element's component (or the child itself for GameObject, or a blank sprite), as the engine wires a single field.
         /// </summary>
-        private static void Parts(Component owner, string name, int count, bool active)
+        public static Array Fill(Component owner, string field, int count)
         {
-            var field = Field(owner, name);
-            var type = field.FieldType.GetElementType();
-            var parts = Array.CreateInstance(type, count);
+            var info = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            var type = info.FieldType.GetElementType();
+            var array = Array.CreateInstance(type, count);
             for (int i = 0; i < count; i++)
             {
-                var go = new GameObject(name + i);
-                go.transform.SetParent(owner.transform, false);
-                go.SetActive(active);
-                var part = type == typeof(GameObject) ? (object)go : go.AddComponent(type);
-                if (part is Elsavio.BtnCommon)
+                if (type == typeof(Sprite))
                 {
-                    ((Elsavio.BtnCommon)part).id = i;
+                    array.SetValue(Activator.CreateInstance(type, true), i);
+                    continue;
                 }
-                parts.SetValue(part, i);
+                var child = new GameObject(field + i);
+                child.transform.SetParent(owner.transform, false);
+                array.SetValue(type == typeof(GameObject) ? (object)child : child.AddComponent(type), i);
             }
-            field.SetValue(owner, parts);
+            info.SetValue(owner, array);
+            return array;
         }
 
         private static void Root<T>(string name) where T : Component

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using Elsavio.UI;
 using UniRx;
 using UnityEngine;
@@ -147,11 +146,6 @@ namespace Elsavio.Tests
             }
         }
 
-        private static void Fill(Component owner, string field, Array parts)
-        {
-            owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(owner, parts);
-        }
-
         [Fact]
         public void LuckyBoxListsItsPriceAndBuyingOpensTheGemChargeForProduct13()
         {
@@ -160,21 +154,15 @@ namespace Elsavio.Tests
                 SignIn(h);
                 h.Answer("Purchase/List", "{'Error': null, 'Products': [{'ID': 113, 'TextKey': 'Gem.Lucky', 'PlatformProductID': 'gem_lucky', 'Price': 3000, 'CanAddProduct': true, 'BaseNum': 2500}]}")
                     .Answer("AimingLink/PreparePurchase", "{'Error': null, 'SessionID': 'p-1'}");
-                // What the prefabs hold: the box's open button picture and hidden notice, its three rewards with their 5 rarity frames, the gem charge's 14 pack pictures and its hidden confirm and error panels.
-                Func<int, Sprite[]> sprites = n => Enumerable.Range(0, n).Select(i => new Sprite()).ToArray();
+                // What the prefabs hold: the box's three rewards, its open button's picture and hidden notice, the gem charge's 14 pack pictures and its hidden confirm and error panels.
                 var panel = new GameObject("LuckyBox").AddComponent<LuckyBoxPanel>();
-                var items = Enumerable.Range(0, 3).Select(i => new GameObject("item" + i).AddComponent<LuckyBoxItem>()).ToArray();
-                foreach (var item in items)
-                {
-                    Fill(Part<ItemIcon>(item, "itemIcon"), "spriteRarityFrameList", sprites(5));
-                }
-                Fill(panel, "luckyBoxItemList", items);
+                var items = (LuckyBoxItem[])Host.Scenes.Fill(panel, "luckyBoxItemList", 3);
                 Part(panel, "btnOpenLuckyBoxPanel").AddComponent<Image>();
                 Part(panel, "noticeBalloon").SetActive(false);
                 var modal = Part<GemChargeModal>(PlayerInfo.Instance, "_gemChargeModal");
                 var confirm = Part<ChargesConfirmPanel>(modal, "chargesConfirmPanel");
-                Fill(confirm, "spriteItemList", sprites(14));
-                Fill(Part<ChargesItem>(modal, "prefChargesItem"), "spriteItemList", sprites(14));
+                Host.Scenes.Fill(confirm, "spriteItemList", 14);
+                Host.Scenes.Fill(Part<ChargesItem>(modal, "prefChargesItem"), "spriteItemList", 14);
                 confirm.gameObject.SetActive(false);
                 Part(modal, "errorPanel").SetActive(false);
                 var statuses = new System.Collections.Generic.List<Core.WebApi.Response.PlayerStatus>();

@@ -1,18 +1,19 @@
-using System.Collections.Generic;
+using System.Linq;
+using Elsavio.Core.Game.Possession;
+using Elsavio.Core.WebApi.Response.Possession;
 using UniRx;
 using UnityEngine;
 
 namespace Elsavio.UI
 {
     /// <summary>
-    /// 画面が共有する持ち物の個数。シーンで最初に参照されたときに作られ、サーバの持ち物一覧を読む。
-    /// 手元で得た・使った分は ChangeItemCount で反映する (魂はアイテムと別に数える)。
+    /// 画面が共有するプレイヤーの持ち物。シーンで最初に参照されたときに作られてサーバから読む
+    /// (読み終わるまでの所持数は 0)。レア度と魂の必要数はアイテムマスタから引く。
     /// </summary>
     public class ItemListManager : MonoBehaviour
     {
         private static ItemListManager _instance;
-        private readonly Dictionary<uint, int> _itemCounts = new Dictionary<uint, int>();
-        private readonly Dictionary<uint, int> _soulCounts = new Dictionary<uint, int>();
+        private PossessionObject[] _items = new PossessionObject[0];
 
         public static ItemListManager Instance
         {
@@ -28,27 +29,49 @@ namespace Elsavio.UI
 
         void Awake()
         {
-            GlobalContainer.RepositoryManager.InventoryRepository.Get().Subscribe(inventory => {
-                foreach (var possession in inventory.PossessionObjects)
-                {
-                    ChangeItemCount(possession.ID, (int)possession.Num, possession.Category == (byte)Core.Game.Possession.PossessionCategory.Soul);
-                }
-            }).AddTo(this);
+            GlobalContainer.RepositoryManager.InventoryRepository.Get()
+                .Subscribe(inventory => _items = inventory.PossessionObjects ?? new PossessionObject[0])
+                .AddTo(this);
         }
 
-        public int GetItemCount(uint id)
+        public uint GetItemCount(uint id)
         {
-            int count;
-            _itemCounts.TryGetValue(id, out count);
-            return count;
+            return (uint)_items.Where(item => item.ID == id).Sum(item => (long)item.Num);
         }
 
+        /// <summary>
+        /// 手元で得た・使った分を足す (魂は魂として数える)。持っていなかった物は新しく加える (種類はここでは分からない)。
+        /// </summary>
         public void ChangeItemCount(uint id, int num, bool isSoul)
         {
-            var counts = isSoul ? _soulCounts : _itemCounts;
-            int count;
-            counts.TryGetValue(id, out count);
-            counts[id] = System.Math.Max(0, count + num);
+            var item = _items.FirstOrDefault(i => i.ID == id && (i.Category == (byte)PossessionCategory.Soul) == isSoul);
+            if (item == null)
+            {
+                item = new PossessionObject { ID = id, Category = isSoul ? (byte)PossessionCategory.Soul : (byte)0 };
+                _items = _items.Concat(new[] { item }).ToArray();
+            }
+            item.Num = (uint)System.Math.Max(0L, item.Num + num);
+        }
+
+        /// <summary>
+        /// 薬と換金アイテムのレア度。それ以外は 0。
+        /// </summary>
+        public uint GetItemRarity(PossessionObject item)
+        {
+            var master = GlobalContainer.MasterManager.ItemMaster;
+            var drug = master.GetDrug(item.ID);
+            if (drug != null)
+            {
+                return drug.Rarity;
+            }
+            var gift = master.GetExchangeCashGift(item.ID);
+            return gift != null ? gift.Rarity : 0;
+        }
+
+        public uint GetNeedSoul(uint characterID)
+        {
+            var soul = GlobalContainer.MasterManager.ItemMaster.GetSoulByCharacterID(characterID);
+            return soul != null ? soul.NecessaryNum : 0;
         }
     }
 }

@@ -35,12 +35,8 @@ namespace Host
                 for (var i = 0; i < chests.Length; i++)
                 {
                     var chest = System.Activator.CreateInstance(chests.GetType().GetElementType(), true);
-                    var go = new GameObject("treasure" + i);
-                    go.transform.SetParent(raid.transform, false);
-                    chest.GetType().GetField("_treasureIcon", flags).SetValue(chest, go.AddComponent<UnityEngine.UI.Image>());
-                    var label = new GameObject("bonusText");
-                    label.transform.SetParent(go.transform, false);
-                    chest.GetType().GetField("_bonusText", flags).SetValue(chest, label.AddComponent<UnityEngine.UI.Text>());
+                    chest.GetType().GetField("_treasureIcon", flags).SetValue(chest, Child<UnityEngine.UI.Image>(raid.transform, "treasure" + i));
+                    chest.GetType().GetField("_bonusText", flags).SetValue(chest, Child<UnityEngine.UI.Text>(raid.transform.Find("treasure" + i), "bonusText"));
                     chests.SetValue(chest, i);
                 }
                 treasures.SetValue(raid, chests);
@@ -143,6 +139,13 @@ namespace Host
             }
             info.SetValue(owner, array);
             return array;
+        }
+
+        private static T Child<T>(Transform parent, string name) where T : Component
+        {
+            var child = new GameObject(name);
+            child.transform.SetParent(parent, false);
+            return child.AddComponent<T>();
         }
 
         private static void Root<T>(string name) where T : Component

@@ -42,6 +42,42 @@ namespace Host
                 treasures.SetValue(raid, chests);
             });
             RegisterStory();
+            RegisterGacha();
+        }
+
+        // Gacha and lucky box
+        private static void RegisterGacha()
+        {
+            EngineLoop.RegisterScene("Gacha", () =>
+            {
+                var gacha = new GameObject("Gacha").AddComponent<Elsavio.UI.GachaController>();
+                // One slot per GachaType (13), per tab (7), per detail slot (9) and per VIP alert (5); a button's id is its slot.
+                var slots = new[] { "btnGachaList", "btnCloseConfirmList", "confirmPanelList", "tabList", "gachaPanelList", "gachaCommentList", "btnDetailList", "vipGachaAlertList" };
+                var counts = new[] { 13, 13, 13, 7, 7, 7, 9, 5 };
+                for (int i = 0; i < slots.Length; i++)
+                {
+                    var parts = Fill(gacha, slots[i], counts[i]);
+                    for (int j = 0; j < counts[i]; j++)
+                    {
+                        var button = parts.GetValue(j) as Elsavio.BtnCommon;
+                        if (button != null)
+                        {
+                            button.id = j;
+                        }
+                    }
+                }
+                // Hidden until the code shows them: the confirm panels, the result, detail, alerts and modals, and the event and lucky-bag tabs (shown when such entries exist).
+                foreach (var field in new[] { "confirmPanelList", "gachaResult", "detailPanel", "notEnoughGoldAlert", "notEnoughMedalAlert", "notEnoughCoinAlert", "notEnoughTicketModal", "notOpenModal", "processing", "characterContainer", "gachaCommentWrappr" })
+                {
+                    var part = gacha.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gacha);
+                    foreach (var o in part as Array ?? new[] { part })
+                    {
+                        (o as GameObject ?? ((Component)o).gameObject).SetActive(false);
+                    }
+                }
+                gacha.transform.Find("tabList5").gameObject.SetActive(false);
+                gacha.transform.Find("tabList6").gameObject.SetActive(false);
+            });
         }
 
         // Story, game story, training and trial
@@ -83,7 +119,7 @@ namespace Host
 
         /// <summary>
         /// Gives a serialized array the elements a scene or prefab holds: a child per element carrying
-        /// the element's component (or a blank sprite), as the engine wires a single field.
+        /// the element's component (or the child itself for GameObject, or a blank sprite), as the engine wires a single field.
         /// </summary>
         public static Array Fill(Component owner, string field, int count)
         {
@@ -99,7 +135,7 @@ namespace Host
                 }
                 var child = new GameObject(field + i);
                 child.transform.SetParent(owner.transform, false);
-                array.SetValue(child.AddComponent(type), i);
+                array.SetValue(type == typeof(GameObject) ? (object)child : child.AddComponent(type), i);
             }
             info.SetValue(owner, array);
             return array;

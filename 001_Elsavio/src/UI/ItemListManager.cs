@@ -40,6 +40,20 @@ namespace Elsavio.UI
         }
 
         /// <summary>
+        /// 手元で得た・使った分を足す (魂は魂として数える)。持っていなかった物は新しく加える (種類はここでは分からない)。
+        /// </summary>
+        public void ChangeItemCount(uint id, int num, bool isSoul)
+        {
+            var item = _items.FirstOrDefault(i => i.ID == id && (i.Category == (byte)PossessionCategory.Soul) == isSoul);
+            if (item == null)
+            {
+                item = new PossessionObject { ID = id, Category = isSoul ? (byte)PossessionCategory.Soul : (byte)0 };
+                _items = _items.Concat(new[] { item }).ToArray();
+            }
+            item.Num = (uint)System.Math.Max(0L, item.Num + num);
+        }
+
+        /// <summary>
         /// 薬と換金アイテムのレア度。それ以外は 0。
         /// </summary>
         public uint GetItemRarity(PossessionObject item)

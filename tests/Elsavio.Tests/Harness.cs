@@ -76,6 +76,15 @@ namespace Elsavio.Tests
             return All<T>().First(c => c.gameObject.activeInHierarchy);
         }
 
+        /// <summary>Subscribes and gathers what the observable emits (and its errors, when a list is given).</summary>
+        public static List<T> Collect<T>(UniRx.IObservable<T> source, List<Exception> errors = null)
+        {
+            var values = new List<T>();
+            if (errors == null) UniRx.Observable.Subscribe(source, values.Add);
+            else UniRx.Observable.Subscribe(source, values.Add, errors.Add);
+            return values;
+        }
+
         /// <summary>A tap on the object, as the event system delivers it.</summary>
         public static void Tap(Component target)
         {

@@ -16,13 +16,6 @@ namespace Elsavio.Tests
 {
     public class PlayerTests
     {
-        private static List<T> Collect<T>(UniRx.IObservable<T> source)
-        {
-            var values = new List<T>();
-            source.Subscribe(values.Add);
-            return values;
-        }
-
         private static uint Seconds(TimeSpan span)
         {
             return (uint)span.TotalSeconds;
@@ -98,9 +91,9 @@ namespace Elsavio.Tests
                 h.Answer("PlayerStatus/Get", "{'PlayerID': 7, 'Name': 'Ann', 'Level': 3, 'TotalGem': 100, 'Gold': 500, 'TutorialStep': 50, 'TutorialFlags': 2}");
                 var server = h.Server;
                 var info = PlayerInfo.Instance;
-                var statuses = Collect(info.OnChangePlayerStatus);
-                var gems = Collect(info.OnChangedGem);
-                var golds = Collect(info.OnChangedGold);
+                var statuses = Harness.Collect(info.OnChangePlayerStatus);
+                var gems = Harness.Collect(info.OnChangedGem);
+                var golds = Harness.Collect(info.OnChangedGold);
                 Harness.RunUntil(() => info.isLoad);
 
                 Assert.Equal("Ann", Assert.Single(statuses).Name);
@@ -128,10 +121,10 @@ namespace Elsavio.Tests
                     .Answer("Inventory/Get", "{'PossessionObjects': [{'Category': 5, 'ID': 2, 'Num': 4}]}");
                 var server = h.Server;
                 var repositories = GlobalContainer.RepositoryManager;
-                var own = Collect(repositories.PlayerStatusRepository.Get());
-                var other = Collect(repositories.PlayerStatusRepository.Get(9));
-                var characters = Collect(repositories.PlayerCharacterRepository.GetAll());
-                var inventory = Collect(repositories.InventoryRepository.Get());
+                var own = Harness.Collect(repositories.PlayerStatusRepository.Get());
+                var other = Harness.Collect(repositories.PlayerStatusRepository.Get(9));
+                var characters = Harness.Collect(repositories.PlayerCharacterRepository.GetAll());
+                var inventory = Harness.Collect(repositories.InventoryRepository.Get());
                 Harness.RunUntil(() => inventory.Count == 1);
 
                 Assert.Equal(7u, own.Single().PlayerID);
@@ -154,7 +147,7 @@ namespace Elsavio.Tests
                 Harness.RunUntil(() => button != null);
                 button.SetSceneName("To");
                 button.SetEnable(false, false);
-                var refused = Collect(button.OnDisableClick);
+                var refused = Harness.Collect(button.OnDisableClick);
                 EngineLoop.RunFrame();
 
                 ExecuteEvents.Execute(button.gameObject, new PointerEventData(), ExecuteEvents.pointerClickHandler);
@@ -178,8 +171,8 @@ namespace Elsavio.Tests
                     .Answer("Inventory/Get", "{'PossessionObjects': [{'Category': 5, 'ID': 1, 'Num': 1}]}");
                 var server = h.Server;
                 var menu = new GameObject("Menu").AddComponent<MenuController>();
-                var notices = Collect(menu.OnCheckNotification);
-                var characterNotices = Collect(menu.OnCheckCharacterNotification);
+                var notices = Harness.Collect(menu.OnCheckNotification);
+                var characterNotices = Harness.Collect(menu.OnCheckCharacterNotification);
                 Harness.RunUntil(() => notices.Count == 1 && characterNotices.Count == 1);
 
                 Assert.True(notices[0].CanLotFreeGacha);

@@ -15,13 +15,6 @@ namespace Elsavio.Tests
     {
         private const string Reward = "{'Category': 9, 'ID': 3, 'Num': 5}";
 
-        private static List<T> Collect<T>(UniRx.IObservable<T> source)
-        {
-            var values = new List<T>();
-            source.Subscribe(values.Add);
-            return values;
-        }
-
         private static T Add<T>() where T : Component
         {
             var component = new GameObject(typeof(T).Name).AddComponent<T>();
@@ -51,8 +44,8 @@ namespace Elsavio.Tests
                     .Answer("Character/List", "{'PlayerCharacters': [{'ID': 11, 'CharacterID': 101}, {'ID': 12, 'CharacterID': 205}]}")
                     .Answer("Player/ChangeAvatar", "{'PlayerID': 7, 'AvatarCharacterID': 205}");
                 var server = h.Server;
-                var config = Collect(GlobalContainer.MasterManager.ConfigMaster.Load(GlobalContainer.WebApiRequester));
-                var levels = Collect(GlobalContainer.MasterManager.LevelMaster.Load(GlobalContainer.WebApiRequester));
+                var config = Harness.Collect(GlobalContainer.MasterManager.ConfigMaster.Load(GlobalContainer.WebApiRequester));
+                var levels = Harness.Collect(GlobalContainer.MasterManager.LevelMaster.Load(GlobalContainer.WebApiRequester));
                 Harness.RunUntil(() => config.Count == 1 && levels.Count == 1 && PlayerInfo.Instance.isLoad);
                 var profile = Add<PlayerStatusController>();
                 Harness.Part(profile, "btnOpenPlayerStatus").AddComponent<Image>();
@@ -189,7 +182,7 @@ namespace Elsavio.Tests
 
                 h.Answer("LoginBonus/List", "{'LoginBonuses': []}");
                 var none = Add<LoginBonusController>();
-                var opened = Collect(none.OnPlayOpeningEffect);
+                var opened = Harness.Collect(none.OnPlayOpeningEffect);
                 none.Init();
                 Harness.RunUntil(() => none.isLoad);
                 Assert.Single(opened);
@@ -204,13 +197,13 @@ namespace Elsavio.Tests
                 h.Answer("DailyAppeal/GetDailyAppeals", "{'DailyAppeals': [{'ID': 'BegginerPurchase'}]}")
                     .Answer("DailyAppeal/DoNotShowToday", "{'DailyAppeal': {'ID': 'BeginnerStoryReward'}}");
                 var server = h.Server;
-                var appeals = Collect(Elsavio.DailyAppeal.WebApiRequester.GetDailyAppeals(new[] { DailyAppealID.BeginnerStoryReward, DailyAppealID.BegginerPurchase }));
+                var appeals = Harness.Collect(Elsavio.DailyAppeal.WebApiRequester.GetDailyAppeals(new[] { DailyAppealID.BeginnerStoryReward, DailyAppealID.BegginerPurchase }));
                 Harness.RunUntil(() => appeals.Count == 1);
                 Assert.Equal(new[] { "1", "2" }, h.Requests("DailyAppeal/GetDailyAppeals").Single().Fields.Where(f => f.Key == "DailyAppealIDs").Select(f => f.Value));
                 Assert.Equal(DailyAppealID.BegginerPurchase, appeals[0].DailyAppeals.Single().ID);
 
                 var modal = Add<BeginnerInsentiveModal>();
-                var closed = Collect(modal.OnCloseModal);
+                var closed = Harness.Collect(modal.OnCloseModal);
                 Harness.Part<Toggle>(modal, "toggleNotShow").isOn = true;
                 Harness.Tap(Harness.Part<BtnCommon>(modal, "btnClose"));
                 Harness.RunUntil(() => closed.Count == 1 && h.Requests("DailyAppeal/DoNotShowToday").Any());

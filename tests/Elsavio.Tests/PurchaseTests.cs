@@ -20,18 +20,11 @@ namespace Elsavio.Tests
             "{'ID': 101, 'TextKey': 'Gem.S', 'PlatformProductID': 'gem_s', 'Price': 120, 'CanAddProduct': true, 'BaseNum': 100}," +
             "{'ID': 113, 'TextKey': 'Gem.Lucky', 'PlatformProductID': 'gem_lucky', 'Price': 3000, 'CanAddProduct': false, 'BaseNum': 2500}]}";
 
-        private static List<T> Collect<T>(UniRx.IObservable<T> source, List<Exception> errors = null)
-        {
-            var values = new List<T>();
-            source.Subscribe(values.Add, e => { if (errors != null) errors.Add(e); });
-            return values;
-        }
-
         private static Aiming.Product[] LoadProducts(Harness h)
         {
             h.Answer("Purchase/List", ProductList);
             var server = h.Server;
-            var products = Collect(GlobalContainer.LinkManager.PurchaseHandler.LoadAndBuildProducts());
+            var products = Harness.Collect(GlobalContainer.LinkManager.PurchaseHandler.LoadAndBuildProducts());
             Harness.RunUntil(() => products.Count == 1);
             return products[0];
         }
@@ -44,7 +37,7 @@ namespace Elsavio.Tests
                 h.Answer("Account/LoginWithLinkAccount", "{'Error': null, 'PlayerID': 1234, 'SessionID': 's-1', 'PlayerStatus': null}");
                 var server = h.Server;
                 var link = GlobalContainer.LinkManager;
-                var logins = Collect(link.AuthenticationHandler.GetLinkAuthToken().SelectMany(token =>
+                var logins = Harness.Collect(link.AuthenticationHandler.GetLinkAuthToken().SelectMany(token =>
                 {
                     var form = new WWWForm();
                     form.AddField("linkAuthToken", token);
@@ -55,7 +48,7 @@ namespace Elsavio.Tests
 
                 var token = h.Requests("Account/LoginWithLinkAccount").Single().Field("linkAuthToken");
                 Assert.False(string.IsNullOrEmpty(token));
-                Assert.Equal(new[] { token }, Collect(link.AuthenticationHandler.GetLinkAuthToken()));
+                Assert.Equal(new[] { token }, Harness.Collect(link.AuthenticationHandler.GetLinkAuthToken()));
                 Assert.Equal(1234u, GlobalContainer.PlayerID);
                 Assert.Equal("s-1", GlobalContainer.SessionID);
                 GlobalContainer.Clear();
@@ -78,7 +71,7 @@ namespace Elsavio.Tests
 
                 h.Answer("Purchase/List", "{'Error': {'IsNotOpen': true}, 'Products': null}");
                 var errors = new List<Exception>();
-                Collect(GlobalContainer.LinkManager.PurchaseHandler.LoadAndBuildProducts(), errors);
+                Harness.Collect(GlobalContainer.LinkManager.PurchaseHandler.LoadAndBuildProducts(), errors);
                 Harness.RunUntil(() => errors.Count == 1);
                 Assert.Equal(ProductError.IsNotOpen, ((ProductException)errors[0]).ProductError);
             }
@@ -94,20 +87,20 @@ namespace Elsavio.Tests
                 h.Answer("AimingLink/PreparePurchase", "{'Error': null, 'SessionID': 'p-1'}");
                 int tracked = AppsFlyer.TrackedEvents.Count;
 
-                var unpaid = Collect(handler.BuyProduct(products[0]));
+                var unpaid = Harness.Collect(handler.BuyProduct(products[0]));
                 Harness.RunUntil(() => unpaid.Count == 1);
                 Assert.Equal(PurchaseError.OtherError, unpaid[0].Error);
                 Assert.Equal("101", h.Requests("AimingLink/PreparePurchase").Single().Field("ProductID"));
                 Assert.Equal(tracked, AppsFlyer.TrackedEvents.Count);
 
                 LinkPurchase.NextPurchaseSucceeds = true;
-                var paid = Collect(handler.BuyProduct(products[1]));
+                var paid = Harness.Collect(handler.BuyProduct(products[1]));
                 Harness.RunUntil(() => paid.Count == 1);
                 Assert.Same(products[1], paid[0].Product);
                 Assert.Equal("gem_lucky", AppsFlyer.TrackedEvents.Last().Value["af_content_id"]);
 
                 h.Answer("AimingLink/PreparePurchase", "{'Error': {'CannotApplyProduct': true}, 'SessionID': null}");
-                var refused = Collect(handler.BuyProduct(products[0]));
+                var refused = Harness.Collect(handler.BuyProduct(products[0]));
                 Harness.RunUntil(() => refused.Count == 1);
                 Assert.Equal(PurchaseError.PrepareError, refused[0].Error);
             }
@@ -122,8 +115,8 @@ namespace Elsavio.Tests
                     .Answer("PushNotification/GetConfig", "{'TargetFlags': [5], 'TimeFlags': [1, 6]}")
                     .Answer("PushNotification/SetIdentifier", "{'Success': true}");
                 var server = h.Server;
-                Collect(PushNotification.WebApiRequester.Configure(new[] { TargetFlag.MaxStamina, TargetFlag.PrivateChatReceived }, new[] { TimeFlag.HOUR_22_23 }));
-                var config = Collect(PushNotification.WebApiRequester.GetConfig());
+                Harness.Collect(PushNotification.WebApiRequester.Configure(new[] { TargetFlag.MaxStamina, TargetFlag.PrivateChatReceived }, new[] { TimeFlag.HOUR_22_23 }));
+                var config = Harness.Collect(PushNotification.WebApiRequester.GetConfig());
                 var manager = GlobalContainer.NotificationManager;
                 Harness.RunUntil(() => config.Count == 1 && h.Requests("PushNotification/SetIdentifier").Any());
 
@@ -168,7 +161,7 @@ namespace Elsavio.Tests
                 Harness.RunUntil(() => reported.Count == before + 1);
                 play.CompleteAchievementTutorial();
                 play.CompleteAchievementArena();
-                var closed = Collect(play.ShowAchievements());
+                var closed = Harness.Collect(play.ShowAchievements());
                 Harness.RunUntil(() => closed.Count == 1);
 
                 Assert.Equal(new[] { "YOUR_ACHIEVEMENT_ID_TUTORIAL", "YOUR_ACHIEVEMENT_ID_ARENA" }, reported.Skip(before).Select(r => r.Key));
@@ -188,7 +181,7 @@ namespace Elsavio.Tests
                     .Answer("Master/LevelMaster", "{'PlayerLevels': [], 'CharacterLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}]}")
                     .Answer("AimingLink/PreparePurchase", "{'Error': null, 'SessionID': 'p-1'}");
                 var server = h.Server;
-                var levelMaster = Collect(GlobalContainer.MasterManager.LevelMaster.Load(GlobalContainer.WebApiRequester));
+                var levelMaster = Harness.Collect(GlobalContainer.MasterManager.LevelMaster.Load(GlobalContainer.WebApiRequester));
                 Harness.RunUntil(() => PlayerInfo.Instance.isLoad && levelMaster.Count == 1);
                 PlayerInfo.Instance.OpenGemChargeModal();
                 var modal = Harness.Shown<GemChargeModal>();

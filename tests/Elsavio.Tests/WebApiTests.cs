@@ -17,13 +17,6 @@ namespace Elsavio.Tests
 {
     public class WebApiTests
     {
-        private static List<T> Collect<T>(UniRx.IObservable<T> source, List<Exception> errors = null)
-        {
-            var values = new List<T>();
-            source.Subscribe(values.Add, e => { if (errors != null) errors.Add(e); });
-            return values;
-        }
-
         [Fact]
         public void GetAndPostCarryHeadersAndFieldsAndGiveBackTheContent()
         {
@@ -34,8 +27,8 @@ namespace Elsavio.Tests
                 GlobalContainer.SetPlayerIDAndSessionID(12, "the-session");
                 GlobalContainer.SetMasterVersion("m-3");
 
-                var got = Collect(GlobalContainer.WebApiRequester.Get<PlayerStatusIDRequest, CheckAliveResponse>("FrameWork/CheckAlive", new PlayerStatusIDRequest { ID = 5 }));
-                var posted = Collect(GlobalContainer.WebApiRequester.Post<PlayerStatusIDRequest, CheckSpeedResponse>("FrameWork/CheckSpeed", new PlayerStatusIDRequest { ID = 9 }));
+                var got = Harness.Collect(GlobalContainer.WebApiRequester.Get<PlayerStatusIDRequest, CheckAliveResponse>("FrameWork/CheckAlive", new PlayerStatusIDRequest { ID = 5 }));
+                var posted = Harness.Collect(GlobalContainer.WebApiRequester.Post<PlayerStatusIDRequest, CheckSpeedResponse>("FrameWork/CheckSpeed", new PlayerStatusIDRequest { ID = 9 }));
                 Harness.RunUntil(() => got.Count == 1 && posted.Count == 1);
 
                 Assert.True(got[0].Alive);
@@ -131,7 +124,7 @@ namespace Elsavio.Tests
                 h.Answer("FrameWork/CheckAlive", "{'Content': null, 'GlobalError': {'UnderMaintenance': true, 'MaintenanceOpenedAt': 1, 'MaintenanceClosedAt': 2, 'OfficialWebsiteUrl': 'u'}}");
                 var server = h.Server;
                 var errors = new List<Exception>();
-                var got = Collect(GlobalContainer.WebApiRequester.Get<CheckAliveResponse>("FrameWork/CheckAlive"), errors);
+                var got = Harness.Collect(GlobalContainer.WebApiRequester.Get<CheckAliveResponse>("FrameWork/CheckAlive"), errors);
                 Harness.Shown<MaintenancePanel>();
                 GlobalContainer.GlobalModalHandler.Close(new GlobalModalEvent { Command = GlobalModalCommand.Cancel });
                 Harness.RunUntil(() => errors.Count == 1);
@@ -140,7 +133,7 @@ namespace Elsavio.Tests
                 foreach (var error in new[] { "InvalidAppVersion", "InvalidMasterVersion", "SessionNotFound" })
                 {
                     h.Answer("FrameWork/CheckAlive", "{'GlobalError': {'" + error + "': true}}");
-                    Collect(GlobalContainer.WebApiRequester.Get<CheckAliveResponse>("FrameWork/CheckAlive"), errors);
+                    Harness.Collect(GlobalContainer.WebApiRequester.Get<CheckAliveResponse>("FrameWork/CheckAlive"), errors);
                     if (error == "InvalidAppVersion") Harness.Shown<InvalidAppVersionPanel>();
                     else if (error == "InvalidMasterVersion") Harness.Shown<InvalidMasterVersionPanel>();
                     else Harness.Shown<InvalidSessionPanel>();
@@ -148,7 +141,7 @@ namespace Elsavio.Tests
                 }
 
                 File.Delete(Path.Combine(h.DataDir, "FrameWork/CheckAlive.json"));
-                got = Collect(GlobalContainer.WebApiRequester.Get<CheckAliveResponse>("FrameWork/CheckAlive"), errors);
+                got = Harness.Collect(GlobalContainer.WebApiRequester.Get<CheckAliveResponse>("FrameWork/CheckAlive"), errors);
                 Harness.Shown<SystemErrorPanel>();
                 int sent = h.Requests("FrameWork/CheckAlive").Count();
                 h.Answer("FrameWork/CheckAlive", "{'Alive': true}");
@@ -177,11 +170,11 @@ namespace Elsavio.Tests
                 });
                 held.Release(2);
                 var errors = new List<Exception>();
-                var got = Collect(GlobalContainer.WebApiRequester.Get<CheckAliveResponse>("FrameWork/CheckAlive", false), errors);
+                var got = Harness.Collect(GlobalContainer.WebApiRequester.Get<CheckAliveResponse>("FrameWork/CheckAlive", false), errors);
                 Harness.RunUntil(() => got.Count == 1);
                 Assert.True(got[0].Alive);
 
-                Collect(GlobalContainer.WebApiRequester.Get<CheckAliveResponse>("FrameWork/CheckAlive", false), errors);
+                Harness.Collect(GlobalContainer.WebApiRequester.Get<CheckAliveResponse>("FrameWork/CheckAlive", false), errors);
                 Harness.Shown<SystemErrorPanel>();
                 GlobalContainer.GlobalModalHandler.Close(new GlobalModalEvent { Command = GlobalModalCommand.Cancel });
                 Harness.RunUntil(() => errors.Count == 1);

@@ -10,5 +10,6 @@ namespace Elsavio.Repositories
         public readonly PlayerStatusRepository PlayerStatusRepository = new PlayerStatusRepository();
         public readonly PlayerCharacterRepository PlayerCharacterRepository = new PlayerCharacterRepository();
         public readonly InventoryRepository InventoryRepository = new InventoryRepository();
+        public readonly PlayerArenaRepository PlayerArenaRepository = new PlayerArenaRepository();
     }
 }

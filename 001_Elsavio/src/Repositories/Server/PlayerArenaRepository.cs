@@ -3,7 +3,6 @@ using Elsavio.Core.WebApi.Response.Arena;
 using Elsavio.Core.WebApi.Response;
 using Elsavio.Datas.Request;
 using UniRx;
-using Elsavio.LocalDatas;
 using Elsavio.Core.Game.Arena;
 using Elsavio;
 

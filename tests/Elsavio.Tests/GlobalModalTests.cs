@@ -44,9 +44,6 @@ namespace Elsavio.Tests
             using (new Harness())
             {
                 var closed = new List<GlobalModalCommand>();
-                OpenAndWait<SystemErrorPanel>(GlobalModalPanel.SystemErrorPanel, false, "TimeOut", closed, false).TransitToCustomerSupportScene();
-                Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Contact");
-
                 GlobalContainer.SetPlayerIDAndSessionID(7, "session");
                 OpenAndWait<InvalidSessionPanel>(GlobalModalPanel.InvalidSessionPanel, false, "Default", closed).ClearSession();
                 Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Login");
@@ -61,8 +58,11 @@ namespace Elsavio.Tests
                 Assert.Contains(new System.DateTime(2017, 7, 14, 2, 40, 0, System.DateTimeKind.Utc).ToLocalTime().ToString("yyyy/MM/dd HH:mm"), times);
                 Assert.Contains(new System.DateTime(2017, 7, 14, 3, 40, 0, System.DateTimeKind.Utc).ToLocalTime().ToString("yyyy/MM/dd HH:mm"), times);
                 maintenance.TransitToLoginScene();
+                Harness.RunUntil(() => GlobalContainer.GlobalModalHandler.CurrentPanel == null);
+                OpenAndWait<SystemErrorPanel>(GlobalModalPanel.SystemErrorPanel, false, "TimeOut", closed, false).TransitToCustomerSupportScene();
+                Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Contact");
 
-                Assert.Equal(new[] { GlobalModalCommand.TransitToCustomerSupportScene, GlobalModalCommand.ClearSession, GlobalModalCommand.ClearMaster, GlobalModalCommand.TransitToLoginScene }, closed);
+                Assert.Equal(new[] { GlobalModalCommand.ClearSession, GlobalModalCommand.ClearMaster, GlobalModalCommand.TransitToLoginScene, GlobalModalCommand.TransitToCustomerSupportScene }, closed);
             }
         }
     }

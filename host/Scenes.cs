@@ -46,6 +46,75 @@ namespace Host
                 treasures.SetValue(raid, chests);
             });
             RegisterStory();
+            RegisterArena();
+        }
+
+        // Arena and event arena: three opponent panels (a panel's id indexes the candidates), two
+        // summary history rows, five characters a deck; the event arena has three departments (a
+        // button's id is its index) and each ranking two tabs. Panels and modals start hidden.
+        private static void RegisterArena()
+        {
+            EngineLoop.RegisterScene("Arena", () =>
+            {
+                var arena = new GameObject("Arena").AddComponent<Elsavio.UI.ArenaController>();
+                Arena(arena);
+                Hide(arena, "coolTimePanel", "processing", "shopNotOpenAlert", "coolTimeRecoverModal", "arenaPlayCountResetModal", "arenaInfo", "arenaHistoryPanel", "arenaRankingPanel");
+            });
+            EngineLoop.RegisterScene("EventArena", () =>
+            {
+                var arena = new GameObject("EventArena").AddComponent<Elsavio.UI.EventArenaController>();
+                Arena(arena);
+                Ids(Fill(arena, "btnDepartmentList", 3));
+                foreach (var field in new[] { "bgDepartmentList", "txtCurrentRankList", "txtGetSpeedList" })
+                {
+                    Fill(arena, field, 3);
+                }
+                Hide(arena, "processing", "eventArenaRecoverModal", "arenaInfo", "arenaHistoryPanel", "arenaRankingPanel", "eventArenaReceivePanel", "endEventAlert", "remainNumRecoverTimePopUp", "btnRecover", "btnRecoverInTop", "helpPanel", "alertCloseEvent");
+            });
+        }
+
+        private static void Arena(Component root)
+        {
+            Ids(Fill(root, "arenaPanelList", 3));
+            foreach (var piece in (Component[])Fill(root, "arenaHistoryPieceList", 2))
+            {
+                piece.gameObject.SetActive(false);
+            }
+            foreach (var c in root.GetComponentsInChildren<Component>(true))
+            {
+                foreach (var field in new[] { "battleCharacterList", "characterList", "characterIconList" })
+                {
+                    if (c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic) != null)
+                    {
+                        Fill(c, field, 5);
+                    }
+                }
+                if (c.GetType().GetField("tabList", BindingFlags.Instance | BindingFlags.NonPublic) != null)
+                {
+                    Ids(Fill(c, "tabList", 2));
+                    Fill(c, "contentList", 2);
+                }
+                if (c is Elsavio.UI.ArenaPlayerInfoPanel || c is Elsavio.UI.EventArenaPlayerInfoPanel)
+                {
+                    c.gameObject.SetActive(false);
+                }
+            }
+        }
+
+        private static void Ids(Array buttons)
+        {
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                ((Elsavio.BtnCommon)buttons.GetValue(i)).id = i;
+            }
+        }
+
+        private static void Hide(Component root, params string[] fields)
+        {
+            foreach (var field in fields)
+            {
+                root.transform.Find(field).gameObject.SetActive(false);
+            }
         }
 
         // Story, game story, training and trial
@@ -87,7 +156,7 @@ namespace Host
 
         /// <summary>
         /// Gives a serialized array the elements a scene or prefab holds: a child per element carrying
-        /// the element's component (or a blank sprite), as the engine wires a single field.
+        /// the element's component (or being the element, or a blank sprite), as the engine wires a single field.
         /// </summary>
         public static Array Fill(Component owner, string field, int count)
         {
@@ -103,7 +172,7 @@ namespace Host
                 }
                 var child = new GameObject(field + i);
                 child.transform.SetParent(owner.transform, false);
-                array.SetValue(child.AddComponent(type), i);
+                array.SetValue(type == typeof(GameObject) ? (object)child : child.AddComponent(type), i);
             }
             info.SetValue(owner, array);
             return array;

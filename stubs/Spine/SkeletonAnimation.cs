@@ -59,6 +59,7 @@ public class SkeletonAnimation : MonoBehaviour
     public Spine.Unity.SkeletonDataAsset skeletonDataAsset = new Spine.Unity.SkeletonDataAsset();
     public Spine.AnimationState state = new Spine.AnimationState();
     public Spine.Skeleton skeleton = new Spine.Skeleton();
+    public string initialSkinName = "default";
 
     public string AnimationName { get { return state.Current(0); } }
 

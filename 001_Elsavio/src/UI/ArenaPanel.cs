@@ -2,8 +2,6 @@ using System;
 using Elsavio.Core.Game.Character;
 using Elsavio.Core.WebApi.Response.Arena;
 using Elsavio.Game;
-using UECommon;
-using UENative;
 using UnityEngine;
 using UnityEngine.UI;
 using UniLinq;

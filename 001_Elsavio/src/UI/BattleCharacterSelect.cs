@@ -28,6 +28,8 @@ namespace Elsavio.UI
 
         public Subject<StartBattleData> OnStartBattle = new Subject<StartBattleData>();
         public Subject<uint[]> OnClosePanel = new Subject<uint[]>();
+        // Arena decks: the chosen character ids of a deck edit (the owner closes the panel once saved).
+        public Subject<uint[]> OnSetEventDeck = new Subject<uint[]>();
 
         [SerializeField] GameObject panel;
         [SerializeField] Toggle toggleCharacter;
@@ -35,12 +37,14 @@ namespace Elsavio.UI
         [SerializeField] Text txtSelectedNum;
         [SerializeField] BtnCommon btnStartBattle;
         [SerializeField] BtnCommon btnClose;
+        [SerializeField] AlertModal sameCharacterInAnotherDeckAlert;
 
         private static BattleCharacterSelect _instance;
         private CharacterStatus[] _characters = new CharacterStatus[0];
         private readonly List<Toggle> _toggles = new List<Toggle>();
         private readonly List<uint> _selected = new List<uint>();
         private int _maxNum;
+        private bool _isEventDeck;
 
         public bool isLoad { get; private set; }
 
@@ -64,6 +68,11 @@ namespace Elsavio.UI
             toggleCharacter.gameObject.SetActive(false);
             btnStartBattle.OnEnableClick.Where(_ => _selected.Count > 0).Subscribe(_ =>
             {
+                if (_isEventDeck)
+                {
+                    OnSetEventDeck.OnNext(_selected.Select(id => _characters.First(c => c.PlayerCharacterID == id).CharacterID).ToArray());
+                    return;
+                }
                 var data = new StartBattleData { playerCharacterIDs = _selected.ToArray(), isStorySkip = toggleStorySkip.gameObject.activeSelf && toggleStorySkip.isOn };
                 _hide();
                 OnStartBattle.OnNext(data);
@@ -123,12 +132,38 @@ namespace Elsavio.UI
             toggleStorySkip.isOn = isOn;
         }
 
+        public CharacterStatus[] GetCharacterStatusList()
+        {
+            return _characters;
+        }
+
+        public uint[] GetPlayerCharacterId(uint[] characterIDs)
+        {
+            return characterIDs.Select(id => _characters.First(c => c.CharacterID == id).PlayerCharacterID).ToArray();
+        }
+
+        public void ShowSameCharacterInAnotherDeckAlert()
+        {
+            sameCharacterInAnotherDeckAlert.OnOpen();
+        }
+
+        public void ClosePanel(bool isNotify)
+        {
+            _hide();
+            if (isNotify)
+            {
+                OnClosePanel.OnNext(_selected.ToArray());
+            }
+        }
+
         /// <summary>
-        /// requireIDs・forbiddenIDs はキャラクター ID、defaultIDs はプレイヤーキャラクター ID。
+        /// requireIDs・forbiddenIDs はキャラクター ID、defaultIDs はプレイヤーキャラクター ID (デッキ編集
+        /// isEventDeck ではキャラクター ID。決めると OnSetEventDeck にキャラクター ID を出す)。
         /// CPU キャラクターは人数 maxNum の枠を先に使う。tagSet があればそのタグを持つキャラクターだけを並べる。
         /// </summary>
         public void OpenPanel(bool isEventDeck, uint[] defaultIDs, uint[] requireIDs, CpuCharacter[] cpuList, uint[] forbiddenIDs, CharacterTagSet tagSet, int maxNum)
         {
+            _isEventDeck = isEventDeck;
             _maxNum = maxNum - (cpuList == null ? 0 : cpuList.Length);
             _selected.Clear();
             foreach (var toggle in _toggles)
@@ -146,7 +181,7 @@ namespace Elsavio.UI
                 toggle.name = GlobalContainer.LocalizationManager.GetText(character.TextKey + ".Name");
                 toggle.gameObject.SetActive(true);
                 toggle.interactable = !isRequired;
-                if (isRequired || defaultIDs != null && defaultIDs.Contains(id) && _selected.Count < _maxNum)
+                if (isRequired || defaultIDs != null && defaultIDs.Contains(isEventDeck ? character.CharacterID : id) && _selected.Count < _maxNum)
                 {
                     toggle.isOn = true;
                     _selected.Add(id);

@@ -22,5 +22,8 @@ namespace Elsavio.UI
             { 3, 1 },
             { 4, 2 },
         };
+        // Arena: vertical shift of a character's model on the opponent panels (only negative
+        // entries move it); no character is known to need one
+        public static readonly System.Collections.Generic.Dictionary<uint, int> UI_CHARACTER_POSITION_MAP = new System.Collections.Generic.Dictionary<uint, int>();
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using GameDataEditor;
 using Elsavio.Core.Game.Character;
 using Elsavio.Core.WebApi.Response.Battle;
 using DG.Tweening;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
-using AssetBundles;
 using Elsavio.WebApi;
 using Elsavio.Core.WebApi.Response.Player;
 using Elsavio.Core.WebApi.Response.Ranking;

@@ -1,5 +1,5 @@
 using Elsavio.Core.Game.Battle;
-using Elsavio.Core.Game.Event.ArenaEvent.Enums;
+using static Elsavio.Core.Game.Event.ArenaEvent.Enums;
 using Elsavio.Core.WebApi.Response.Battle;
 
 namespace Elsavio.Core.WebApi.Response.Event.ArenaEvent {

@@ -1,30 +1,30 @@
-using UniRx;
 using Elsavio.Core.Game.Suggestion;
 using Elsavio.Core.WebApi.Response.Suggestion;
+using UniRx;
 
 namespace Elsavio.Suggestion
 {
     /// <summary>
-    /// きっかけに応じた、まだ答えていない勧め (レビュー依頼など) と、その承諾・却下。
+    /// サジェストの WebAPI: きっかけごとの未承認の一覧、承認、却下。
     /// </summary>
-    public static class WebApiRequester
+    public class WebApiRequester
     {
-        class TriggerRequest { public SuggestionTrigger Trigger { get; set; } }
-        class SuggestionIDRequest { public uint SuggestionID { get; set; } }
-
         public static IObservable<GetSuggestionsResponse> GetSuggestions(SuggestionTrigger trigger)
         {
-            return GlobalContainer.WebApiRequester.Get<TriggerRequest, GetSuggestionsResponse>("Suggestion/GetSuggestions", new TriggerRequest { Trigger = trigger });
+            return GlobalContainer.WebApiRequester.Get<TriggerRequest, GetSuggestionsResponse>("Suggestion/GetSuggestions", new TriggerRequest { Trigger = (byte)trigger });
         }
 
-        public static IObservable<ApproveResponse> Approve(uint suggestionId)
+        public static IObservable<ApproveResponse> Approve(uint suggestionId, SuggestionTrigger trigger)
         {
-            return GlobalContainer.WebApiRequester.Post<SuggestionIDRequest, ApproveResponse>("Suggestion/Approve", new SuggestionIDRequest { SuggestionID = suggestionId });
+            return GlobalContainer.WebApiRequester.Post<SuggestionRequest, ApproveResponse>("Suggestion/Approve", new SuggestionRequest { SuggestionID = suggestionId, Trigger = (byte)trigger });
         }
 
-        public static IObservable<RejectResponse> Reject(uint suggestionId)
+        public static IObservable<RejectResponse> Reject(uint suggestionId, SuggestionTrigger trigger)
         {
-            return GlobalContainer.WebApiRequester.Post<SuggestionIDRequest, RejectResponse>("Suggestion/Reject", new SuggestionIDRequest { SuggestionID = suggestionId });
+            return GlobalContainer.WebApiRequester.Post<SuggestionRequest, RejectResponse>("Suggestion/Reject", new SuggestionRequest { SuggestionID = suggestionId, Trigger = (byte)trigger });
         }
+
+        class TriggerRequest { public byte Trigger { get; set; } }
+        class SuggestionRequest { public uint SuggestionID { get; set; } public byte Trigger { get; set; } }
     }
 }

@@ -1,10 +1,11 @@
 namespace Elsavio.Core.Game.Suggestion
 {
     /// <summary>
-    /// レビューなどを勧めるきっかけ。
+    /// サジェスト (レビュー依頼など) を出すきっかけ。サーバと同じ番号。
     /// </summary>
     public enum SuggestionTrigger : byte
     {
-        ArenaWin10 = 1,
+        GachaInitialEvolutionLevel4Character = 1,
+        ArenaWin10 = 2,
     }
 }

@@ -186,6 +186,7 @@ namespace Elsavio.Tests
                 Assert.Equal("1", h.Requests("ArenaEvent/GetHistories").Single().Field("Department"));
                 Assert.Equal("5", Text(panel, "txtRank"));
                 Assert.Equal("30", Text(history, "txtWinValue"));
+                Assert.Equal("1,500\r", Text(Part<EventArenaBattleDeck>(arena, "arenaBattleDeck"), "txtTotalScore"));
 
                 // No BP left: a tap opens the recovery, which costs the 60 gems it shows.
                 Tap(panel);

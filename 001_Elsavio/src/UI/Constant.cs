@@ -29,5 +29,9 @@ namespace Elsavio.UI
         public static readonly uint DAILY_DRUG_ID = Core.Game.PurchaseBox.Constant.DAILY_DRUG_ID;
         public static readonly uint DAILY_DRUG_NUM = Core.Game.PurchaseBox.Constant.DAILY_DRUG_NUM;
         public static readonly byte DAILY_MISC_NUM = Core.Game.PurchaseBox.Constant.DAILY_MISC_NUM;
+
+        // Arena: vertical shift of a character's model on the opponent panels (only negative
+        // entries move it); no character is known to need one
+        public static readonly System.Collections.Generic.Dictionary<uint, int> UI_CHARACTER_POSITION_MAP = new System.Collections.Generic.Dictionary<uint, int>();
     }
 }

@@ -9,17 +9,14 @@ using Uween;
 using Elsavio.Core.Game.Trial;
 using Elsavio.Core.Game.Battle;
 using Elsavio.Core.Game.Character;
-using Elsavio.Core.Game.Stage;
 using Elsavio.Core.WebApi.Response.Event;
 using Elsavio.Core.WebApi.Response.Guild;
 using Elsavio.Core.WebApi.Response.DailyAppeal;
 using Elsavio.Core.WebApi.Response.Notice;
-using Elsavio.Core.WebApi.Response.Result.Trial;
 using Elsavio.Core.Game.GameContent;
 using Elsavio.Core.Game.Player;
 using Elsavio.Core.Game.DailyAppeal;
 using Elsavio.Gacha;
-using Elsavio.Campaign;
 using Elsavio.DailyAppeal;
 using Elsavio.Guild;
 

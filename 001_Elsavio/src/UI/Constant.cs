@@ -8,5 +8,7 @@ namespace Elsavio.UI
     public class Constant
     {
         public static readonly DateTime UNIX_EPOCH = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        // Guild and raid boss: the rank panels read the guild rank thresholds under this name.
+        public static readonly System.Collections.Generic.Dictionary<Core.Game.Guild.GuildRank, ushort> GUILD_RANK_TO_NECESSARY_COOPERATION_POINT_MAP = Core.Game.Guild.Constant.GUILD_RANK_TO_NECESSARY_COOPERATION_POINT_MAP;
     }
 }

@@ -17,7 +17,7 @@ namespace Elsavio.UI
         /// The guild is optional. With null, the name label keeps whatever text it already had.
         /// Beginner guilds show a localized name in place of their own name.
         /// </summary>
-        public void Init(IChatHandler chatHandler, Guild guild = null)
+        public void Init(IChatHandler chatHandler, Core.WebApi.Response.Guild.Guild guild = null)
         {
             if (guild != null)
             {

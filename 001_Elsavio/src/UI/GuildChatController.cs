@@ -85,10 +85,10 @@ namespace Elsavio.UI
         bool isInitWorldChat = false;
         readonly int worldChatBtnIndex = 1;
         readonly int messageBtnIndex = 2;
-        Guild requestingGuild = null;
+        Core.WebApi.Response.Guild.Guild requestingGuild = null;
         List<GameObject> noticeList = new List<GameObject>();
 
-        public void Init(Guild guildData)
+        public void Init(Core.WebApi.Response.Guild.Guild guildData)
         {
             // A scene without the chat button skips the whole setup, including the back-button
             // hook.
@@ -188,7 +188,7 @@ namespace Elsavio.UI
         /// <summary>
         /// The flag is set before subscribing, so this runs at most once per controller.
         /// </summary>
-        void InitGuildChat(Guild guildData)
+        void InitGuildChat(Core.WebApi.Response.Guild.Guild guildData)
         {
             isInitGuildChat = true;
             guildChatContainer.Init(GlobalContainer.ChatManager.GuildChatHandler, guildData);

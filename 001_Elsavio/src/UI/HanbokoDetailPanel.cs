@@ -4,10 +4,6 @@ using UnityEngine.UI;
 using UniRx;
 using Elsavio.Core.Game.Battle;
 using Elsavio.Core.Game.Character;
-using Elsavio.Core.Game.Skill;
-using Elsavio.Core.WebApi.Response.Facility.RaidBossBattle;
-using Elsavio.Core.WebApi.Response.Facility.RaidBossBattle.RaidBossBattleLog;
-using Elsavio.Core.WebApi.Response.User;
 using Elsavio.Event.HanbokoEvent;
 
 namespace Elsavio.UI

@@ -1,5 +1,4 @@
 using Elsavio.WebApi;
-using Elsavio.Localization.Handlers;
 using UnityEngine;
 using UniRx;
 

@@ -1,11 +1,11 @@
 namespace Elsavio.Core.Game.RaidBoss
 {
     /// <summary>
-    /// レイドボスの出どころ: ギルドのレイドボスか、ハンボコイベントのレイドボスか。
+    /// レイドボスの出どころ: クランのレイドボスか、ハンボコイベントのものか。
     /// </summary>
-    public enum RaidBossGroupType : byte
+    public enum RaidBossGroupType
     {
         Guild = 1,
-        HanbokoEvent = 2,
+        HanbokoEvent,
     }
 }

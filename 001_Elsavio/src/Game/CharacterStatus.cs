@@ -1,3 +1,5 @@
+using Elsavio.Core.Game.Character;
+
 namespace Elsavio.Game
 {
     /// <summary>
@@ -11,5 +13,9 @@ namespace Elsavio.Game
         public byte EvolutionLevel { get; set; }
         public ushort[] ActionLevels { get; set; }
         public float Score { get; set; }
+        // Party select: the player's character, and the master's tags and name key.
+        public uint PlayerCharacterID { get; set; }
+        public CharacterTagSet TagSet { get; set; }
+        public string TextKey { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -42,6 +43,52 @@ namespace Host
                 treasures.SetValue(raid, chests);
             });
             RegisterStory();
+            RegisterHanboko();
+        }
+
+        // Raid-boss event
+        private static void RegisterHanboko()
+        {
+            EngineLoop.RegisterScene("Hanboko", () =>
+            {
+                var hanboko = new GameObject("Hanboko").AddComponent<Elsavio.UI.HanbokoController>();
+                // Two tabs, each with its list, detail container and scroller: the active bosses (the top panel first) and the ended ones.
+                foreach (var field in new[] { "tabList", "containerList", "bossDetailContainerList", "scrollerList" })
+                {
+                    Fill(hanboko, field, 2);
+                }
+                var tabs = (Elsavio.BtnCommon[])Part(hanboko, "tabList");
+                tabs[1].id = 1;
+                // The boss prefabs are assets, not scene objects: kept under an inactive holder.
+                var prefabs = new GameObject("prefabs");
+                prefabs.transform.SetParent(hanboko.transform, false);
+                prefabs.SetActive(false);
+                ((Component)Part(hanboko, "bossPanelPref")).transform.SetParent(prefabs.transform, false);
+                var detail = (Component)Part(hanboko, "bossDetailPref");
+                detail.transform.SetParent(prefabs.transform, false);
+                // A boss detail has an emblem per tribe it can be restricted to: human, demon, ham.
+                Fill(detail, "emblemList", 3);
+                // The modals, alerts and labels the code only ever turns on stay hidden until then.
+                Hide(hanboko, "rewardDetailPanel", "battleDetailPanel", "getRewardModal", "bpRecoverByItemModal", "helpPanel", "guildRankingPanel", "pointRankingPanel", "hanbokoPastRecordsPanel", "endEventAlert", "processing");
+                Hide((Component)Part(hanboko, "eventChatController"), "guildPlayerInfoPanel", "guildInfoPanel", "overlay");
+                Hide((Component)Part(hanboko, "guildRankingPanel"), "noRankingTop50", "noRankingMyRank");
+                Hide((Component)Part(Part(hanboko, "hanbokoPastRecordsPanel"), "recordPiecePref"), "labelAWin", "labelBWin");
+                Hide((Component)Part(hanboko, "hanbokoTopPanel"), "closedText");
+                Hide(detail, "feverLabel", "labelEnableTribe");
+            });
+        }
+
+        private static object Part(object owner, string field)
+        {
+            return owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static void Hide(Component owner, params string[] fields)
+        {
+            foreach (var part in fields.Select(f => Part(owner, f)))
+            {
+                (part as GameObject ?? ((Component)part).gameObject).SetActive(false);
+            }
         }
 
         // Story, game story, training and trial
@@ -99,7 +146,7 @@ namespace Host
                 }
                 var child = new GameObject(field + i);
                 child.transform.SetParent(owner.transform, false);
-                array.SetValue(child.AddComponent(type), i);
+                array.SetValue(type == typeof(GameObject) ? (object)child : child.AddComponent(type), i);
             }
             info.SetValue(owner, array);
             return array;

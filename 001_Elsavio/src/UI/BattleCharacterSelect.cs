@@ -137,7 +137,8 @@ namespace Elsavio.UI
             }
             _toggles.Clear();
 
-            var shown = _characters.Where(c => (forbiddenIDs == null || !forbiddenIDs.Contains(c.CharacterID)) && (tagSet == null || tagSet.Intersects(c.TagSet)));
+            var shown = _characters.Where(c => (forbiddenIDs == null || !forbiddenIDs.Contains(c.CharacterID)) && (tagSet == null || tagSet.Intersects(c.TagSet)))
+                .OrderByDescending(c => _boostIDs.Contains(c.CharacterID));
             foreach (var character in shown)
             {
                 var id = character.PlayerCharacterID;
@@ -185,6 +186,19 @@ namespace Elsavio.UI
         {
             panel.SetActive(false);
             toggleStorySkip.gameObject.SetActive(false);
+        }
+
+        // Raid-boss event: the party size of the event's battles, and the characters boosted in it (listed first).
+        public enum Mode
+        {
+            HanbokoEvent = 5,
+        }
+
+        private uint[] _boostIDs = new uint[0];
+
+        public void SetBoostCharacter(uint[] boostCharacterIDs, uint[] dailyBoostCharacterIDs)
+        {
+            _boostIDs = (boostCharacterIDs ?? new uint[0]).Concat(dailyBoostCharacterIDs ?? new uint[0]).ToArray();
         }
     }
 }

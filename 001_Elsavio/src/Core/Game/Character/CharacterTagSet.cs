@@ -30,5 +30,16 @@ namespace Elsavio.Core.Game.Character
         {
             return other._tags.Exists(tag => _tags.Contains(tag));
         }
+
+        // Raid-boss event: the tribe a boss restricts its challengers to.
+        public bool HasTag(CharacterTag tag)
+        {
+            switch (tag)
+            {
+                case CharacterTag.HANBOKO_HUMAN_RESTRICTION: return _tags.Contains("Human");
+                case CharacterTag.HANBOKO_DEMON_RESTRICTION: return _tags.Contains("Demon");
+                default: return _tags.Contains("Ham");
+            }
+        }
     }
 }

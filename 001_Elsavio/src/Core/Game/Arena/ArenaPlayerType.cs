@@ -1,0 +1,11 @@
+namespace Elsavio.Core.Game.Arena
+{
+    /// <summary>
+    /// アリーナの相手が人のプレイヤーか、サーバが用意した CPU か。
+    /// </summary>
+    public enum ArenaPlayerType
+    {
+        Human = 1,
+        Cpu = 2,
+    }
+}

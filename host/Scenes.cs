@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -43,6 +42,8 @@ namespace Host
                 treasures.SetValue(raid, chests);
             });
             RegisterStory();
+            RegisterGacha();
+            RegisterArena();
             RegisterHanboko();
         }
 
@@ -53,41 +54,130 @@ namespace Host
             {
                 var hanboko = new GameObject("Hanboko").AddComponent<Elsavio.UI.HanbokoController>();
                 // Two tabs, each with its list, detail container and scroller: the active bosses (the top panel first) and the ended ones.
-                foreach (var field in new[] { "tabList", "containerList", "bossDetailContainerList", "scrollerList" })
+                foreach (var field in new[] { "containerList", "bossDetailContainerList", "scrollerList" })
                 {
                     Fill(hanboko, field, 2);
                 }
-                var tabs = (Elsavio.BtnCommon[])Part(hanboko, "tabList");
-                tabs[1].id = 1;
+                Ids(Fill(hanboko, "tabList", 2));
                 // The boss prefabs are assets, not scene objects: kept under an inactive holder.
                 var prefabs = new GameObject("prefabs");
                 prefabs.transform.SetParent(hanboko.transform, false);
                 prefabs.SetActive(false);
-                ((Component)Part(hanboko, "bossPanelPref")).transform.SetParent(prefabs.transform, false);
-                var detail = (Component)Part(hanboko, "bossDetailPref");
+                hanboko.transform.Find("bossPanelPref").SetParent(prefabs.transform, false);
+                var detail = hanboko.transform.Find("bossDetailPref").GetComponent<Elsavio.UI.HanbokoDetailPanel>();
                 detail.transform.SetParent(prefabs.transform, false);
                 // A boss detail has an emblem per tribe it can be restricted to: human, demon, ham.
                 Fill(detail, "emblemList", 3);
                 // The modals, alerts and labels the code only ever turns on stay hidden until then.
                 Hide(hanboko, "rewardDetailPanel", "battleDetailPanel", "getRewardModal", "bpRecoverByItemModal", "helpPanel", "guildRankingPanel", "pointRankingPanel", "hanbokoPastRecordsPanel", "endEventAlert", "processing");
-                Hide((Component)Part(hanboko, "eventChatController"), "guildPlayerInfoPanel", "guildInfoPanel", "overlay");
-                Hide((Component)Part(hanboko, "guildRankingPanel"), "noRankingTop50", "noRankingMyRank");
-                Hide((Component)Part(Part(hanboko, "hanbokoPastRecordsPanel"), "recordPiecePref"), "labelAWin", "labelBWin");
-                Hide((Component)Part(hanboko, "hanbokoTopPanel"), "closedText");
+                Hide(hanboko.transform.Find("eventChatController"), "guildPlayerInfoPanel", "guildInfoPanel", "overlay");
+                Hide(hanboko.transform.Find("guildRankingPanel"), "noRankingTop50", "noRankingMyRank");
+                Hide(hanboko.transform.Find("hanbokoPastRecordsPanel/recordPiecePref"), "labelAWin", "labelBWin");
+                Hide(hanboko.transform.Find("hanbokoTopPanel"), "closedText");
                 Hide(detail, "feverLabel", "labelEnableTribe");
             });
         }
 
-        private static object Part(object owner, string field)
+        // Gacha and lucky box
+        private static void RegisterGacha()
         {
-            return owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+            EngineLoop.RegisterScene("Gacha", () =>
+            {
+                var gacha = new GameObject("Gacha").AddComponent<Elsavio.UI.GachaController>();
+                // One slot per GachaType (13), per tab (7), per detail slot (9) and per VIP alert (5); a button's id is its slot.
+                var slots = new[] { "btnGachaList", "btnCloseConfirmList", "confirmPanelList", "tabList", "gachaPanelList", "gachaCommentList", "btnDetailList", "vipGachaAlertList" };
+                var counts = new[] { 13, 13, 13, 7, 7, 7, 9, 5 };
+                for (int i = 0; i < slots.Length; i++)
+                {
+                    var parts = Fill(gacha, slots[i], counts[i]);
+                    for (int j = 0; j < counts[i]; j++)
+                    {
+                        var button = parts.GetValue(j) as Elsavio.BtnCommon;
+                        if (button != null)
+                        {
+                            button.id = j;
+                        }
+                    }
+                }
+                // Hidden until the code shows them: the confirm panels, the result, detail, alerts and modals, and the event and lucky-bag tabs (shown when such entries exist).
+                foreach (var field in new[] { "confirmPanelList", "gachaResult", "detailPanel", "notEnoughGoldAlert", "notEnoughMedalAlert", "notEnoughCoinAlert", "notEnoughTicketModal", "notOpenModal", "processing", "characterContainer", "gachaCommentWrappr" })
+                {
+                    var part = gacha.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gacha);
+                    foreach (var o in part as Array ?? new[] { part })
+                    {
+                        (o as GameObject ?? ((Component)o).gameObject).SetActive(false);
+                    }
+                }
+                gacha.transform.Find("tabList5").gameObject.SetActive(false);
+                gacha.transform.Find("tabList6").gameObject.SetActive(false);
+            });
         }
 
-        private static void Hide(Component owner, params string[] fields)
+        // Arena and event arena: three opponent panels (a panel's id indexes the candidates), two
+        // summary history rows, five characters a deck; the event arena has three departments (a
+        // button's id is its index) and each ranking two tabs. Panels and modals start hidden.
+        private static void RegisterArena()
         {
-            foreach (var part in fields.Select(f => Part(owner, f)))
+            EngineLoop.RegisterScene("Arena", () =>
             {
-                (part as GameObject ?? ((Component)part).gameObject).SetActive(false);
+                var arena = new GameObject("Arena").AddComponent<Elsavio.UI.ArenaController>();
+                Arena(arena);
+                Hide(arena, "coolTimePanel", "processing", "shopNotOpenAlert", "coolTimeRecoverModal", "arenaPlayCountResetModal", "arenaInfo", "arenaHistoryPanel", "arenaRankingPanel");
+            });
+            EngineLoop.RegisterScene("EventArena", () =>
+            {
+                var arena = new GameObject("EventArena").AddComponent<Elsavio.UI.EventArenaController>();
+                Arena(arena);
+                Ids(Fill(arena, "btnDepartmentList", 3));
+                foreach (var field in new[] { "bgDepartmentList", "txtCurrentRankList", "txtGetSpeedList" })
+                {
+                    Fill(arena, field, 3);
+                }
+                Hide(arena, "processing", "eventArenaRecoverModal", "arenaInfo", "arenaHistoryPanel", "arenaRankingPanel", "eventArenaReceivePanel", "endEventAlert", "remainNumRecoverTimePopUp", "btnRecover", "btnRecoverInTop", "helpPanel", "alertCloseEvent");
+            });
+        }
+
+        private static void Arena(Component root)
+        {
+            Ids(Fill(root, "arenaPanelList", 3));
+            foreach (var piece in (Component[])Fill(root, "arenaHistoryPieceList", 2))
+            {
+                piece.gameObject.SetActive(false);
+            }
+            foreach (var c in root.GetComponentsInChildren<Component>(true))
+            {
+                foreach (var field in new[] { "battleCharacterList", "characterList", "characterIconList" })
+                {
+                    if (c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic) != null)
+                    {
+                        Fill(c, field, 5);
+                    }
+                }
+                if (c.GetType().GetField("tabList", BindingFlags.Instance | BindingFlags.NonPublic) != null)
+                {
+                    Ids(Fill(c, "tabList", 2));
+                    Fill(c, "contentList", 2);
+                }
+                if (c is Elsavio.UI.ArenaPlayerInfoPanel || c is Elsavio.UI.EventArenaPlayerInfoPanel)
+                {
+                    c.gameObject.SetActive(false);
+                }
+            }
+        }
+
+        private static void Ids(Array buttons)
+        {
+            for (int i = 0; i < buttons.Length; i++)
+            {
+                ((Elsavio.BtnCommon)buttons.GetValue(i)).id = i;
+            }
+        }
+
+        private static void Hide(Component root, params string[] fields)
+        {
+            foreach (var field in fields)
+            {
+                root.transform.Find(field).gameObject.SetActive(false);
             }
         }
 
@@ -130,7 +220,7 @@ namespace Host
 
         /// <summary>
         /// Gives a serialized array the elements a scene or prefab holds: a child per element carrying
-        /// the element's component (or a blank sprite), as the engine wires a single field.
+        /// the element's component (or the child itself for GameObject, or a blank sprite), as the engine wires a single field.
         /// </summary>
         public static Array Fill(Component owner, string field, int count)
         {

@@ -22,6 +22,18 @@ namespace Elsavio.UI
             { 3, 1 },
             { 4, 2 },
         };
+
+        // Gacha and lucky box
+        public static readonly UnityEngine.Color TEXT_COLOR_NORMAL_WHITE = UnityEngine.Color.white;
+        public static readonly UnityEngine.Color TEXT_COLOR_NEGATIVE_LIGHT = new UnityEngine.Color(1f, 0.45f, 0.45f);
+        public static readonly uint DAILY_DRUG_ID = Core.Game.PurchaseBox.Constant.DAILY_DRUG_ID;
+        public static readonly uint DAILY_DRUG_NUM = Core.Game.PurchaseBox.Constant.DAILY_DRUG_NUM;
+        public static readonly byte DAILY_MISC_NUM = Core.Game.PurchaseBox.Constant.DAILY_MISC_NUM;
+
+        // Arena: vertical shift of a character's model on the opponent panels (only negative
+        // entries move it); no character is known to need one
+        public static readonly System.Collections.Generic.Dictionary<uint, int> UI_CHARACTER_POSITION_MAP = new System.Collections.Generic.Dictionary<uint, int>();
+
         // Guild and raid boss: the rank panels read the guild rank thresholds under this name.
         public static readonly System.Collections.Generic.Dictionary<Core.Game.Guild.GuildRank, ushort> GUILD_RANK_TO_NECESSARY_COOPERATION_POINT_MAP = Core.Game.Guild.Constant.GUILD_RANK_TO_NECESSARY_COOPERATION_POINT_MAP;
     }

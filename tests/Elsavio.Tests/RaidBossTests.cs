@@ -61,13 +61,13 @@ namespace Elsavio.Tests
         /// <summary>
         /// Loads the event screen on day 3 (event 4): bosses 21 (not yet fought) and 22 active, 23 escaped, 24 defeated
         /// with its reward waiting; team A (own) has 3, 1, 6 defeats against 1, 1, 2. A boss shown is boss 21
-        /// (human only) with Bob and Ann in its ranking.
+        /// (human only) with Bob and Ann in its ranking. The event's banner pictures are served.
         /// </summary>
         private static HanbokoController OpenEvent(Harness h, long closedAt, string index = null)
         {
             h.Answer("HanbokoEvent/ShowRaidBoss", "{'RaidBoss': " + Boss(21, ", 'TagFlags': 'Human'") + ", 'DamageRanking': [{'Player': " + BOB + ", 'Damage': 500}, {'Player': {'ID': 7, 'Name': 'Ann'}, 'Damage': 100}],"
-                + " 'Logs': [{'Player': " + BOB + ", 'Damage': 500, 'CreatedAt': " + Now + "}]}");
-            h.Answer("Notice/MyPage", "{'EventNotices': [{'EventID': 4, 'EventType': 'Hanboko', 'ClosedAt': " + closedAt + "}]}")
+                + " 'Logs': [{'Player': " + BOB + ", 'Damage': 500, 'CreatedAt': " + Now + "}]}")
+                .Answer("Notice/MyPage", "{'EventNotices': [{'EventID': 4, 'EventType': 'Hanboko', 'ClosedAt': " + closedAt + "}]}")
                 .Answer("HanbokoEvent/Index", index ?? "{'CurrentDay': 3, 'Guild': {'ID': 5, 'Name': 'Knights'}, 'PlayerRankingID': 31, 'GuildRankingID': 32, 'IsFeverTime': true,"
                     + " 'ActiveRaidBosses': [" + Boss(22, ", 'OwnPlayerDamage': 100") + ", " + Boss(21, "") + "], 'EscapedRaidBosses': [" + Boss(23, "") + "],"
                     + " 'RewardUnreceivedRaidBosses': [" + Boss(24, ", 'IsDefeated': true") + "], 'TodayDailyBoostCharacterIDs': [], 'BoostCharacterIDs': [],"
@@ -241,7 +241,10 @@ namespace Elsavio.Tests
                 h.Answer("Guild/Join", "{'Error': null, 'NewGuild': {'ID': 8}}")
                     .Answer("Guild/Request", "{'Error': null}")
                     .Answer("Guild/CancelRequest", "{'Error': null}");
-                var panel = new GameObject("GuildInfo").AddComponent<GuildInfoPanel>();
+                GuildInfoPanel panel = null;
+                EngineLoop.RegisterScene("Guild", () => panel = new GameObject("GuildInfo").AddComponent<GuildInfoPanel>());
+                SceneManager.LoadScene("Guild");
+                RunUntil(() => panel != null && PlayerInfo.Instance.isLoad);
                 var buttons = new[] { "btnJoin", "btnRequest", "btnCancelRequest" }.Select(f => Part<BtnCommon>(panel, f)).ToArray();
                 Func<bool[]> shown = () => buttons.Select(b => b.gameObject.activeSelf).ToArray();
                 EngineLoop.RunFrame();
@@ -264,9 +267,12 @@ namespace Elsavio.Tests
 
                 panel.SetGuildInfo(new GuildData { ID = 8, Category = GuildCategory.NormalOpen }, false);
                 Assert.Equal(new[] { true, false, false }, shown());
+                var joining = panel;
                 Tap(buttons[0]);
-                RunUntil(() => panel == null);
+                RunUntil(() => joining == null && panel != null);
                 Assert.Equal("8", h.Requests("Guild/Join").Single().Field("GuildID"));
+                Assert.Equal("Guild", UILoading.Instance.GetPreviousHistory());
+                Assert.Equal("Guild", SceneManager.GetActiveScene().name);
             }
         }
 

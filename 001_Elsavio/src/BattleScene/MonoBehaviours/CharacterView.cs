@@ -41,5 +41,21 @@ namespace Elsavio.BattleScene.MonoBehaviours
         {
             return _onStock;
         }
+
+        // 見た目の切り替え (キャラクターの大きさ確認ツールが使う)。進化段階 n のスキンは "stepn"。
+        public void SetSkin(byte evolutionLevel)
+        {
+            SetSkinName("step" + evolutionLevel);
+        }
+
+        public void SetSkinName(string skinName)
+        {
+            GetComponent<SkeletonAnimation>().skeleton.SetSkin(skinName);
+        }
+
+        public void SetOrderInLayer(int order)
+        {
+            GetComponent<MeshRenderer>().sortingOrder = order;
+        }
     }
 }

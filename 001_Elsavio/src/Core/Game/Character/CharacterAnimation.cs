@@ -1,0 +1,9 @@
+namespace Elsavio.Core.Game.Character
+{
+    /// <summary>
+    /// キャラクターのアニメーションの種類。
+    /// </summary>
+    public enum CharacterAnimation
+    {
+    }
+}

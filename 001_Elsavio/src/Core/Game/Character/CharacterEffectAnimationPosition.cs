@@ -1,0 +1,9 @@
+namespace Elsavio.Core.Game.Character
+{
+    /// <summary>
+    /// キャラクターに重ねるエフェクトを出す位置。
+    /// </summary>
+    public enum CharacterEffectAnimationPosition
+    {
+    }
+}

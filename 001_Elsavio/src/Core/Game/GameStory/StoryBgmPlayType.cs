@@ -1,0 +1,9 @@
+namespace Elsavio.Core.Game.GameStory
+{
+    /// <summary>
+    /// ゲームストーリーの BGM の鳴らし方。
+    /// </summary>
+    public enum StoryBgmPlayType
+    {
+    }
+}

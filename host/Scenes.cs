@@ -44,6 +44,38 @@ namespace Host
             RegisterStory();
             RegisterGacha();
             RegisterArena();
+            RegisterHanboko();
+        }
+
+        // Raid-boss event
+        private static void RegisterHanboko()
+        {
+            EngineLoop.RegisterScene("Hanboko", () =>
+            {
+                var hanboko = new GameObject("Hanboko").AddComponent<Elsavio.UI.HanbokoController>();
+                // Two tabs, each with its list, detail container and scroller: the active bosses (the top panel first) and the ended ones.
+                foreach (var field in new[] { "containerList", "bossDetailContainerList", "scrollerList" })
+                {
+                    Fill(hanboko, field, 2);
+                }
+                Ids(Fill(hanboko, "tabList", 2));
+                // The boss prefabs are assets, not scene objects: kept under an inactive holder.
+                var prefabs = new GameObject("prefabs");
+                prefabs.transform.SetParent(hanboko.transform, false);
+                prefabs.SetActive(false);
+                hanboko.transform.Find("bossPanelPref").SetParent(prefabs.transform, false);
+                var detail = hanboko.transform.Find("bossDetailPref").GetComponent<Elsavio.UI.HanbokoDetailPanel>();
+                detail.transform.SetParent(prefabs.transform, false);
+                // A boss detail has an emblem per tribe it can be restricted to: human, demon, ham.
+                Fill(detail, "emblemList", 3);
+                // The modals, alerts and labels the code only ever turns on stay hidden until then.
+                Hide(hanboko, "rewardDetailPanel", "battleDetailPanel", "getRewardModal", "bpRecoverByItemModal", "helpPanel", "guildRankingPanel", "pointRankingPanel", "hanbokoPastRecordsPanel", "endEventAlert", "processing");
+                Hide(hanboko.transform.Find("eventChatController"), "guildPlayerInfoPanel", "guildInfoPanel", "overlay");
+                Hide(hanboko.transform.Find("guildRankingPanel"), "noRankingTop50", "noRankingMyRank");
+                Hide(hanboko.transform.Find("hanbokoPastRecordsPanel/recordPiecePref"), "labelAWin", "labelBWin");
+                Hide(hanboko.transform.Find("hanbokoTopPanel"), "closedText");
+                Hide(detail, "feverLabel", "labelEnableTribe");
+            });
         }
 
         // Gacha and lucky box

@@ -33,5 +33,8 @@ namespace Elsavio.UI
         // Arena: vertical shift of a character's model on the opponent panels (only negative
         // entries move it); no character is known to need one
         public static readonly System.Collections.Generic.Dictionary<uint, int> UI_CHARACTER_POSITION_MAP = new System.Collections.Generic.Dictionary<uint, int>();
+
+        // Guild and raid boss: the rank panels read the guild rank thresholds under this name.
+        public static readonly System.Collections.Generic.Dictionary<Core.Game.Guild.GuildRank, ushort> GUILD_RANK_TO_NECESSARY_COOPERATION_POINT_MAP = Core.Game.Guild.Constant.GUILD_RANK_TO_NECESSARY_COOPERATION_POINT_MAP;
     }
 }

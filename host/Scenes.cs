@@ -45,6 +45,7 @@ namespace Host
             RegisterGacha();
             RegisterArena();
             RegisterHanboko();
+            RegisterMain();
         }
 
         // Raid-boss event
@@ -199,6 +200,34 @@ namespace Host
             // Training has a panel per kind (defeat count, damage); Trial a panel per trial (four).
             Panels<Elsavio.UI.TrainingController>("Training", 2);
             Panels<Elsavio.UI.TrialController>("Trial", 4);
+        }
+
+        // The main page
+        private static void RegisterMain()
+        {
+            EngineLoop.RegisterScene("Main", () =>
+            {
+                var main = new GameObject("Main").AddComponent<Elsavio.UI.MyPageController>();
+                // The daily quest attention has a mark for each of the attention types 0 to 2.
+                Fill(main, "dailyQuestAttentionList", 3);
+                // The stage buttons the page unlocks start locked.
+                foreach (var name in new[] { "btnShop", "btnMedalShop", "btnGacha", "btnStory", "btnArena", "btnTrial", "btnTraining", "btnExpedition", "btnGuild", "btnRaidBoss" })
+                {
+                    main.transform.Find(name).GetComponent<Elsavio.UI.BtnLoadLevel>().SetEnable(false, false);
+                }
+                // What the page only ever turns on (the buttons it shows, the badges, the panels it opens) stays hidden until then.
+                Hide(main, "btnShop", "btnMedalShop", "btnExpedition", "btnEvent", "guildChatController", "informationController", "openConditionPanel", "quitApplicationPanel",
+                    "iconGachaNotice", "iconShopNotice", "iconBigBossNotice", "iconNormalBossNotice", "iconEquipNotice", "iconSkillNotice");
+                // The avatar button and the notices button are images (the page sets their sprite and colour).
+                main.transform.Find("playerStatusController/btnOpenPlayerStatus").gameObject.AddComponent<UnityEngine.UI.Image>();
+                main.transform.Find("informationController/btnInformation").gameObject.AddComponent<UnityEngine.UI.Image>();
+                // The chat has three tabs (guild, world, messages); its badge and the panels it opens start hidden.
+                var chat = main.transform.Find("guildChatController").GetComponent<Elsavio.UI.GuildChatController>();
+                Ids(Fill(chat, "tabList", 3));
+                Fill(chat, "contentList", 3);
+                Fill(chat, "inputList", 3);
+                Hide(chat, "iconNotice", "overlay", "guildPlayerInfoPanel", "guildInfoPanel");
+            });
         }
 
         private static void Panels<T>(string name, int count) where T : Component

@@ -1,0 +1,179 @@
+using System;
+using System.IO;
+using System.Linq;
+using Elsavio.Core.Game.AssetBundle;
+using Elsavio.UI;
+using UniRx;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Elsavio.Tests
+{
+    public class MainPageTests
+    {
+        private static readonly long Now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+        /// <summary>An event notice of the type, open from now + from to now + to (closing halfway).</summary>
+        private static string Event(string type, int from, int to)
+        {
+            return "{'EventID': 3, 'EventType': '" + type + "', 'OpenedAt': " + (Now + from) + ", 'ClosedAt': " + (Now + (from + to) / 2) + ", 'DisappearedAt': " + (Now + to) + "}";
+        }
+
+        /// <summary>
+        /// What Login leaves (the session and every master, behind the service-end check), empty
+        /// lists where the test gave no answer, then scene Main with the player's status.
+        /// </summary>
+        private static MyPageController Open(Harness h, string status, string notice = "{'EventNotices': []}")
+        {
+            var server = h.Server;
+            foreach (var name in new[] { "ItemMaster", "HelpMaster", "GameStoryMaster" })
+            {
+                h.Answer("Master/" + name, "{'MasterVersion': 'm1'}");
+            }
+            h.Answer("Master/ConfigMaster", "{'MasterVersion': 'm1', 'AssetBundleBaseUrl': 'http://127.0.0.1:" + server.Port + "/ab/'}")
+                .Answer("Master/AssetBundleMaster", "{'MasterVersion': 'm1', 'AssetBundles': [{'ID': 1, 'Step': 'Standalone', 'ResourceType': 'Item', 'Version': 1, 'BundleName': 'item'}]}")
+                .Answer("Master/CharacterMaster", "{'MasterVersion': 'm1', 'Characters': [], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []}")
+                .Answer("Master/LevelMaster", "{'MasterVersion': 'm1', 'PlayerLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}], 'CharacterLevels': []}")
+                .Answer("Master/SoundMaster", "{'MasterVersion': 'm1', 'Sounds': []}")
+                .Answer("Master/TextMaster", "{'MasterVersion': 'm1', 'DynamicTexts': []}");
+            var bundles = Path.Combine(h.DataDir, "ab", "1.5.0", "Android");
+            Directory.CreateDirectory(bundles);
+            File.WriteAllText(Path.Combine(bundles, "Android"), "item\n");
+            File.WriteAllText(Path.Combine(bundles, "item"), "");
+            h.Answer("PlayerStatus/Get", status).Answer("Notice/MyPage", notice);
+            foreach (var list in new[] { "Quest/List:Quests", "Quest/DailyList:Quests", "LoginBonus/List:LoginBonuses", "Information/List:Informations", "PresentBox/List:PresentBoxes", "Character/List:PlayerCharacters", "Inventory/Get:PossessionObjects" })
+            {
+                var parts = list.Split(':');
+                if (!File.Exists(Path.Combine(h.DataDir, parts[0] + ".json")))
+                {
+                    h.Answer(parts[0], "{'" + parts[1] + "': []}");
+                }
+            }
+            GlobalContainer.SetPlayerIDAndSessionID(7, "session");
+            var loaded = false;
+            GlobalContainer.LoadAll(Step.Standalone, new ScheduledNotifier<Type>(), new ScheduledNotifier<ProgressStatus>(), new ScheduledNotifier<ProgressStatus>()).Subscribe(_ => loaded = true);
+            Harness.RunUntil(() => loaded);
+            SceneManager.LoadScene("Main");
+            Harness.RunUntil(() => Harness.Find<MyPageController>() != null);
+            return Harness.Find<MyPageController>();
+        }
+
+        private static bool Locked(MyPageController page, string button)
+        {
+            return Harness.Part(Harness.Part(page, button).transform, "imgLock").activeSelf;
+        }
+
+        /// <summary>Taps the close button once the just-shown modal has started.</summary>
+        private static void Close(Component modal)
+        {
+            EngineLoop.RunFrame();
+            Harness.Tap(Harness.Part<BtnCommon>(modal, "btnClose"));
+        }
+
+        [Fact]
+        public void MainLoadsThePlayerAndSetsTheStageButtons()
+        {
+            using (var h = new Harness())
+            {
+                var loading = Harness.Part(UILoading.Instance, "loadingImage");
+                loading.SetActive(true);
+                var page = Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60}");
+                Harness.RunUntil(() => !loading.activeSelf);
+                Assert.True(PlayerInfo.Instance.isLoad && Harness.Part<LoginBonusController>(page, "loginBonusController").isLoad);
+                Assert.Equal("Ann", Harness.Part<Text>(Harness.Part(page, "playerStatusController").transform, "txtPlayerName").text);
+
+                // Level 10 past the main-flow step opens the shop, gacha, arena, training and beginner guild, not trial or expedition.
+                var open = new[] { "btnStory", "btnShop", "btnGacha", "btnArena", "btnTraining", "btnGuild" };
+                Harness.RunUntil(() => open.All(b => !Locked(page, b)));
+                Assert.True(Harness.Part(page, "btnShop").activeSelf);
+                Assert.True(new[] { "btnTrial", "btnExpedition", "btnRaidBoss" }.All(b => Locked(page, b)));
+                Assert.False(Harness.Part(page, "btnExpedition").activeSelf);
+                // Without a guild there is no guild chat and no request for it.
+                Assert.False(Harness.Part(page, "guildChatController").activeSelf);
+                Assert.Empty(h.Requests("Guild/GetOwn"));
+
+                Harness.Tap(Harness.Part<BtnLoadLevel>(page, "btnTrial"));
+                var panel = Harness.Shown<OpenConditionPanel>();
+                Assert.Equal(new[] { "Game.GameContent.Trial", "Game.OpenCondition.Trial" }, new[] { "txtContentName", "txtOpenCondition" }.Select(f => Harness.Part<Text>(panel, f).text));
+            }
+        }
+
+        [Fact]
+        public void NoticesSetTheBadgesAndTheEventButtonShowsOnlyAnEventItMayOpen()
+        {
+            using (var h = new Harness())
+            {
+                // A raid-boss event is open but the player has no guild; an arena event is over.
+                h.Answer("HanbokoEvent/Index", "{'IsFeverTime': false}");
+                var page = Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60}",
+                    "{'CanLotFreeGacha': true, 'HasShopNotice': true, 'HasSpecialRaidBossDiscoveryNotice': true, 'HasNormalRaidBossDiscoveryNotice': true," +
+                    " 'UnreadNormalGuildChatNotice': ['hi'], 'UnreadBegginerGuildChatNotice': ['yo'], 'UnreadPrivateChatNotice': true," +
+                    " 'EventNotices': [" + Event("Hanboko", -100, 200) + ", " + Event("Arena", -300, -100) + "]}");
+                var chat = Harness.Part<GuildChatController>(page, "guildChatController");
+                Harness.RunUntil(() => Harness.Part(page, "iconGachaNotice").activeSelf);
+                Assert.True(Harness.Part(page, "iconShopNotice").activeSelf && Harness.Part(page, "iconBigBossNotice").activeSelf);
+                Assert.False(Harness.Part(page, "iconNormalBossNotice").activeSelf);
+                Assert.True(Harness.Part(chat, "iconNotice").activeSelf);
+                Assert.Equal(new[] { "hi" }, Harness.Part(chat, "noticePieceWrapper").GetComponentsInChildren<NoticeChatPiece>(true).Select(p => Harness.Part<Text>(p, "txtComment").text));
+                Assert.False(Harness.Part(page, "btnEvent").activeSelf);
+            }
+        }
+
+        [Fact]
+        public void AGuildMemberGetsTheGuildChatTheRaidBossButtonAndTheRaidBossEvent()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("Guild/GetOwn", "{'Guild': {'ID': 5, 'Name': 'Oak', 'Category': 'NormalOpen'}}")
+                    .Answer("HanbokoEvent/Index", "{'IsFeverTime': false}")
+                    .Answer("Chat/GuildChatMessageList", "{'ChatMessages': []}");
+                var page = Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60, 'GuildID': 5}", "{'EventNotices': [" + Event("Hanboko", -100, 200) + "]}");
+                var status = Harness.Part(page, "playerStatusController").transform;
+                Harness.RunUntil(() => Harness.Part<Text>(status, "txtGuildName").text == "Oak" && !Locked(page, "btnRaidBoss"));
+                var chat = Harness.Part<GuildChatController>(page, "guildChatController");
+                Assert.True(chat.gameObject.activeSelf);
+                Harness.Tap(Harness.Part<BtnCommon>(chat, "btnChat"));
+                Harness.RunUntil(() => h.Requests("Chat/GuildChatMessageList").Any());
+
+                var button = Harness.Part<BtnEvent>(page, "btnEvent");
+                Harness.RunUntil(() => button.gameObject.activeSelf);
+                Harness.Tap(button);
+                Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Hanboko");
+            }
+        }
+
+        [Fact]
+        public void TheOpeningEndsInTheNoticesThenTheDailyAppeals()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("Information/List", "{'Informations': [{'ID': 4, 'Category': 'Reward', 'TitleTextKey': 'Gift', 'OpenedAt': 1}]}")
+                    .Answer("Information/ReceiveReward", "{'InformationID': 4, 'InformationRewards': []}")
+                    .Answer("DailyAppeal/GetDailyAppeals", "{'DailyAppeals': [{'ID': 'BeginnerStoryReward'}, {'ID': 'BegginerPurchase'}]}");
+                Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60, 'CanReceiveStoryBeginnerReward': true, 'BegginerPurchaseLimitAt': " + (Now + 3600) + "}");
+                var notices = Harness.Shown<InformationController>();
+                Assert.Empty(h.Requests("DailyAppeal/GetDailyAppeals"));
+                Close(notices);
+                var incentive = Harness.Shown<BeginnerInsentiveModal>();
+                Assert.Equal(new[] { "1", "2" }, h.Requests("DailyAppeal/GetDailyAppeals").Single().Fields.Where(f => f.Key == "DailyAppealIDs").Select(f => f.Value));
+                Assert.Null(Harness.Find<BeginnerPurchaseModal>());
+                Close(incentive);
+                Harness.Shown<BeginnerPurchaseModal>();
+            }
+        }
+
+        [Fact]
+        public void BackOpensTheQuitPanel()
+        {
+            using (var h = new Harness())
+            {
+                Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60}");
+                // The engine's input reports no key, so the test raises what the device's back key raises with nothing open.
+                BackButtonController.Instance.OnBack.OnNext(true);
+                Harness.Shown<QuitApplicationPanel>();
+            }
+        }
+    }
+}

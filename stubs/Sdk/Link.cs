@@ -57,10 +57,11 @@ public class ProductInfo
 {
     public readonly string productId;
 
-    public ProductInfo(string productId) { this.productId = productId; }
+    readonly int price;
 
-    // The stand-in store has no price list (the caller passes ids only), so it knows no price.
-    public int GetPrice() { return 0; }
+    public ProductInfo(string productId, int price) { this.productId = productId; this.price = price; }
+
+    public int GetPrice() { return price; }
 }
 
 public static class LinkPurchase
@@ -69,12 +70,14 @@ public static class LinkPurchase
 
     // Off by default; only a test's own call sets it. Consumed by the next BuyProduct.
     public static bool NextPurchaseSucceeds;
+    // The store's own price list (its console), empty here: only a test's own call fills it; an unlisted product costs 0.
+    public static readonly System.Collections.Generic.Dictionary<string, int> StorePrices = new System.Collections.Generic.Dictionary<string, int>();
 
     public static void PurchaseInitialize(string productDisplayName) { initialized = true; }
 
     public static void FetchProducts(string[] productIds, Action<LinkErrorHandle.ResultCode, ProductInfo[]> callback)
     {
-        var infos = initialized ? Array.ConvertAll(productIds, id => new ProductInfo(id)) : new ProductInfo[0];
+        var infos = initialized ? Array.ConvertAll(productIds, id => new ProductInfo(id, StorePrices.ContainsKey(id) ? StorePrices[id] : 0)) : new ProductInfo[0];
         EngineLoop.Post(() => callback(initialized ? LinkErrorHandle.ResultCode.SUCCESS : LinkErrorHandle.ResultCode.ERROR, infos));
     }
 

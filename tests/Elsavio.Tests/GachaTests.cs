@@ -169,10 +169,10 @@ namespace Elsavio.Tests
                 PlayerInfo.Instance.OnChangePlayerStatus.Subscribe(statuses.Add);
                 RunUntil(() => PlayerInfo.Instance.isLoad);
 
+                LinkPurchase.StorePrices["gem_lucky"] = 3000;
                 panel.Init(false);
-                // The stand-in store knows no prices, so the product list prices the box at 0.
                 RunUntil(() => Part(panel, "noticeBalloon").activeSelf);
-                Assert.Equal("0", Part<Text>(panel, "txtPrice").text);
+                Assert.Equal("3000", Part<Text>(panel, "txtPrice").text);
                 Assert.Equal(new[] { "120UI.Noun.Gem", "Misc.9.Namex3", "Drug.5.Name" }, items.Select(i => Part<Text>(i, "txtItemName").text));
                 Tap(Part<BtnCommon>(panel, "btnBuyLuckyBox"));
                 RunUntil(() => confirm.gameObject.activeSelf);

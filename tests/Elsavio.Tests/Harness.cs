@@ -26,6 +26,7 @@ namespace Elsavio.Tests
         {
             Environment.SetEnvironmentVariable("ELSAVIO_DATA", DeviceDir);
             EngineLoop.Reset();
+            LinkPurchase.StorePrices.Clear();
             GlobalContainer.Clear();
             Host.Scenes.Register();
             Directory.CreateDirectory(DataDir);

@@ -61,9 +61,12 @@ namespace Elsavio.Tests
         {
             using (var h = new Harness())
             {
+                LinkPurchase.StorePrices["gem_s"] = 120;
+                LinkPurchase.StorePrices["gem_lucky"] = 3000;
                 var products = LoadProducts(h);
 
                 Assert.Equal(new uint[] { 101, 113 }, products.Select(p => p.GameProductID));
+                Assert.Equal(new uint[] { 120, 3000 }, products.Select(p => p.Price));
                 Assert.Equal(new[] { "gem_s", "gem_lucky" }, products.Select(p => p.PlatformProductID));
                 Assert.Equal(new[] { "Gem.S", "Gem.Lucky" }, products.Select(p => p.TextKey));
                 Assert.Equal(new[] { true, false }, products.Select(p => p.CanAddProduct));

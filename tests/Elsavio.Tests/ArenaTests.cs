@@ -43,13 +43,7 @@ namespace Elsavio.Tests
                 .Answer("Character/List", "{'PlayerCharacters': [{'ID': 11, 'CharacterID': 101}, {'ID': 12, 'CharacterID': 102}]}")
                 .Answer("Inventory/Get", "{'PossessionObjects': []}");
             var server = h.Server;
-            GlobalContainer.SetPlayerIDAndSessionID(7, "session");
-            var loaded = false;
-            GlobalContainer.MasterManager.LoadAll(new ScheduledNotifier<ProgressStatus>()).Subscribe(_ => loaded = true);
-            RunUntil(() => loaded);
-            var battle = false;
-            EngineLoop.RegisterScene("BattleScene", () => battle = true);
-            return () => battle;
+            return SignInWithMasters();
         }
 
         /// <summary>Rank 12, all 5 battles fought (one paid reset already), cooling down for 125 s, the hero in the deck.</summary>

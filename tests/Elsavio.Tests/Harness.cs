@@ -86,6 +86,21 @@ namespace Elsavio.Tests
             return values;
         }
 
+        /// <summary>
+        /// What Login would have left: player 7's session and every master loaded from the server's
+        /// answers; "BattleScene" becomes a bare scene. Returns whether that scene was loaded.
+        /// </summary>
+        public static Func<bool> SignInWithMasters()
+        {
+            GlobalContainer.SetPlayerIDAndSessionID(7, "session");
+            var loaded = false;
+            UniRx.Observable.Subscribe(GlobalContainer.MasterManager.LoadAll(new UniRx.ScheduledNotifier<ProgressStatus>()), _ => loaded = true);
+            RunUntil(() => loaded);
+            var battle = false;
+            EngineLoop.RegisterScene("BattleScene", () => battle = true);
+            return () => battle;
+        }
+
         /// <summary>A tap on the object, as the event system delivers it.</summary>
         public static void Tap(Component target)
         {

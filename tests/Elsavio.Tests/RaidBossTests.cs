@@ -39,13 +39,9 @@ namespace Elsavio.Tests
                 .Answer("PlayerStatus/Get", "{'PlayerID': 7, 'Name': 'Ann', 'GuildID': 5, 'EventPoint': 1234, 'TutorialFlags': 2, 'LastBP': 3, 'LastBPUpdatedAt': " + Now + "}")
                 .Answer("Character/List", "{'PlayerCharacters': [{'ID': 11, 'CharacterID': 101}, {'ID': 12, 'CharacterID': 102}]}")
                 .Answer("Inventory/Get", "{'PossessionObjects': []}");
-            GlobalContainer.SetPlayerIDAndSessionID(7, "session");
-            var loaded = false;
-            GlobalContainer.MasterManager.LoadAll(new ScheduledNotifier<ProgressStatus>()).Subscribe(_ => loaded = true);
-            RunUntil(() => loaded && PlayerInfo.Instance.isLoad);
-            var battle = false;
-            EngineLoop.RegisterScene("BattleScene", () => battle = true);
-            return () => battle;
+            var battle = SignInWithMasters();
+            RunUntil(() => PlayerInfo.Instance.isLoad);
+            return battle;
         }
 
         private static string Boss(uint id, string more)

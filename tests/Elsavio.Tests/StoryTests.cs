@@ -40,13 +40,7 @@ namespace Elsavio.Tests
                 .Answer("Character/List", "{'PlayerCharacters': [{'ID': 11, 'CharacterID': 101}, {'ID': 12, 'CharacterID': 102}]}")
                 .Answer("Inventory/Get", "{'PossessionObjects': []}");
             var server = h.Server;
-            GlobalContainer.SetPlayerIDAndSessionID(7, "session");
-            var loaded = false;
-            GlobalContainer.MasterManager.LoadAll(new ScheduledNotifier<ProgressStatus>()).Subscribe(_ => loaded = true);
-            RunUntil(() => loaded);
-            var battle = false;
-            EngineLoop.RegisterScene("BattleScene", () => battle = true);
-            return () => battle;
+            return SignInWithMasters();
         }
 
         /// <summary>Two chapters; the second (the present one) holds episode 201 (no opening story, 2 stars) and 202 (opening story 5, no stars).</summary>

@@ -33,17 +33,10 @@ namespace Elsavio.Tests
         /// </summary>
         private static Func<bool> Serve(Harness h)
         {
-            foreach (var name in new[] { "ConfigMaster", "AssetBundleMaster", "LevelMaster", "TextMaster", "HelpMaster", "ItemMaster", "GameStoryMaster" })
-            {
-                h.Answer("Master/" + name, "{'MasterVersion': 'm1'}");
-            }
-            h.Answer("Master/SoundMaster", "{'MasterVersion': 'm1', 'Sounds': []}")
-                .Answer("Master/CharacterMaster", "{'MasterVersion': 'm1', 'Characters': [{'ID': 101, 'TextKey': 'Hero', 'TagFlags': 'Human'}, {'ID': 102, 'TextKey': 'Imp', 'TagFlags': 'Demon,Deca'}], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []}")
-                .Answer("PlayerStatus/Get", "{'PlayerID': 7, 'Name': 'Me', 'Level': 30, 'TutorialStep': 60, 'TutorialFlags': 1, 'TotalGem': 100, 'VipLevel': 1}")
+            h.Answer("PlayerStatus/Get", "{'PlayerID': 7, 'Name': 'Me', 'Level': 30, 'TutorialStep': 60, 'TutorialFlags': 1, 'TotalGem': 100, 'VipLevel': 1}")
                 .Answer("Character/List", "{'PlayerCharacters': [{'ID': 11, 'CharacterID': 101}, {'ID': 12, 'CharacterID': 102}]}")
                 .Answer("Inventory/Get", "{'PossessionObjects': []}");
-            var server = h.Server;
-            return SignInWithMasters();
+            return h.SignInWithMasters();
         }
 
         /// <summary>Rank 12, all 5 battles fought (one paid reset already), cooling down for 125 s, the hero in the deck.</summary>

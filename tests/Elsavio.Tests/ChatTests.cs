@@ -56,7 +56,7 @@ namespace Elsavio.Tests
         /// A room's view lists the server's messages (own ones as own pieces), polls in new ones,
         /// posts and reloads, and shows the alert each refusal calls for.
         /// </summary>
-        private static void RoomWorks(Harness h, string room, string posted, System.Func<AbstractChatUIContainer> open)
+        private static void RoomWorks(Harness h, string room, System.Func<AbstractChatUIContainer> open)
         {
             h.Answer("Chat/" + room + "ChatMessageList", Messages(Message(1, "hi", BOB), Message(2, "mine", "{'ID': 7, 'Name': 'Ann'}")));
             var view = open();
@@ -89,46 +89,40 @@ namespace Elsavio.Tests
             Harness.RunUntil(() => wrapper.childCount == 4 && input.text == "");
             var post = h.Requests("Chat/Post" + room + "ChatMessage").Last();
             Assert.Equal("hello", post.Field("Message"));
-            Assert.Equal(posted, post.Field("EventID"));
         }
 
         [Fact]
-        public void GuildAndWorldChatListPollPostAndAlert()
+        public void GuildAndWorldChatListPollPostAndAlertAndTheEventRoomIsItsTeams()
         {
             using (var h = new Harness())
             {
                 SignIn(h);
-                RoomWorks(h, "Guild", null, () =>
+                RoomWorks(h, "Guild", () =>
                 {
                     var guild = new GameObject("GuildChat").AddComponent<GuildChatContainer>();
                     guild.Init(GlobalContainer.ChatManager.GuildChatHandler, new Core.WebApi.Response.Guild.Guild { Name = "Knights" });
                     Assert.Equal("Knights", Harness.Part<UnityEngine.UI.Text>(guild, "txtGuildName").text);
                     return guild;
                 });
-                RoomWorks(h, "Global", null, () =>
+                RoomWorks(h, "Global", () =>
                 {
                     var world = new GameObject("WorldChat").AddComponent<WorldChatContainer>();
                     world.Init(GlobalContainer.ChatManager.GlobalChatHandler);
                     return world;
                 });
-                StopPolling();
-            }
-        }
+                Assert.All(h.Requests("Chat/PostGlobalChatMessage"), r => Assert.Null(r.Field("EventID")));
 
-        [Fact]
-        public void EventChatDoesTheSameForTheTeamsRoom()
-        {
-            using (var h = new Harness())
-            {
-                SignIn(h);
-                RoomWorks(h, "Event", "12", () =>
-                {
-                    var view = new GameObject("EventChat").AddComponent<EventChatContainer>();
-                    view.Init(GlobalContainer.ChatManager.GetEventChatHandler(12), "Team A");
-                    Assert.Equal("Team A", Harness.Part<UnityEngine.UI.Text>(view, "txtForceName").text);
-                    return view;
-                });
-                Assert.All(h.Requests("Chat/EventChatMessageList"), r => Assert.Equal("12", r.Field("EventID")));
+                // The event room is the team's own: its lists and posts name the team's room.
+                h.Answer("Chat/EventChatMessageList", Messages(Message(1, "hi", BOB)))
+                    .Answer("Chat/PostEventChatMessage", "{'Error': null}");
+                var team = new GameObject("EventChat").AddComponent<EventChatContainer>();
+                team.Init(GlobalContainer.ChatManager.GetEventChatHandler(12), "Team A");
+                Assert.Equal("Team A", Harness.Part<UnityEngine.UI.Text>(team, "txtForceName").text);
+                Harness.RunUntil(() => team.transform.Find("chatWrapper").childCount == 1);
+                Harness.Part<UnityEngine.UI.InputField>(team, "inputField").text = "go";
+                Harness.Tap(Harness.Part<BtnCommon>(team, "btnPost"));
+                Harness.RunUntil(() => h.Requests("Chat/PostEventChatMessage").Any());
+                Assert.All(h.Requests("Chat/EventChatMessageList").Concat(h.Requests("Chat/PostEventChatMessage")), r => Assert.Equal("12", r.Field("EventID")));
                 StopPolling();
             }
         }

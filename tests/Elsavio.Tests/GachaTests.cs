@@ -43,10 +43,7 @@ namespace Elsavio.Tests
                 .Answer("Master/TextMaster", "{'MasterVersion': 'm1', 'DynamicTexts': []}")
                 .Answer("Master/LevelMaster", "{'MasterVersion': 'm1', 'PlayerLevels': [], 'CharacterLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}]}")
                 .Answer("PlayerStatus/Get", "{'PlayerID': 7, 'Level': 10, 'TotalGem': 100, 'Gold': 5000, 'TutorialStep': 50}");
-            foreach (var name in new[] { "SoundMaster", "HelpMaster", "GameStoryMaster" })
-            {
-                h.Answer("Master/" + name, "{'MasterVersion': 'm1'}");
-            }
+            h.AnswerMasters();
             GlobalContainer.SetPlayerIDAndSessionID(7, "s-1");
             var loaded = false;
             GlobalContainer.LoadAll(Core.Game.AssetBundle.Step.Standalone, new ScheduledNotifier<Type>(), new ScheduledNotifier<ProgressStatus>(), new ScheduledNotifier<ProgressStatus>())

@@ -87,11 +87,30 @@ namespace Elsavio.Tests
         }
 
         /// <summary>
+        /// Answers each master the test has not answered with its plainest form: no items, and
+        /// two characters, a human hero (101) and a demon imp (102).
+        /// </summary>
+        public void AnswerMasters()
+        {
+            foreach (var name in new[] { "ConfigMaster", "AssetBundleMaster", "CharacterMaster", "ItemMaster", "LevelMaster", "SoundMaster", "TextMaster", "HelpMaster", "GameStoryMaster" })
+            {
+                if (!File.Exists(Path.Combine(DataDir, "Master", name + ".json")))
+                {
+                    Answer("Master/" + name, name == "CharacterMaster" ? "{'MasterVersion': 'm1', 'Characters': [{'ID': 101, 'TextKey': 'Hero', 'TagFlags': 'Human'}, {'ID': 102, 'TextKey': 'Imp', 'TagFlags': 'Demon,Deca'}], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []}"
+                        : name == "ItemMaster" ? "{'MasterVersion': 'm1', 'Souls': [], 'Drugs': [], 'Gears': [], 'GearPieces': [], 'GearEnchantMaterials': [], 'ExchangeCashGifts': [], 'RaidTickets': [], 'MiscItems': []}"
+                        : "{'MasterVersion': 'm1'}");
+                }
+            }
+        }
+
+        /// <summary>
         /// What Login would have left: player 7's session and every master loaded from the server's
         /// answers; "BattleScene" becomes a bare scene. Returns whether that scene was loaded.
         /// </summary>
-        public static Func<bool> SignInWithMasters()
+        public Func<bool> SignInWithMasters()
         {
+            AnswerMasters();
+            var server = Server;
             GlobalContainer.SetPlayerIDAndSessionID(7, "session");
             var loaded = false;
             UniRx.Observable.Subscribe(GlobalContainer.MasterManager.LoadAll(new UniRx.ScheduledNotifier<ProgressStatus>()), _ => loaded = true);

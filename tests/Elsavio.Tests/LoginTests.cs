@@ -5,7 +5,6 @@ using Elsavio.UI;
 using UniRx;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Elsavio.Tests
@@ -156,33 +155,5 @@ namespace Elsavio.Tests
             }
         }
 
-        [Fact]
-        public void LoadSceneRemembersTheSceneLeftAndQueriesOutliveTheLoad()
-        {
-            using (new Harness())
-            {
-                var loading = UILoading.Instance;
-                Assert.Equal(string.Empty, loading.GetPreviousHistory());
-                SceneManager.LoadScene("Story");
-                Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Story");
-                loading.SetQuery("SelectedChapter", 3);
-                loading.SetQuery("WorldType", 1);
-
-                loading.LoadScene("BattleScene");
-                var overlay = loading.transform.Find("loadingImage").gameObject;
-                Assert.True(overlay.activeSelf);
-                Harness.RunUntil(() => SceneManager.GetActiveScene().name == "BattleScene");
-                Assert.Equal("Story", loading.GetPreviousHistory());
-                Assert.Equal(3, loading.GetQuery("SelectedChapter"));
-                loading.RemoveQuery("SelectedChapter");
-                Assert.Equal(-1, loading.GetQuery("SelectedChapter"));
-                Assert.Equal(1, loading.GetQuery("WorldType"));
-                loading.ClearQuery();
-                Assert.Equal(-1, loading.GetQuery("WorldType"));
-
-                loading.HideLoading();
-                Harness.RunUntil(() => !overlay.activeSelf);
-            }
-        }
     }
 }

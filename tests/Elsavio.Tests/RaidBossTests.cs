@@ -27,19 +27,11 @@ namespace Elsavio.Tests
         private static Func<bool> SignIn(Harness h)
         {
             var server = h.Server;
-            foreach (var name in new[] { "AssetBundleMaster", "LevelMaster", "TextMaster", "HelpMaster" })
-            {
-                h.Answer("Master/" + name, "{'MasterVersion': 'm1'}");
-            }
             h.Answer("Master/ConfigMaster", "{'MasterVersion': 'm1', 'ImageBaseUrl': 'http://127.0.0.1:" + server.Port + "/'}")
-                .Answer("Master/SoundMaster", "{'MasterVersion': 'm1', 'Sounds': []}")
-                .Answer("Master/CharacterMaster", "{'MasterVersion': 'm1', 'Characters': [{'ID': 101, 'TextKey': 'Hero', 'TagFlags': 'Human'}, {'ID': 102, 'TextKey': 'Imp', 'TagFlags': 'Demon'}], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []}")
-                .Answer("Master/ItemMaster", "{'MasterVersion': 'm1', 'Souls': [], 'Drugs': [], 'Gears': [], 'GearPieces': [], 'GearEnchantMaterials': [], 'ExchangeCashGifts': [], 'RaidTickets': [], 'MiscItems': []}")
-                .Answer("Master/GameStoryMaster", "{'MasterVersion': 'm1', 'GameStories': []}")
                 .Answer("PlayerStatus/Get", "{'PlayerID': 7, 'Name': 'Ann', 'GuildID': 5, 'EventPoint': 1234, 'TutorialFlags': 2, 'LastBP': 3, 'LastBPUpdatedAt': " + Now + "}")
                 .Answer("Character/List", "{'PlayerCharacters': [{'ID': 11, 'CharacterID': 101}, {'ID': 12, 'CharacterID': 102}]}")
                 .Answer("Inventory/Get", "{'PossessionObjects': []}");
-            var battle = SignInWithMasters();
+            var battle = h.SignInWithMasters();
             RunUntil(() => PlayerInfo.Instance.isLoad);
             return battle;
         }

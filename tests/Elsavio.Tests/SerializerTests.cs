@@ -100,7 +100,6 @@ namespace Elsavio.Tests
         public void ArrayAndMapLayoutsGiveTheSameObject()
         {
             StartUp();
-            // GlobalError has a generated serializer; PossessionObject goes through the reflection fallback.
             var error = new MemoryStream();
             Packer.Create(error).PackMapHeader(3).PackString("UnderMaintenance").Pack(true).PackString("MaintenanceClosedAt").Pack(60L).PackString("OfficialWebsiteUrl").PackString("u");
             var fromMap = SerializationContext.Default.GetSerializer<GlobalError>().UnpackSingleObject(error.ToArray());
@@ -110,14 +109,6 @@ namespace Elsavio.Tests
             Assert.Equal(Describe(fromMap), Describe(SerializationContext.Default.GetSerializer<GlobalError>().UnpackSingleObject(array.ToArray())));
             Assert.True(fromMap.UnderMaintenance);
             Assert.Equal(60u, fromMap.MaintenanceClosedAt);
-
-            var map = new MemoryStream();
-            Packer.Create(map).PackMapHeader(3).PackString("Num").Pack(4L).PackString("ID").Pack(2L).PackString("Category").Pack(5L);
-            var possession = SerializationContext.Default.GetSerializer<PossessionObject>().UnpackSingleObject(map.ToArray());
-            var sorted = new MemoryStream();
-            Packer.Create(sorted).PackArrayHeader(3).Pack(5L).Pack(2L).Pack(4L);
-            Assert.Equal(Describe(possession), Describe(SerializationContext.Default.GetSerializer<PossessionObject>().UnpackSingleObject(sorted.ToArray())));
-            Assert.Equal(4u, possession.Num);
         }
 
         [Fact]

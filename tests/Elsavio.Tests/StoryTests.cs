@@ -28,19 +28,11 @@ namespace Elsavio.Tests
         /// </summary>
         private static Func<bool> Serve(Harness h)
         {
-            foreach (var name in new[] { "ConfigMaster", "AssetBundleMaster", "LevelMaster", "TextMaster", "HelpMaster" })
-            {
-                h.Answer("Master/" + name, "{'MasterVersion': 'm1'}");
-            }
-            h.Answer("Master/SoundMaster", "{'MasterVersion': 'm1', 'Sounds': []}")
-                .Answer("Master/CharacterMaster", "{'MasterVersion': 'm1', 'Characters': [{'ID': 101, 'TextKey': 'Hero', 'TagFlags': 'Human'}, {'ID': 102, 'TextKey': 'Imp', 'TagFlags': 'Demon,Deca'}], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []}")
-                .Answer("Master/ItemMaster", "{'MasterVersion': 'm1', 'Souls': [], 'Drugs': [], 'Gears': [], 'GearPieces': [], 'GearEnchantMaterials': [], 'ExchangeCashGifts': [], 'RaidTickets': [], 'MiscItems': []}")
-                .Answer("Master/GameStoryMaster", "{'MasterVersion': 'm1', 'GameStories': [{'ID': 5, 'Messages': [{'TextKey': 'Line1'}, {'TextKey': 'Line2'}]}]}")
+            h.Answer("Master/GameStoryMaster", "{'MasterVersion': 'm1', 'GameStories': [{'ID': 5, 'Messages': [{'TextKey': 'Line1'}, {'TextKey': 'Line2'}]}]}")
                 .Answer("PlayerStatus/Get", "{'PlayerID': 7, 'Level': 30, 'TutorialStep': 50}")
                 .Answer("Character/List", "{'PlayerCharacters': [{'ID': 11, 'CharacterID': 101}, {'ID': 12, 'CharacterID': 102}]}")
                 .Answer("Inventory/Get", "{'PossessionObjects': []}");
-            var server = h.Server;
-            return SignInWithMasters();
+            return h.SignInWithMasters();
         }
 
         /// <summary>Two chapters; the second (the present one) holds episode 201 (no opening story, 2 stars) and 202 (opening story 5, no stars).</summary>

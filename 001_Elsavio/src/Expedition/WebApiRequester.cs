@@ -5,7 +5,7 @@ using Elsavio.Core.WebApi.Response.Expedition;
 namespace Elsavio.Expedition
 {
     /// <summary>
-    /// 遠征の WebAPI (状態の取得、出発、報酬の受け取り、リセット)。
+    /// 遠征の WebAPI (状態の取得、出発、報酬の受け取り)。
     /// </summary>
     public class WebApiRequester
     {
@@ -22,11 +22,6 @@ namespace Elsavio.Expedition
         public static IObservable<ReceiveRewardResponse> ReceiveReward()
         {
             return GlobalContainer.WebApiRequester.Post<ReceiveRewardResponse>("Expedition/ReceiveReward");
-        }
-
-        public static IObservable<ResetResponse> Reset()
-        {
-            return GlobalContainer.WebApiRequester.Post<ResetResponse>("Expedition/Reset");
         }
     }
 }

@@ -1,3 +1,4 @@
+using Elsavio.Core.Game.Character;
 using Elsavio.Core.WebApi.Response.Master;
 using UnityEngine;
 using UnityEngine.UI;

@@ -5,8 +5,5 @@ namespace Elsavio.BattleScene.Actions
     /// </summary>
     public enum ActionEffectType
     {
-        Small = 1,
-        Medium,
-        Large,
     }
 }

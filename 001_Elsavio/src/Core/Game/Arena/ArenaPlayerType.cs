@@ -5,7 +5,5 @@ namespace Elsavio.Core.Game.Arena
     /// </summary>
     public enum ArenaPlayerType
     {
-        Human = 1,
-        Cpu = 2,
     }
 }

@@ -5,8 +5,5 @@ namespace Elsavio.Core.Game.Battle
     /// </summary>
     public enum BattleInitialError
     {
-        NotEnoughStamina = 1,
-        NotEnoughBP,
-        Closed,
     }
 }

@@ -5,8 +5,5 @@ namespace Elsavio.Core.Game.Guild
     /// </summary>
     public enum GuildRole : byte
     {
-        Leader = 1,
-        Executive = 2,
-        Member = 3,
     }
 }

@@ -46,6 +46,15 @@ namespace Host
             RegisterArena();
             RegisterHanboko();
             RegisterMain();
+            // The character size checker (a debug tool): five slots, each a character id field, a sorting-order field and a skin dropdown.
+            EngineLoop.RegisterScene("CharacterSizeChecker", () =>
+            {
+                var checker = new GameObject("CharacterSizeChecker").AddComponent<ElsavioDebug.CharacterSizeChacker.CharacterSizeChecker>();
+                foreach (var field in new[] { "_characterIdToInputFields", "_orderInLayerToInputFields", "_evolutionLevelToDropDowns" })
+                {
+                    Fill(checker, field, 5);
+                }
+            });
         }
 
         // Raid-boss event

@@ -129,15 +129,13 @@ namespace GameServer
             return full.StartsWith(_root + Path.DirectorySeparatorChar) && File.Exists(full) ? full : null;
         }
 
-        // The file in the envelope {Content, GlobalError: nil, ServerUnixTime}, or as it is when it has a GlobalError.
+        // The file in the envelope {Content, GlobalError: nil, ServerUnixTime}, or as it is when it has a GlobalError;
+        // ServerUnixTime is always this machine's clock, whatever the file holds.
         private static byte[] Pack(string file)
         {
             var node = JsonNode.Parse(File.ReadAllText(file));
             var envelope = node is JsonObject o && o.ContainsKey("GlobalError") ? o : new JsonObject { ["Content"] = node, ["GlobalError"] = null };
-            if (!envelope.ContainsKey("ServerUnixTime"))
-            {
-                envelope["ServerUnixTime"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            }
+            envelope["ServerUnixTime"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             var stream = new MemoryStream();
             PackJson(Packer.Create(stream), envelope);
             return stream.ToArray();

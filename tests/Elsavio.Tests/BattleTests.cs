@@ -200,5 +200,32 @@ namespace Elsavio.Tests
                     h.Requests("Gear/Enchant").Single().Fields.Select(f => f.Key + "=" + f.Value));
             }
         }
+
+        [Fact]
+        public void TheCharacterSizeCheckerLoadsACharacterIntoItsSlotAndClearsIt()
+        {
+            using (new Harness())
+            {
+                SceneManager.LoadScene("CharacterSizeChecker");
+                var checker = Harness.Shown<ElsavioDebug.CharacterSizeChacker.CharacterSizeChecker>();
+                UnityEngine.EngineLoop.RunFrame();
+                var ids = checker.transform.Find("_characterIdToInputFields1").GetComponent<InputField>();
+                checker.transform.Find("_orderInLayerToInputFields1").GetComponent<InputField>().text = "3";
+                checker.SetOrderInLayer(1);
+                ids.text = "101";
+                checker.LoadCharacter(1);
+
+                var view = Assert.Single(Harness.All<CharacterView>());
+                Assert.Equal("Character101", view.name);
+                Assert.Equal(new UnityEngine.Vector3(-1.68f, -0.22f, 0), view.transform.position);
+                Assert.Equal(3, view.GetComponent<UnityEngine.MeshRenderer>().sortingOrder);
+                Assert.Equal(new[] { "default" }, checker.transform.Find("_evolutionLevelToDropDowns1").GetComponent<Dropdown>().options.Select(o => o.text));
+
+                ids.text = "0";
+                checker.LoadCharacter(1);
+                UnityEngine.EngineLoop.RunFrame();
+                Assert.Empty(Harness.All<CharacterView>());
+            }
+        }
     }
 }

@@ -16,7 +16,11 @@ namespace Elsavio.Tests
         {
             using (var h = new Harness())
             {
+                // An answer dated before the service end does not set the game's clock.
+                h.Answer("FrameWork/CheckSpeed", "{'Content': {'Success': true}, 'GlobalError': null, 'ServerUnixTime': 1500000000}");
                 var server = h.Server;
+                var dated = Harness.Collect(GlobalContainer.WebApiRequester.Post<Core.WebApi.Response.FrameWork.CheckSpeedResponse>("FrameWork/CheckSpeed"));
+                Harness.RunUntil(() => dated.Count == 1);
                 var output = new System.IO.StringWriter();
                 var console = System.Console.Out;
                 System.Console.SetOut(output);
@@ -28,7 +32,7 @@ namespace Elsavio.Tests
                 Assert.DoesNotContain("Login/refundPanel/btnRefundMenu", screen);
                 Assert.DoesNotContain("Login/refundPanel/refundDescription", screen);
                 Assert.DoesNotContain("Login/processing", screen);
-                Assert.Empty(server.Requests);
+                Assert.Single(server.Requests);
             }
         }
 

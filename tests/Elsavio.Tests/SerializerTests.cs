@@ -112,7 +112,7 @@ namespace Elsavio.Tests
         }
 
         [Fact]
-        public void TheDebugRequestersPostTheirFields()
+        public void TheDebugRequestersPostTheirFieldsAndTheDebugTimeReads()
         {
             using (var h = new Harness())
             {
@@ -120,12 +120,17 @@ namespace Elsavio.Tests
                 {
                     h.Answer(path, "{}");
                 }
+                h.Answer("TimeDebug/Get", "{'ServerTime': 1500000000000, 'DebugServerTime': 1500086400000, 'ModifyTime': 86400}");
                 var server = h.Server;
                 var done = new List<object>();
                 ElsavioDebug.DebugCharacter.WebApiRequester.ChangeLevel(11, 40).Subscribe(done.Add);
                 ElsavioDebug.DebugCharacter.WebApiRequester.ChangeActionLevel(11, 2, 7).Subscribe(done.Add);
                 ElsavioDebug.DebugEvent.WebApiRequester.ArenaEventUpdteOwnRanking(3, 1, 9).Subscribe(done.Add);
-                Harness.RunUntil(() => done.Count == 3);
+                new ElsavioDebug.TimeDebug.TimeDebugRepository().Get().Subscribe(done.Add);
+                Harness.RunUntil(() => done.Count == 4);
+
+                var time = done.OfType<Core.WebApi.Response.Debug.TimeDebug>().Single();
+                Assert.Equal(new DateTime(2017, 7, 15, 2, 40, 0, DateTimeKind.Utc), time.DebugServerTime);
 
                 var level = h.Requests("PlayerCharacterDebug/ChangeLevel").Single();
                 Assert.Equal(new[] { "11", "40" }, new[] { level.Field("PlayerCharacterID"), level.Field("Level") });

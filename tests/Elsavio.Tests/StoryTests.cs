@@ -40,7 +40,7 @@ namespace Elsavio.Tests
         {
             const string stage = "{{'ID': {0}, 'EpisodeID': 201, 'TextKey': 'Stage{0}', 'No': {1}, 'StoryCategory': 'NormalStory', 'Type': 'BossStage', 'IsOpen': {2}, 'Rank': {3}, 'Battle': {{'Waves': [{{'BattleCharacters': [{{'CharacterID': 102}}]}}], 'DroppablePossessionObjects': []}}}}";
             h.Answer("Story/ChapterList", "{'StoryChapters': [{'ID': 1, 'TextKey': 'Chapter1', 'No': 1, 'NormalStoryIsOpen': true, 'NormalStoryIsClear': true, 'Episodes': []},"
-                    + " {'ID': 2, 'TextKey': 'Chapter2', 'No': 2, 'NormalStoryIsOpen': true, 'Episodes': [{'ID': 201, 'TextKey': 'Ep201', 'No': 1, 'NormalStoryIsOpen': true, 'NormalRank': 2, 'GameStoryID': 107},"
+                    + " {'ID': 2, 'TextKey': 'Chapter2', 'No': 2, 'NormalStoryIsOpen': true, 'Episodes': [{'ID': 201, 'TextKey': 'Ep201', 'No': 1, 'NormalStoryIsOpen': true, 'NormalRank': 2, 'GameStoryID': 0},"
                     + " {'ID': 202, 'TextKey': 'Ep202', 'No': 2, 'NormalStoryIsOpen': true, 'GameStoryID': 5}]}]}")
                 .Answer("Story/Episode", "{'StoryEpisode': {'ID': 201, 'Stages': [" + string.Format(stage, 2011, 1, "true", 3) + ", " + string.Format(stage, 2012, 2, "true", 0) + ", " + string.Format(stage, 2013, 3, "false", 0) + "]}}")
                 .Answer("Story/ConfirmEpisodeOpeningStory", "{'HasConfirmedOpeningStory': false}");
@@ -87,6 +87,8 @@ namespace Elsavio.Tests
                 var map = Shown<StoryMap>();
                 RunUntil(() => Part<Text>(map, "txtCurrentNormalAchievement").text == "2");
                 Assert.Equal("201", h.Requests("Story/Episode").Single().Field("EpisodeID"));
+                RunUntil(() => Part<Text>(map, "txtEpisodeTitle").text == "Ep201.Name");
+                Assert.True(Part(map, "btnRight").activeSelf);
                 Assert.Equal("9", Part<Text>(map, "txtMaxNormalAchievement").text);
                 Assert.Equal(new[] { "3", "6", "9" }, Enumerable.Range(0, 3).Select(i => Part<Text>(map, "txtNormalAchievementList" + i).text));
                 var stages = Active<BtnStage>();
@@ -140,11 +142,11 @@ namespace Elsavio.Tests
             using (var h = new Harness())
             {
                 var battle = Serve(h);
-                // The damage panel previews, when closed, the training that opens next (the day turns at 05:00).
+                // The damage panel, when closed with no damage training opening next (the day turns at 05:00), previews the first damage training.
                 var next = DateTime.Now.Hour >= 5 ? DateTime.Today.AddDays(1).DayOfWeek : DateTime.Today.DayOfWeek;
                 var other = Training("Training.Other", "DefeatingNum", next, false, 0, 300);
                 Func<bool, string> list = damageOpen => "{'Trainings': [" + Training("Training.Defeat", "DefeatingNum", DateTime.Today.DayOfWeek, true, 2, 301)
-                    + ", " + other + ", " + other + ", " + other + ", " + Training("Training.Damage", "Damage", next, damageOpen, 0, 302) + "]}";
+                    + ", " + other + ", " + other + ", " + other + ", " + Training("Training.Damage", "Damage", (DayOfWeek)(((int)next + 1) % 7), damageOpen, 0, 302) + "]}";
                 h.Answer("Training/List", list(true));
                 SceneManager.LoadScene("Training");
                 var panels = Shown<TrainingController>().GetComponentsInChildren<TrialTrainingPanel>();

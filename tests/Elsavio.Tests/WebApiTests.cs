@@ -22,7 +22,7 @@ namespace Elsavio.Tests
         {
             using (var h = new Harness())
             {
-                h.Answer("FrameWork/CheckAlive", "{'Alive': true}").Answer("FrameWork/CheckSpeed", "{'Content': {'Success': true}, 'GlobalError': null, 'ServerUnixTime': 1600000000}");
+                h.Answer("FrameWork/CheckAlive", "{'Alive': true}").Answer("FrameWork/CheckSpeed", "{'Content': {'Success': true}, 'GlobalError': null}");
                 var server = h.Server;
                 GlobalContainer.SetPlayerIDAndSessionID(12, "the-session");
                 GlobalContainer.SetMasterVersion("m-3");
@@ -42,7 +42,8 @@ namespace Elsavio.Tests
                 var post = h.Requests("FrameWork/CheckSpeed").Single();
                 Assert.Equal("POST", post.Method);
                 Assert.Equal("9", post.Field("ID"));
-                Assert.InRange(GlobalContainer.TimeHandler.UnixTime, 1600000000u, 1600000002u);
+                var now = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                Assert.InRange(GlobalContainer.TimeHandler.UnixTime, now - 2, now);
             }
         }
 

@@ -723,9 +723,9 @@ namespace Elsavio.UI
 
 		void MovedToNormalWorld()
 		{
-			// GameStoryID 107 is excluded from the lookup, so epData is null for it and the
-			// prologue button stays hidden.
-			Core.WebApi.Response.Master.GameStory epData = this.chapterData.EpisodeDataList[this.normalWorldIndex].GameStoryID != 107 ?
+			// An episode with no game story (0) and GameStoryID 107 are excluded from the lookup, so
+			// epData is null for them and the prologue button stays hidden.
+			Core.WebApi.Response.Master.GameStory epData = this.chapterData.EpisodeDataList[this.normalWorldIndex].GameStoryID > 0 && this.chapterData.EpisodeDataList[this.normalWorldIndex].GameStoryID != 107 ?
 				GlobalContainer.MasterManager.GameStoryMaster.GetGameStory(this.chapterData.EpisodeDataList[this.normalWorldIndex].GameStoryID) : null;
 
 			// The index is clamped to [0, Length-1]. The arrow buttons are enabled only when not

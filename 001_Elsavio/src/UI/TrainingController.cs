@@ -228,9 +228,10 @@ namespace Elsavio.UI
             for (int i = 0, max = panelList.Length; i < max; i++)
             {
                 bool isFind = false;
-                // Starts at 0, so if no entry opens on nextDayOfWeek, the closed panel falls back
-                // to the first entry in the list.
-                int openIndex = 0;
+                // Starts at the panel's first entry (the damage entries follow the defeat-count
+                // ones), so if no entry opens on nextDayOfWeek, the closed panel falls back to the
+                // first entry of its type.
+                int openIndex = i == 0 ? 0 : defeatNumCharacterIDList.Length;
                 TrialTrainingPanel.PanelData data = new TrialTrainingPanel.PanelData();
                 NotOpenModal.StageData notOpenData = new NotOpenModal.StageData();
                 var openDayOfWeeksList = new List<System.DayOfWeek>();

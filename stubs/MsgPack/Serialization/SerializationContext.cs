@@ -109,7 +109,7 @@ namespace MsgPack.Serialization
         }
     }
 
-    // A type with no registered serializer: scalars, Nullable, arrays, List<T>, Dictionary<K, V>, and
+    // A type with no registered serializer: scalars, DateTime (an Int64 of Unix-epoch milliseconds), Nullable, arrays, List<T>, Dictionary<K, V>, and
     // classes as an array of their public properties and fields sorted by name, as MsgPack.Cli packs them
     // (read from such an array or from a map keyed by member name).
     internal class ReflectionSerializer<T> : MessagePackSerializer<T>
@@ -117,6 +117,7 @@ namespace MsgPack.Serialization
         private static readonly Type _type = typeof(T);
         private static readonly Type _nullableOf = Nullable.GetUnderlyingType(_type);
         private static readonly bool _isScalar = _type.IsPrimitive || _type == typeof(string) || _type == typeof(byte[]);
+        private static readonly DateTime _epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         private static readonly bool _isDictionary = _type.IsGenericType && _type.GetGenericTypeDefinition() == typeof(Dictionary<,>);
         private static readonly bool _isList = _type.IsGenericType && _type.GetGenericTypeDefinition() == typeof(List<>);
         private static readonly Type _itemType = _type.IsArray ? _type.GetElementType() : _isList ? _type.GetGenericArguments()[0] : null;
@@ -163,6 +164,10 @@ namespace MsgPack.Serialization
             {
                 packer.PackScalar(value);
             }
+            else if (_type == typeof(DateTime))
+            {
+                packer.Pack((long)((DateTime)value).ToUniversalTime().Subtract(_epoch).TotalMilliseconds);
+            }
             else if (_isDictionary)
             {
                 var arguments = _type.GetGenericArguments();
@@ -202,6 +207,10 @@ namespace MsgPack.Serialization
             if (_isScalar)
             {
                 return (T)unpacker.LastReadData.As(_type);
+            }
+            if (_type == typeof(DateTime))
+            {
+                return (T)(object)_epoch.AddMilliseconds((long)unpacker.LastReadData.As(typeof(long)));
             }
             var count = UnpackHelpers.GetItemsCount(unpacker);
             if (_isDictionary)

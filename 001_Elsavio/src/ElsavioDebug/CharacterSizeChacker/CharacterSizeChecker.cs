@@ -60,6 +60,15 @@ namespace ElsavioDebug.CharacterSizeChacker {
 		}
 
 		private void _loadCharacter(int characterId, int index) {
+			var view = new GameObject("Character" + characterId).AddComponent<CharacterView>();
+			view.gameObject.AddComponent<SkeletonAnimation>();
+			view.gameObject.AddComponent<MeshRenderer>();
+			// The slots stand side by side, centred on the middle one.
+			view.transform.position = new Vector3(_characterBasePositionX * (index - CHARACTER_MAX_NUM / 2), CHARACTER_BASE_POSITION_Y, 0);
+			_characterViews[index] = view;
+			_setSkinNames(view, index);
+			_resetEvolutionDropdown(index);
+			view.SetOrderInLayer(_orderInLayers[index]);
 		}
 
 		/// <summary>

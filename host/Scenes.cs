@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -14,7 +15,13 @@ namespace Host
         {
             Root<Elsavio.GlobalModal.GlobalModalController>("GlobalModal");
             Root<Elsavio.UI.ContactController>("Contact");
-            Root<Elsavio.UI.ShopController>("Shop");
+            EngineLoop.RegisterScene("Shop", () =>
+            {
+                // The item shop's inner character is the item shop's own (its voices and bought state).
+                var shop = new GameObject("Shop").AddComponent<Elsavio.UI.ShopController>();
+                UnityEngine.Object.DestroyImmediate(shop.transform.Find("innerCharacter").gameObject);
+                shop.GetType().GetField("innerCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(shop, Child<Elsavio.UI.ItemShopInnerCharacter>(shop.transform, "innerCharacter"));
+            });
             Root<Elsavio.UI.ExpeditionController>("Expedition");
             EngineLoop.RegisterScene("Login", () =>
             {
@@ -76,6 +83,7 @@ namespace Host
                 Hide(hanboko.transform.Find("hanbokoPastRecordsPanel/recordPiecePref"), "labelAWin", "labelBWin");
                 Hide(hanboko.transform.Find("hanbokoTopPanel"), "closedText");
                 Hide(detail, "feverLabel", "labelEnableTribe");
+                Viewports(hanboko);
             });
         }
 
@@ -134,6 +142,7 @@ namespace Host
                 {
                     Fill(arena, field, 3);
                 }
+                Hide(arena.transform.Find("arenaRankingPanel/arenaRankingPiecePref"), "labelOwn");
                 Hide(arena, "processing", "eventArenaRecoverModal", "arenaInfo", "arenaHistoryPanel", "arenaRankingPanel", "eventArenaReceivePanel", "endEventAlert", "remainNumRecoverTimePopUp", "btnRecover", "btnRecoverInTop", "helpPanel", "alertCloseEvent");
             });
         }
@@ -195,6 +204,16 @@ namespace Host
                 {
                     Fill(map, field, 3);
                 }
+                // An episode's map holds a stage button per stage of the episode, as far as the map has its stages loaded.
+                Action<string, UnityEngine.Object> stages = (path, panel) =>
+                {
+                    var chapter = (Elsavio.UI.StoryController.ChapterData)map.GetType().GetField("chapterData", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map);
+                    var episode = chapter.EpisodeDataList.First(e => e.ID.ToString() == new string(path.Where(char.IsDigit).ToArray()));
+                    var list = path.Contains("/Elite") ? episode.EliteStageDataList : episode.NormalStageDataList;
+                    Fill((Component)panel, "btnStageList", list == null ? 0 : list.Length);
+                };
+                EngineLoop.RegisterResources("Story/NormalEpisode/", stages);
+                EngineLoop.RegisterResources("Story/EliteEpisode/", stages);
             });
             Root<Elsavio.UI.GameStory.GameStoryController>("GameStory");
             // Training has a panel per kind (defeat count, damage); Trial a panel per trial (four).
@@ -227,7 +246,43 @@ namespace Host
                 Fill(chat, "contentList", 3);
                 Fill(chat, "inputList", 3);
                 Hide(chat, "iconNotice", "overlay", "guildPlayerInfoPanel", "guildInfoPanel");
+                Viewports(chat);
+                // The stage buttons whose screens the host registers load them (the guild, raid-boss, GvG and side-story screens are not in this code).
+                foreach (var name in new[] { "Shop", "Gacha", "Story", "Arena", "Trial", "Training", "Expedition" })
+                {
+                    main.transform.Find("btn" + name).GetComponent<Elsavio.UI.BtnLoadLevel>().SetSceneName(name);
+                }
+                // A notice row's unread marks and category labels show when the code turns them on.
+                Hide(main.transform.Find("informationController/informationPanelPref"), "iconUnread", "iconUnreceived", "labelImportant", "labelEvent", "labelCampaign", "labelApology", "labelPresent", "labelGacha");
+                Profile(main.transform.Find("playerStatusController"));
             });
+        }
+
+        // The profile's panels: a push toggle per target and time flag, a help category's title, each link panel's key.
+        private static void Profile(Transform status)
+        {
+            var push = status.Find("pushNotificationSettingPanel").GetComponent<Elsavio.UI.PushNotificationSettingPanel>();
+            Fill(push, "targetToggles", Enum.GetValues(typeof(Elsavio.Core.Game.PushNotification.TargetFlag)).Length);
+            Fill(push, "timeToggles", Enum.GetValues(typeof(Elsavio.Core.Game.PushNotification.TimeFlag)).Length);
+            Child<UnityEngine.UI.Text>(status.Find("helpPanel/categoryPref"), "txtTitle");
+            foreach (var link in new[] { "officialSitePanel:OFFICIAL_SITE_KEY", "wikiPanel:OFFICIAL_WIKI_KEY", "twitterPanel:TWITTER_KEY" })
+            {
+                var parts = link.Split(':');
+                var key = typeof(Elsavio.UI.OpenURLPanel).GetField(parts[1], BindingFlags.Static | BindingFlags.NonPublic).GetRawConstantValue();
+                typeof(Elsavio.UI.OpenURLPanel).GetField("urlKey", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(status.Find(parts[0]).GetComponent<Elsavio.UI.OpenURLPanel>(), key);
+            }
+        }
+
+        // A chat view's scroller shows its lines through the viewport its prefab holds.
+        private static void Viewports(Component root)
+        {
+            foreach (var view in root.GetComponentsInChildren<Elsavio.Chat.AbstractChatUIContainer>(true))
+            {
+                var scroller = view.transform.Find("chatScroller").GetComponent<UnityEngine.UI.ScrollRect>();
+                var viewport = new GameObject("viewport");
+                viewport.transform.SetParent(scroller.transform, false);
+                scroller.viewport = (RectTransform)viewport.transform;
+            }
         }
 
         private static void Panels<T>(string name, int count) where T : Component

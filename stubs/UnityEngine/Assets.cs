@@ -57,6 +57,13 @@ namespace UnityEngine
         {
             Object o;
             string key = type.FullName + ":" + path;
+            Action<string, Object> fill;
+            // What a folder the host fills holds is built afresh on each load, from what the host knows then.
+            if (EngineLoop.resources.TryGetValue(path.Substring(0, path.LastIndexOf('/') + 1), out fill))
+            {
+                fill(path, o = Placeholder(Path.GetFileName(path), type));
+                return o;
+            }
             if (!loaded.TryGetValue(key, out o) || o == null) loaded[key] = o = Placeholder(Path.GetFileName(path), type);
             return o;
         }

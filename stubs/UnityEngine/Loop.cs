@@ -18,6 +18,7 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+        internal static readonly Dictionary<string, Action<string, Object>> resources = new Dictionary<string, Action<string, Object>>();
         static readonly List<Action> posted = new List<Action>();
         static readonly List<Func<bool>> ticks = new List<Func<bool>>();
         static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
@@ -26,6 +27,7 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
+        public static void RegisterResources(string folder, Action<string, Object> fill) { resources[folder] = fill; }
         public static void Post(Action action) { lock (posted) posted.Add(action); }
         public static void EveryFrame(Func<bool> tick) { lock (ticks) ticks.Add(tick); }
         public static IEnumerable<GameObject> Roots() { return objects.Where(g => g.transform.parent == null).ToArray(); }

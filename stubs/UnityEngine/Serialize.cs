@@ -27,7 +27,7 @@ namespace UnityEngine
 
         internal static void Wire(Component c)
         {
-            if (depth >= 4) return;
+            if (depth >= 6) return;
             depth++;
             try
             {

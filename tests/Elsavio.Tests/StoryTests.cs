@@ -84,7 +84,6 @@ namespace Elsavio.Tests
             {
                 var battle = Serve(h);
                 ServeStory(h);
-                Host.Scenes.Fill(Resources.Load<StoryEpisodePanel>("Story/NormalEpisode/Normal201"), "btnStageList", 3);
                 OpenStory();
                 var select = Find<StorySelect>();
                 Tap(Part<BtnCommon>(select, "btnPrevChapter"));

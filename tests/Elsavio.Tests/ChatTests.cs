@@ -175,11 +175,16 @@ namespace Elsavio.Tests
         {
             using (var h = new Harness())
             {
-                SignIn(h);
-                h.Answer("Chat/BlockPlayerList", "{'BlockPlayers': [" + BOB + ", {'ID': 10, 'Name': 'Cid', 'Level': 8}]}")
+                h.Answer("Guild/GetOwn", "{'Guild': {'ID': 5, 'Name': 'Oak', 'Category': 'NormalOpen'}}")
+                    .Answer("Chat/BlockPlayerList", "{'BlockPlayers': [" + BOB + ", {'ID': 10, 'Name': 'Cid', 'Level': 8}]}")
                     .Answer("Chat/UnblockPrivateChatMessage", "{'Error': null}");
-                var panel = new GameObject("BlockList").AddComponent<MessageBlockListPanel>();
-                panel.OpenBlockList();
+                // The message list's block setting in Main's chat, which a guild member has.
+                var chat = Harness.Part<GuildChatController>(MainPageTests.Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60, 'GuildID': 5}"), "guildChatController");
+                Harness.RunUntil(() => chat.gameObject.activeSelf);
+                EngineLoop.RunFrame();
+                var list = Harness.Part<MessageListController>(chat, "messageListController");
+                Harness.Tap(Harness.Part<BtnCommon>(list, "btnBlockSetting"));
+                var panel = Harness.Part<MessageBlockListPanel>(list, "messageBlockListPanel");
                 var rows = panel.transform.Find("blockListWrapper");
                 Harness.RunUntil(() => rows.childCount == 2);
                 Assert.Equal(new[] { "Bob", "Cid" }, rows.Cast<Transform>().Select(r => Harness.Part<UnityEngine.UI.Text>(r, "txtPlayerName").text));

@@ -22,22 +22,29 @@ namespace Elsavio.Tests
         }
 
         /// <summary>
-        /// What Login leaves (the session and every master, behind the service-end check), empty
-        /// lists where the test gave no answer, then scene Main with the player's status.
+        /// What Login leaves (the session and every master, behind the service-end check), plain
+        /// masters and empty lists where the test gave no answer, then scene Main with the player's status.
         /// </summary>
-        private static MyPageController Open(Harness h, string status, string notice = "{'EventNotices': []}")
+        internal static MyPageController Open(Harness h, string status, string notice = "{'EventNotices': []}")
         {
             var server = h.Server;
+            Action<string, string> plain = (path, json) =>
+            {
+                if (!File.Exists(Path.Combine(h.DataDir, path + ".json")))
+                {
+                    h.Answer(path, json);
+                }
+            };
             foreach (var name in new[] { "ItemMaster", "HelpMaster", "GameStoryMaster" })
             {
-                h.Answer("Master/" + name, "{'MasterVersion': 'm1'}");
+                plain("Master/" + name, "{'MasterVersion': 'm1'}");
             }
             h.Answer("Master/ConfigMaster", "{'MasterVersion': 'm1', 'AssetBundleBaseUrl': 'http://127.0.0.1:" + server.Port + "/ab/'}")
                 .Answer("Master/AssetBundleMaster", "{'MasterVersion': 'm1', 'AssetBundles': [{'ID': 1, 'Step': 'Standalone', 'ResourceType': 'Item', 'Version': 1, 'BundleName': 'item'}]}")
                 .Answer("Master/CharacterMaster", "{'MasterVersion': 'm1', 'Characters': [], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []}")
-                .Answer("Master/LevelMaster", "{'MasterVersion': 'm1', 'PlayerLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}], 'CharacterLevels': []}")
-                .Answer("Master/SoundMaster", "{'MasterVersion': 'm1', 'Sounds': []}")
-                .Answer("Master/TextMaster", "{'MasterVersion': 'm1', 'DynamicTexts': []}");
+                .Answer("Master/SoundMaster", "{'MasterVersion': 'm1', 'Sounds': []}");
+            plain("Master/LevelMaster", "{'MasterVersion': 'm1', 'PlayerLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}], 'CharacterLevels': []}");
+            plain("Master/TextMaster", "{'MasterVersion': 'm1', 'DynamicTexts': []}");
             var bundles = Path.Combine(h.DataDir, "ab", "1.5.0", "Android");
             Directory.CreateDirectory(bundles);
             File.WriteAllText(Path.Combine(bundles, "Android"), "item\n");
@@ -46,10 +53,7 @@ namespace Elsavio.Tests
             foreach (var list in new[] { "Quest/List:Quests", "Quest/DailyList:Quests", "LoginBonus/List:LoginBonuses", "Information/List:Informations", "PresentBox/List:PresentBoxes", "Character/List:PlayerCharacters", "Inventory/Get:PossessionObjects" })
             {
                 var parts = list.Split(':');
-                if (!File.Exists(Path.Combine(h.DataDir, parts[0] + ".json")))
-                {
-                    h.Answer(parts[0], "{'" + parts[1] + "': []}");
-                }
+                plain(parts[0], "{'" + parts[1] + "': []}");
             }
             GlobalContainer.SetPlayerIDAndSessionID(7, "session");
             var loaded = false;
@@ -97,6 +101,8 @@ namespace Elsavio.Tests
                 Harness.Tap(Harness.Part<BtnLoadLevel>(page, "btnTrial"));
                 var panel = Harness.Shown<OpenConditionPanel>();
                 Assert.Equal(new[] { "Game.GameContent.Trial", "Game.OpenCondition.Trial" }, new[] { "txtContentName", "txtOpenCondition" }.Select(f => Harness.Part<Text>(panel, f).text));
+                Harness.Tap(Harness.Part<BtnLoadLevel>(page, "btnStory"));
+                Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Story");
             }
         }
 

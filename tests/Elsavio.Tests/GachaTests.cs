@@ -40,8 +40,6 @@ namespace Elsavio.Tests
                 .Answer("Master/AssetBundleMaster", "{'MasterVersion': 'm1', 'AssetBundles': [{'ID': 1, 'Step': 'Minimum', 'ResourceType': 'BGM', 'Version': 1, 'BundleName': 'sound'}, {'ID': 2, 'Step': 'Standalone', 'ResourceType': 'Item', 'Version': 1, 'BundleName': 'item/1'}]}")
                 .Answer("Master/CharacterMaster", "{'MasterVersion': 'm1', 'Characters': [{'ID': 101, 'TextKey': 'Character.101'}], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []}")
                 .Answer("Master/ItemMaster", "{'MasterVersion': 'm1', 'Souls': [], 'Drugs': [{'ID': 50306005, 'TextKey': 'Drug.5', 'Rarity': 2}], 'Gears': [], 'GearPieces': [], 'GearEnchantMaterials': [], 'GearRecipes': [], 'ExchangeCashGifts': [], 'RaidTickets': [], 'MiscItems': [{'ID': 90411009, 'TextKey': 'Misc.9', 'Rarity': 1}]}")
-                .Answer("Master/TextMaster", "{'MasterVersion': 'm1', 'DynamicTexts': []}")
-                .Answer("Master/LevelMaster", "{'MasterVersion': 'm1', 'PlayerLevels': [], 'CharacterLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}]}")
                 .Answer("PlayerStatus/Get", "{'PlayerID': 7, 'Level': 10, 'TotalGem': 100, 'Gold': 5000, 'TutorialStep': 50}");
             h.AnswerMasters();
             GlobalContainer.SetPlayerIDAndSessionID(7, "s-1");

@@ -87,18 +87,24 @@ namespace Elsavio.Tests
         }
 
         /// <summary>
-        /// Answers each master the test has not answered with its plainest form: no items, and
-        /// two characters, a human hero (101) and a demon imp (102).
+        /// Answers each master the test has not answered with its plainest form: no items or texts,
+        /// VIP level 0 up to 100 exp, and two characters, a human hero (101) and a demon imp (102).
         /// </summary>
         public void AnswerMasters()
         {
+            var plain = new Dictionary<string, string>
+            {
+                { "CharacterMaster", "'Characters': [{'ID': 101, 'TextKey': 'Hero', 'TagFlags': 'Human'}, {'ID': 102, 'TextKey': 'Imp', 'TagFlags': 'Demon,Deca'}], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []" },
+                { "ItemMaster", "'Souls': [], 'Drugs': [], 'Gears': [], 'GearPieces': [], 'GearEnchantMaterials': [], 'ExchangeCashGifts': [], 'RaidTickets': [], 'MiscItems': []" },
+                { "LevelMaster", "'PlayerLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}], 'CharacterLevels': []" },
+                { "TextMaster", "'DynamicTexts': []" },
+            };
             foreach (var name in new[] { "ConfigMaster", "AssetBundleMaster", "CharacterMaster", "ItemMaster", "LevelMaster", "SoundMaster", "TextMaster", "HelpMaster", "GameStoryMaster" })
             {
+                string members;
                 if (!File.Exists(Path.Combine(DataDir, "Master", name + ".json")))
                 {
-                    Answer("Master/" + name, name == "CharacterMaster" ? "{'MasterVersion': 'm1', 'Characters': [{'ID': 101, 'TextKey': 'Hero', 'TagFlags': 'Human'}, {'ID': 102, 'TextKey': 'Imp', 'TagFlags': 'Demon,Deca'}], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []}"
-                        : name == "ItemMaster" ? "{'MasterVersion': 'm1', 'Souls': [], 'Drugs': [], 'Gears': [], 'GearPieces': [], 'GearEnchantMaterials': [], 'ExchangeCashGifts': [], 'RaidTickets': [], 'MiscItems': []}"
-                        : "{'MasterVersion': 'm1'}");
+                    Answer("Master/" + name, "{'MasterVersion': 'm1'" + (plain.TryGetValue(name, out members) ? ", " + members : "") + "}");
                 }
             }
         }

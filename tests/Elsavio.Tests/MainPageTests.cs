@@ -35,16 +35,9 @@ namespace Elsavio.Tests
                     h.Answer(path, json);
                 }
             };
-            foreach (var name in new[] { "ItemMaster", "HelpMaster", "GameStoryMaster" })
-            {
-                plain("Master/" + name, "{'MasterVersion': 'm1'}");
-            }
             h.Answer("Master/ConfigMaster", "{'MasterVersion': 'm1', 'AssetBundleBaseUrl': 'http://127.0.0.1:" + server.Port + "/ab/'}")
                 .Answer("Master/AssetBundleMaster", "{'MasterVersion': 'm1', 'AssetBundles': [{'ID': 1, 'Step': 'Standalone', 'ResourceType': 'Item', 'Version': 1, 'BundleName': 'item'}]}")
-                .Answer("Master/CharacterMaster", "{'MasterVersion': 'm1', 'Characters': [], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []}")
-                .Answer("Master/SoundMaster", "{'MasterVersion': 'm1', 'Sounds': []}");
-            plain("Master/LevelMaster", "{'MasterVersion': 'm1', 'PlayerLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}], 'CharacterLevels': []}");
-            plain("Master/TextMaster", "{'MasterVersion': 'm1', 'DynamicTexts': []}");
+                .AnswerMasters();
             var bundles = Path.Combine(h.DataDir, "ab", "1.5.0", "Android");
             Directory.CreateDirectory(bundles);
             File.WriteAllText(Path.Combine(bundles, "Android"), "item\n");

@@ -121,6 +121,7 @@ namespace Elsavio.Tests
                 Harness.Tap(panels[2]);
                 Assert.Equal("0", Text(notices, "txtNoticeNum"));
                 Assert.False(Harness.Part(notices, "iconNotice").activeSelf);
+                Harness.RunUntil(() => h.Requests("Information/Read").Any());
                 Assert.Equal("2", h.Requests("Information/Read").Single().Field("Categories"));
             }
         }

@@ -1,3 +1,4 @@
+// Stand-in for the maker's push library (Cysanor.Unity.PushNotification): registering hands back this device's identifier, nothing is pushed.
 using System;
 using UniRx;
 using UnityEngine;

@@ -1,3 +1,4 @@
+// Stand-in for the maker's push library (Cysanor.Unity.PushNotification): the builder of the handlers for pushed commands, none registered.
 namespace Cysanor.Unity.PushNotification
 {
     /// <summary>

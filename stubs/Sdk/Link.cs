@@ -1,6 +1,8 @@
-// Stand-in for the Link sign-in/purchase SDK: a token made on this machine, purchases unpaid.
+// Stand-in for the Link sign-in/purchase SDK: a token made on this machine, the store's product list from a file, purchases unpaid.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using UnityEngine;
@@ -70,15 +72,28 @@ public static class LinkPurchase
 
     // Off by default; only a test's own call sets it. Consumed by the next BuyProduct.
     public static bool NextPurchaseSucceeds;
-    // The store's own price list (its console), empty here: only a test's own call fills it; an unlisted product costs 0.
-    public static readonly System.Collections.Generic.Dictionary<string, int> StorePrices = new System.Collections.Generic.Dictionary<string, int>();
 
     public static void PurchaseInitialize(string productDisplayName) { initialized = true; }
 
     public static void FetchProducts(string[] productIds, Action<LinkErrorHandle.ResultCode, ProductInfo[]> callback)
     {
-        var infos = initialized ? Array.ConvertAll(productIds, id => new ProductInfo(id, StorePrices.ContainsKey(id) ? StorePrices[id] : 0)) : new ProductInfo[0];
+        var listed = StoreProducts();
+        var infos = initialized ? productIds.Where(listed.ContainsKey).Select(id => new ProductInfo(id, listed[id])).ToArray() : new ProductInfo[0];
         EngineLoop.Post(() => callback(initialized ? LinkErrorHandle.ResultCode.SUCCESS : LinkErrorHandle.ResultCode.ERROR, infos));
+    }
+
+    // The store's own product list, as its console is set up: the file the ELSAVIO_STORE setting names, one
+    // "product-id price" a line. A product it leaves out is not listed; without the file nothing is.
+    static Dictionary<string, int> StoreProducts()
+    {
+        var products = new Dictionary<string, int>();
+        var file = Environment.GetEnvironmentVariable("ELSAVIO_STORE");
+        foreach (var line in string.IsNullOrEmpty(file) || !File.Exists(file) ? new string[0] : File.ReadAllLines(file))
+        {
+            var parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length > 1) products[parts[0]] = int.Parse(parts[1]);
+        }
+        return products;
     }
 
     public static void CheckSettingAvailable(Action<LinkErrorHandle.ResultCode> callback)

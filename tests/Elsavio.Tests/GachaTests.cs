@@ -169,7 +169,7 @@ namespace Elsavio.Tests
                 PlayerInfo.Instance.OnChangePlayerStatus.Subscribe(statuses.Add);
                 RunUntil(() => PlayerInfo.Instance.isLoad);
 
-                LinkPurchase.StorePrices["gem_lucky"] = 3000;
+                System.IO.File.WriteAllText(h.StoreFile, "gem_lucky 3000\n");
                 panel.Init(false);
                 RunUntil(() => Part(panel, "noticeBalloon").activeSelf);
                 Assert.Equal("3000", Part<Text>(panel, "txtPrice").text);

@@ -20,13 +20,15 @@ namespace Elsavio.Tests
         public readonly string DataDir = Path.Combine(Path.GetTempPath(), "elsavio-test-" + Guid.NewGuid().ToString("N"));
         /// <summary>The device's own storage (Application.persistentDataPath).</summary>
         public string DeviceDir { get { return DataDir + "-device"; } }
+        /// <summary>The store's product list (ELSAVIO_STORE): one "product-id price" a line; none until a test writes it.</summary>
+        public string StoreFile { get { return Path.Combine(DataDir, "store.txt"); } }
         private StandInServer _server;
 
         public Harness()
         {
             Environment.SetEnvironmentVariable("ELSAVIO_DATA", DeviceDir);
             EngineLoop.Reset();
-            LinkPurchase.StorePrices.Clear();
+            Environment.SetEnvironmentVariable("ELSAVIO_STORE", StoreFile);
             GlobalContainer.Clear();
             Host.Scenes.Register();
             Directory.CreateDirectory(DataDir);

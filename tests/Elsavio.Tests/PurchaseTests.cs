@@ -23,6 +23,7 @@ namespace Elsavio.Tests
         private static Aiming.Product[] LoadProducts(Harness h)
         {
             h.Answer("Purchase/List", ProductList);
+            System.IO.File.WriteAllText(h.StoreFile, "gem_s 160\ngem_lucky 3200\n");
             var server = h.Server;
             var products = Harness.Collect(GlobalContainer.LinkManager.PurchaseHandler.LoadAndBuildProducts());
             Harness.RunUntil(() => products.Count == 1);
@@ -57,26 +58,27 @@ namespace Elsavio.Tests
         }
 
         [Fact]
-        public void ProductsAreTheServersListAndAShopNotOpenFails()
+        public void ProductsAreTheServersListAtTheStoresPricesAndOneTheStoreLeavesOutOrAShopNotOpenFails()
         {
             using (var h = new Harness())
             {
-                LinkPurchase.StorePrices["gem_s"] = 120;
-                LinkPurchase.StorePrices["gem_lucky"] = 3000;
                 var products = LoadProducts(h);
 
                 Assert.Equal(new uint[] { 101, 113 }, products.Select(p => p.GameProductID));
-                Assert.Equal(new uint[] { 120, 3000 }, products.Select(p => p.Price));
+                Assert.Equal(new uint[] { 160, 3200 }, products.Select(p => p.Price));
                 Assert.Equal(new[] { "gem_s", "gem_lucky" }, products.Select(p => p.PlatformProductID));
                 Assert.Equal(new[] { "Gem.S", "Gem.Lucky" }, products.Select(p => p.TextKey));
                 Assert.Equal(new[] { true, false }, products.Select(p => p.CanAddProduct));
                 Assert.Equal(((byte)PurchasePlatform.GooglePlay).ToString(), h.Requests("Purchase/List").Single().Field("Platform"));
 
-                h.Answer("Purchase/List", "{'Error': {'IsNotOpen': true}, 'Products': null}");
+                System.IO.File.WriteAllText(h.StoreFile, "gem_s 160\n");
                 var errors = new List<Exception>();
                 Harness.Collect(GlobalContainer.LinkManager.PurchaseHandler.LoadAndBuildProducts(), errors);
                 Harness.RunUntil(() => errors.Count == 1);
-                Assert.Equal(ProductError.IsNotOpen, ((ProductException)errors[0]).ProductError);
+                h.Answer("Purchase/List", "{'Error': {'IsNotOpen': true}, 'Products': null}");
+                Harness.Collect(GlobalContainer.LinkManager.PurchaseHandler.LoadAndBuildProducts(), errors);
+                Harness.RunUntil(() => errors.Count == 2);
+                Assert.Equal(new[] { ProductError.PlatformProductNotFound, ProductError.IsNotOpen }, errors.Select(e => ((ProductException)e).ProductError));
             }
         }
 
@@ -183,6 +185,7 @@ namespace Elsavio.Tests
                 h.Answer("Purchase/List", ProductList.Replace("101", "120")).Answer("PlayerStatus/Get", Player)
                     .Answer("Master/LevelMaster", "{'PlayerLevels': [], 'CharacterLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}]}")
                     .Answer("AimingLink/PreparePurchase", "{'Error': null, 'SessionID': 'p-1'}");
+                System.IO.File.WriteAllText(h.StoreFile, "gem_s 160\ngem_lucky 3200\n");
                 var server = h.Server;
                 var levelMaster = Harness.Collect(GlobalContainer.MasterManager.LevelMaster.Load(GlobalContainer.WebApiRequester));
                 Harness.RunUntil(() => PlayerInfo.Instance.isLoad && levelMaster.Count == 1);

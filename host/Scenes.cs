@@ -15,6 +15,14 @@ namespace Host
             Root<Elsavio.GlobalModal.GlobalModalController>("GlobalModal");
             Root<Elsavio.UI.ContactController>("Contact");
             Root<Elsavio.UI.ShopController>("Shop");
+            // The gem charge modal (PlayerInfo holds one): a pack picture for each pack number 1 to 14 in its row and
+            // its confirm panel; the confirm and error panels stay hidden until opened.
+            EngineLoop.RegisterPrefab<Elsavio.UI.GemChargeModal>(modal =>
+            {
+                Fill(modal.transform.Find("prefChargesItem").GetComponent<Elsavio.UI.ChargesItem>(), "spriteItemList", 14);
+                Fill(modal.transform.Find("chargesConfirmPanel").GetComponent<Elsavio.UI.ChargesConfirmPanel>(), "spriteItemList", 14);
+                Hide(modal, "chargesConfirmPanel", "errorPanel");
+            });
             Root<Elsavio.UI.ExpeditionController>("Expedition");
             EngineLoop.RegisterScene("Login", () =>
             {

@@ -136,6 +136,7 @@ namespace UnityEngine
             c.Attach(this);
             components.Add(c);
             Wiring.Wire(c);
+            EngineLoop.FillPrefab(c);
             var b = c as Behaviour;
             if (b != null && activeInHierarchy) b.Wake();
             return c;

@@ -18,6 +18,7 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+        static readonly Dictionary<Type, Action<Component>> prefabs = new Dictionary<Type, Action<Component>>();
         static readonly List<Action> posted = new List<Action>();
         static readonly List<Func<bool>> ticks = new List<Func<bool>>();
         static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
@@ -26,6 +27,9 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
+        // What the prefab of a component the code adds itself holds beyond the wired fields: the host's function fills each one added.
+        public static void RegisterPrefab<T>(Action<T> fill) where T : Component { prefabs[typeof(T)] = c => fill((T)c); }
+        internal static void FillPrefab(Component c) { Action<Component> fill; if (prefabs.TryGetValue(c.GetType(), out fill)) fill(c); }
         public static void Post(Action action) { lock (posted) posted.Add(action); }
         public static void EveryFrame(Func<bool> tick) { lock (ticks) ticks.Add(tick); }
         public static IEnumerable<GameObject> Roots() { return objects.Where(g => g.transform.parent == null).ToArray(); }

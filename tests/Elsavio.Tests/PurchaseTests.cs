@@ -181,8 +181,7 @@ namespace Elsavio.Tests
         {
             using (var h = new Harness())
             {
-                // ID 120 % 100 picks none of the prefab's pack sprites, which the wiring leaves out.
-                h.Answer("Purchase/List", ProductList.Replace("101", "120")).Answer("PlayerStatus/Get", Player)
+                h.Answer("Purchase/List", ProductList).Answer("PlayerStatus/Get", Player)
                     .Answer("Master/LevelMaster", "{'PlayerLevels': [], 'CharacterLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}]}")
                     .Answer("AimingLink/PreparePurchase", "{'Error': null, 'SessionID': 'p-1'}");
                 System.IO.File.WriteAllText(h.StoreFile, "gem_s 160\ngem_lucky 3200\n");
@@ -195,15 +194,18 @@ namespace Elsavio.Tests
                 var rows = Harness.Part<RectTransform>(modal, "itemWrapper");
                 Harness.RunUntil(() => rows.GetComponentsInChildren<ChargesItem>().Length == 1 && Harness.Part(modal, "openComment").activeSelf);
                 Assert.Equal("100\r", Harness.Part<UnityEngine.UI.Text>(modal, "txtCurrentGem").text);
-                Assert.Equal("100", Harness.Part<UnityEngine.UI.Text>(rows.GetComponentsInChildren<ChargesItem>()[0], "txtItemNum").text);
+                Assert.Equal(new[] { "100", "160" }, new[] { "txtItemNum", "txtPrice" }.Select(f => Harness.Part<UnityEngine.UI.Text>(rows.GetComponentsInChildren<ChargesItem>()[0], f).text));
                 var error = Harness.Part(modal, "errorPanel");
-                error.SetActive(false);
-                Harness.Tap(rows.GetComponentsInChildren<ChargesItem>()[0]);
                 var confirm = Harness.Part<ChargesConfirmPanel>(modal, "chargesConfirmPanel");
+                Assert.False(error.activeSelf || confirm.gameObject.activeSelf);
+                Harness.Tap(Harness.Part<BtnCommon>(modal, "btnVipDetail"));
+                Harness.Shown<VipTableModal>();
+                Harness.Tap(rows.GetComponentsInChildren<ChargesItem>()[0]);
+                EngineLoop.RunFrame();
                 Harness.Tap(Harness.Part<BtnCommon>(confirm, "btnDecideCharges"));
                 Harness.RunUntil(() => error.activeSelf);
 
-                Assert.Equal("120", h.Requests("AimingLink/PreparePurchase").Single().Field("ProductID"));
+                Assert.Equal("101", h.Requests("AimingLink/PreparePurchase").Single().Field("ProductID"));
                 Assert.Equal(100u, PlayerInfo.Instance.HaveGem);
             }
         }

@@ -59,6 +59,8 @@ namespace Elsavio.UI
             UpdatePlayerStatus();
             // ジェム不足から「購入する」を選ぶとジェム購入を開く。
             _notEnoughGemModal.OnDecideBuyGem.Subscribe(_ => OpenGemChargeModal()).AddTo(this);
+            // ジェム購入の VIP 詳細は VIP 表を開く。
+            _gemChargeModal.OnOpenVipTable.Subscribe(_ => OpenVipTable(0)).AddTo(this);
         }
 
         /// <summary>

@@ -235,6 +235,18 @@ namespace Host
                 Fill(chat, "contentList", 3);
                 Fill(chat, "inputList", 3);
                 Hide(chat, "iconNotice", "overlay", "guildPlayerInfoPanel", "guildInfoPanel");
+                // The lucky box (the login bonus holds it) has three rewards; its open button, a picture greyed until
+                // the box can be opened, and its notice stand on the page; the panel, its curtain and its closed-sale
+                // buttons stay hidden until shown.
+                var box = main.GetComponentInChildren<Elsavio.UI.LuckyBoxPanel>(true);
+                Fill(box, "luckyBoxItemList", 3);
+                var open = box.transform.Find("btnOpenLuckyBoxPanel").GetComponent<Elsavio.BtnCommon>();
+                open.gameObject.AddComponent<UnityEngine.UI.Image>().color = Color.gray;
+                open.SetEnable(false);
+                Hide(box, "noticeBalloon", "curtain", "closePurchaseBtnWrapper");
+                open.transform.SetParent(main.transform, false);
+                box.transform.Find("noticeBalloon").SetParent(main.transform, false);
+                box.gameObject.SetActive(false);
             });
         }
 

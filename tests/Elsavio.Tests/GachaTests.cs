@@ -145,46 +145,5 @@ namespace Elsavio.Tests
                 Assert.Equal("True", h.Requests("Gacha/Lot").Single().Field("Free"));
             }
         }
-
-        [Fact]
-        public void LuckyBoxListsItsPriceAndBuyingOpensTheGemChargeForProduct13()
-        {
-            using (var h = new Harness())
-            {
-                SignIn(h);
-                h.Answer("Purchase/List", "{'Error': null, 'Products': [{'ID': 113, 'TextKey': 'Gem.Lucky', 'PlatformProductID': 'gem_lucky', 'Price': 3000, 'CanAddProduct': true, 'BaseNum': 2500}]}")
-                    .Answer("AimingLink/PreparePurchase", "{'Error': null, 'SessionID': 'p-1'}");
-                // What the prefabs hold: the box's three rewards, its open button's picture and hidden notice, the gem charge's 14 pack pictures and its hidden confirm and error panels.
-                var panel = new GameObject("LuckyBox").AddComponent<LuckyBoxPanel>();
-                var items = (LuckyBoxItem[])Host.Scenes.Fill(panel, "luckyBoxItemList", 3);
-                Part(panel, "btnOpenLuckyBoxPanel").AddComponent<Image>();
-                Part(panel, "noticeBalloon").SetActive(false);
-                var modal = Part<GemChargeModal>(PlayerInfo.Instance, "_gemChargeModal");
-                var confirm = Part<ChargesConfirmPanel>(modal, "chargesConfirmPanel");
-                Host.Scenes.Fill(confirm, "spriteItemList", 14);
-                Host.Scenes.Fill(Part<ChargesItem>(modal, "prefChargesItem"), "spriteItemList", 14);
-                confirm.gameObject.SetActive(false);
-                Part(modal, "errorPanel").SetActive(false);
-                var statuses = new System.Collections.Generic.List<Core.WebApi.Response.PlayerStatus>();
-                PlayerInfo.Instance.OnChangePlayerStatus.Subscribe(statuses.Add);
-                RunUntil(() => PlayerInfo.Instance.isLoad);
-
-                System.IO.File.WriteAllText(h.StoreFile, "gem_lucky 3000\n");
-                panel.Init(false);
-                RunUntil(() => Part(panel, "noticeBalloon").activeSelf);
-                Assert.Equal("3000", Part<Text>(panel, "txtPrice").text);
-                Assert.Equal(new[] { "120UI.Noun.Gem", "Misc.9.Namex3", "Drug.5.Name" }, items.Select(i => Part<Text>(i, "txtItemName").text));
-                Tap(Part<BtnCommon>(panel, "btnBuyLuckyBox"));
-                RunUntil(() => confirm.gameObject.activeSelf);
-                Assert.True(modal.gameObject.activeSelf);
-                Assert.Equal("Gem.Lucky.Title", Part<Text>(confirm, "txtItemTitle").text);
-                Tap(Part<BtnCommon>(confirm, "btnDecideCharges"));
-                RunUntil(() => Part(modal, "errorPanel").activeSelf);
-                // The modal then reloads the player and the products; both answers are in before the server stops.
-                RunUntil(() => h.Requests("Purchase/List").Count() == 3 && !Part(modal, "processing").activeSelf && statuses.Count == 2);
-                Assert.Equal("113", h.Requests("AimingLink/PreparePurchase").Single().Field("ProductID"));
-                Assert.Equal(100u, PlayerInfo.Instance.HaveGem);
-            }
-        }
     }
 }

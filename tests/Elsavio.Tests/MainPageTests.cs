@@ -28,10 +28,12 @@ namespace Elsavio.Tests
         private static MyPageController Open(Harness h, string status, string notice = "{'EventNotices': []}")
         {
             var server = h.Server;
-            foreach (var name in new[] { "ItemMaster", "HelpMaster", "GameStoryMaster" })
+            foreach (var name in new[] { "HelpMaster", "GameStoryMaster" })
             {
                 h.Answer("Master/" + name, "{'MasterVersion': 'm1'}");
             }
+            // The lucky box's daily items.
+            h.Answer("Master/ItemMaster", "{'MasterVersion': 'm1', 'Souls': [], 'Drugs': [{'ID': 50306005, 'TextKey': 'Drug.5', 'Rarity': 2}], 'Gears': [], 'GearPieces': [], 'GearEnchantMaterials': [], 'GearRecipes': [], 'ExchangeCashGifts': [], 'RaidTickets': [], 'MiscItems': [{'ID': 90411009, 'TextKey': 'Misc.9', 'Rarity': 1}]}");
             h.Answer("Master/ConfigMaster", "{'MasterVersion': 'm1', 'AssetBundleBaseUrl': 'http://127.0.0.1:" + server.Port + "/ab/'}")
                 .Answer("Master/AssetBundleMaster", "{'MasterVersion': 'm1', 'AssetBundles': [{'ID': 1, 'Step': 'Standalone', 'ResourceType': 'Item', 'Version': 1, 'BundleName': 'item'}]}")
                 .Answer("Master/CharacterMaster", "{'MasterVersion': 'm1', 'Characters': [], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []}")
@@ -41,9 +43,9 @@ namespace Elsavio.Tests
             var bundles = Path.Combine(h.DataDir, "ab", "1.5.0", "Android");
             Directory.CreateDirectory(bundles);
             File.WriteAllText(Path.Combine(bundles, "Android"), "item\n");
-            File.WriteAllText(Path.Combine(bundles, "item"), "");
+            File.WriteAllText(Path.Combine(bundles, "item"), "Assets/Elsavio/AssetBundles/Item/90411009.png\nAssets/Elsavio/AssetBundles/Item/50306005.png\n");
             h.Answer("PlayerStatus/Get", status).Answer("Notice/MyPage", notice);
-            foreach (var list in new[] { "Quest/List:Quests", "Quest/DailyList:Quests", "LoginBonus/List:LoginBonuses", "Information/List:Informations", "PresentBox/List:PresentBoxes", "Character/List:PlayerCharacters", "Inventory/Get:PossessionObjects" })
+            foreach (var list in new[] { "Quest/List:Quests", "Quest/DailyList:Quests", "LoginBonus/List:LoginBonuses", "Information/List:Informations", "PresentBox/List:PresentBoxes", "Character/List:PlayerCharacters", "Inventory/Get:PossessionObjects", "Purchase/List:Products" })
             {
                 var parts = list.Split(':');
                 if (!File.Exists(Path.Combine(h.DataDir, parts[0] + ".json")))
@@ -161,6 +163,66 @@ namespace Elsavio.Tests
                 Assert.Null(Harness.Find<BeginnerPurchaseModal>());
                 Close(incentive);
                 Harness.Shown<BeginnerPurchaseModal>();
+            }
+        }
+
+        [Fact]
+        public void LoginBonusPlaysTheCharacterThenTheOpening()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("LoginBonus/List", "{'LoginBonuses': [{'ID': 1, 'TextKey': 'Bonus', 'Category': 1, 'CurrentNum': 2, 'Rewards': [{'Num': 1, 'PossessionObject': {'Category': 9, 'ID': 3, 'Num': 5}}, {'Num': 2, 'PossessionObject': {'Category': 9, 'ID': 4, 'Num': 8}}]}]}");
+                var bonus = Harness.Part<LoginBonusController>(Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60}"), "loginBonusController");
+                var character = Harness.Part<StartUpLoginBonusCharacter>(bonus, "character");
+                var played = new System.Collections.Generic.List<string>();
+                character.OnPlayAppear.Subscribe(_ => played.Add("appear"));
+                character.OnPlayGet.Subscribe(_ => played.Add("get"));
+                bonus.OnPlayOpeningEffect.Subscribe(_ => played.Add("opening"));
+                Harness.RunUntil(() => played.Contains("get"));
+                Assert.Equal("x8", Harness.Part<Text>(Harness.Part<SellItem>(bonus, "todayReward"), "txtNum").text);
+                Harness.Tap(Harness.Part<BtnCommon>(bonus, "btnClose"));
+                Assert.Equal(new[] { "appear", "get", "opening" }, played);
+                Assert.False(Harness.Part(bonus, "bonusPanel").activeSelf);
+            }
+        }
+
+        [Fact]
+        public void ANotBoughtLuckyBoxShowsTheStoresPriceAndBuyingOpensTheGemChargeAtTheBox()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("Purchase/List", "{'Products': [{'ID': 101, 'TextKey': 'Gem.S', 'PlatformProductID': 'gem_s', 'Price': 120, 'CanAddProduct': true}, " +
+                    "{'ID': 113, 'TextKey': 'Gem.Lucky', 'PlatformProductID': 'gem_lucky', 'Price': 3000, 'CanAddProduct': true}]}");
+                File.WriteAllText(h.StoreFile, "gem_s 160\ngem_lucky 3200\n");
+                var page = Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60}");
+                Harness.RunUntil(() => Harness.Part(page, "noticeBalloon").activeSelf);
+                var box = Harness.Find<LuckyBoxPanel>();
+                Assert.Equal("3200", Harness.Part<Text>(box, "txtPrice").text);
+                Assert.Equal(new[] { "120UI.Noun.Gem", "Misc.9.Namex3", "Drug.5.Name" }, box.GetComponentsInChildren<LuckyBoxItem>(true).Select(i => Harness.Part<Text>(i, "txtItemName").text));
+
+                Harness.Tap(Harness.Part<BtnCommon>(page, "btnOpenLuckyBoxPanel"));
+                // The buy button comes once the box has dropped in.
+                Harness.RunUntil(() => Harness.Part(box, "btnBuyLuckyBox").activeSelf);
+                Harness.Tap(Harness.Part<BtnCommon>(box, "btnBuyLuckyBox"));
+                var confirm = Harness.Shown<ChargesConfirmPanel>();
+                Assert.False(box.gameObject.activeSelf);
+                Assert.Equal(new[] { "Gem.Lucky.Title", "3200" }, new[] { "txtItemTitle", "txtPrice" }.Select(f => Harness.Part<Text>(confirm, f).text));
+            }
+        }
+
+        [Fact]
+        public void AReceivedLuckyBoxIsDeliveredAndTheOpeningFollowsItsClose()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("LoginBonus/List", "{'LoginBonuses': [], 'BoughtPurchaseBox': true, 'ReceivedPurchaseBox': true, 'DaysLeftPurchaseBoxRight': 5}");
+                var page = Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60, 'TotalGem': 100}");
+                var box = Harness.Shown<LuckyBoxPanel>();
+                Assert.Equal(new[] { "5", "220" }, new[] { Harness.Part<Text>(box, "txtRemainDay").text, PlayerInfo.Instance.HaveGem.ToString() });
+                Assert.True(Harness.Part(page, "seaWave").activeSelf);
+                Harness.RunUntil(() => Harness.Part(box, "btnCloseLuckyBoxPanel").activeSelf);
+                Harness.Tap(Harness.Part<BtnCommon>(box, "btnCloseLuckyBoxPanel"));
+                Assert.False(Harness.Part(page, "seaWave").activeSelf);
             }
         }
 

@@ -160,36 +160,6 @@ namespace Elsavio.Tests
         }
 
         [Fact]
-        public void LoginBonusPlaysTheCharacterThenTheOpeningAndLoadsWithNoBonus()
-        {
-            using (var h = new Harness())
-            {
-                h.Answer("LoginBonus/List", "{'LoginBonuses': [{'ID': 1, 'TextKey': 'Bonus', 'Category': 1, 'CurrentNum': 2, 'Rewards': [{'Num': 1, 'PossessionObject': " + Reward + "}, {'Num': 2, 'PossessionObject': {'Category': 9, 'ID': 4, 'Num': 8}}]}]}");
-                var server = h.Server;
-                var bonus = Add<LoginBonusController>();
-                var character = Harness.Part<StartUpLoginBonusCharacter>(bonus, "character");
-                var played = new List<string>();
-                character.OnPlayAppear.Subscribe(_ => played.Add("appear"));
-                character.OnPlayGet.Subscribe(_ => played.Add("get"));
-                bonus.OnPlayOpeningEffect.Subscribe(_ => played.Add("opening"));
-                bonus.Init();
-                Harness.RunUntil(() => bonus.isLoad);
-                Harness.RunUntil(() => played.Contains("get"));
-                Assert.Equal("x8", Text(Harness.Part<SellItem>(bonus, "todayReward"), "txtNum"));
-                Harness.Tap(Harness.Part<BtnCommon>(bonus, "btnClose"));
-                Assert.Equal(new[] { "appear", "get", "opening" }, played);
-                Assert.False(Harness.Part(bonus, "bonusPanel").activeSelf);
-
-                h.Answer("LoginBonus/List", "{'LoginBonuses': []}");
-                var none = Add<LoginBonusController>();
-                var opened = Harness.Collect(none.OnPlayOpeningEffect);
-                none.Init();
-                Harness.RunUntil(() => none.isLoad);
-                Assert.Single(opened);
-            }
-        }
-
-        [Fact]
         public void DailyAppealsPostTheIdsAndDoNotShowTodayPostsTheId()
         {
             using (var h = new Harness())

@@ -14,7 +14,8 @@ namespace Host
         {
             Root<Elsavio.GlobalModal.GlobalModalController>("GlobalModal");
             Root<Elsavio.UI.ContactController>("Contact");
-            Root<Elsavio.UI.ShopController>("Shop");
+            Shop<Elsavio.UI.ShopFrontCharacter>("Shop", Elsavio.UI.ShopController.ShopType.ItemShop);
+            Shop<Elsavio.UI.MedalShopFrontCharacter>("MedalShop", Elsavio.UI.ShopController.ShopType.MedalShop);
             // The gem charge modal (PlayerInfo holds one): a pack picture for each pack number 1 to 14 in its row and
             // its confirm panel; the confirm and error panels stay hidden until opened.
             EngineLoop.RegisterPrefab<Elsavio.UI.GemChargeModal>(modal =>
@@ -235,6 +236,7 @@ namespace Host
                 Fill(chat, "contentList", 3);
                 Fill(chat, "inputList", 3);
                 Hide(chat, "iconNotice", "overlay", "guildPlayerInfoPanel", "guildInfoPanel");
+                main.transform.Find("btnMedalShop").GetComponent<Elsavio.UI.BtnLoadLevel>().SetSceneName("MedalShop");
                 // The lucky box (the login bonus holds it) has three rewards; its open button, a picture greyed until
                 // the box can be opened, and its notice stand on the page; the panel, its curtain and its closed-sale
                 // buttons stay hidden until shown.
@@ -296,6 +298,17 @@ namespace Host
             var child = new GameObject(name);
             child.transform.SetParent(parent, false);
             return child.AddComponent<T>();
+        }
+
+        // A shop of its type (the server's shop ID) with its front character.
+        private static void Shop<T>(string name, Elsavio.UI.ShopController.ShopType type) where T : Component
+        {
+            EngineLoop.RegisterScene(name, () =>
+            {
+                var shop = new GameObject(name).AddComponent<Elsavio.UI.ShopController>();
+                shop.GetType().GetField("shopType", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(shop, type);
+                shop.transform.Find("frontCharacter").gameObject.AddComponent<T>();
+            });
         }
 
         private static void Root<T>(string name) where T : Component

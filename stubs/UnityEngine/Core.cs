@@ -142,6 +142,15 @@ namespace UnityEngine
             return c;
         }
 
+        // Calls the named method (no arguments) on each component of this object that has one.
+        public void SendMessage(string methodName)
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            var receivers = components.Where(c => !c.destroyed && c.GetType().GetMethod(methodName, flags, null, Type.EmptyTypes, null) != null).ToArray();
+            if (receivers.Length == 0) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            foreach (var c in receivers) c.GetType().GetMethod(methodName, flags, null, Type.EmptyTypes, null).Invoke(c, null);
+        }
+
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type t) { return components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed); }
         public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }

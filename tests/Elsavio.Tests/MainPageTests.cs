@@ -227,6 +227,26 @@ namespace Elsavio.Tests
         }
 
         [Fact]
+        public void TheMedalShopButtonOpensTheMedalShopWithItsFrontCharacterTalking()
+        {
+            using (var h = new Harness())
+            {
+                var item = "{'ID': 11, 'DisplayNo': 1, 'CanBuy': true, 'MerchandisePossessionObject': {'Category': 9, 'ID': 5, 'Num': 1}, 'PaymentPossessionObject': {'Category': 11, 'ID': 1, 'Num': 300}}";
+                h.Answer("Shop/List", "{'Shops': [{'ID': 1, 'Merchandises': []}, {'ID': 2, 'Merchandises': [" + item + "]}]}");
+                var page = Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60}");
+                var button = Harness.Part<BtnLoadLevel>(page, "btnMedalShop");
+                Harness.RunUntil(() => button.gameObject.activeSelf);
+                EngineLoop.RunFrame();
+                Harness.Tap(button);
+                Harness.RunUntil(() => SceneManager.GetActiveScene().name == "MedalShop");
+                var shop = Harness.Shown<ShopController>();
+                Harness.RunUntil(() => Harness.Part(shop, "merchandiseWrapper").GetComponentsInChildren<ShopItem>().Length == 1);
+                var front = Harness.Part<MedalShopFrontCharacter>(shop, "frontCharacter");
+                Assert.Contains(Harness.Part<SkeletonAnimation>(front, "skeletonAnimation").state.ToString(), new[] { "top_talk0", "top_idle0" });
+            }
+        }
+
+        [Fact]
         public void BackOpensTheQuitPanel()
         {
             using (var h = new Harness())

@@ -25,7 +25,8 @@ namespace Elsavio.UI
         }
 
         [SerializeField] ShopType shopType = ShopType.ItemShop;
-        [SerializeField] ShopFrontCharacter frontCharacter;
+        // 入口のキャラクター (ショップにより ShopFrontCharacter か MedalShopFrontCharacter)。
+        [SerializeField] GameObject frontCharacter;
         [SerializeField] ShopInnerCharacter innerCharacter;
         [SerializeField] GameObject merchandiseWrapper;
         [SerializeField] ShopItem shopItemPref;
@@ -55,7 +56,7 @@ namespace Elsavio.UI
             btnSell.OnEnableClick.Subscribe(_ => SellAutomatically());
             btnSell.OnPlaySE.Subscribe(_ => SoundController.Instance.PlaySE(SoundController.SE_ID.ID_TAP_DEFAULT));
 
-            frontCharacter.PlayTalkAnimation();
+            frontCharacter.SendMessage("PlayTalkAnimation");
             Elsavio.Shop.WebApiRequester.List().Subscribe(res =>
             {
                 if (HasError(res.Error))

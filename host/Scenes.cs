@@ -16,6 +16,7 @@ namespace Host
             Root<Elsavio.UI.ContactController>("Contact");
             Shop<Elsavio.UI.ShopFrontCharacter>("Shop", Elsavio.UI.ShopController.ShopType.ItemShop);
             Shop<Elsavio.UI.MedalShopFrontCharacter>("MedalShop", Elsavio.UI.ShopController.ShopType.MedalShop);
+            Root<Elsavio.UI.OpeningMovieController>("OpeningMovie");
             // The gem charge modal (PlayerInfo holds one): a pack picture for each pack number 1 to 14 in its row and
             // its confirm panel; the confirm and error panels stay hidden until opened.
             EngineLoop.RegisterPrefab<Elsavio.UI.GemChargeModal>(modal =>

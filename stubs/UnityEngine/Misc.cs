@@ -53,6 +53,12 @@ namespace UnityEngine
         public static void Quit() { EngineLoop.QuitRequested = true; }
     }
 
+    // The device's full-screen movie player: nothing is shown, so playback ends at once.
+    public static partial class Handheld
+    {
+        public static bool PlayFullScreenMovie(string path) { Debug.Log("PlayFullScreenMovie: " + path); return true; }
+    }
+
     public enum ScreenOrientation { LandscapeLeft = 3, AutoRotation = 5 }
 
     public static partial class Screen

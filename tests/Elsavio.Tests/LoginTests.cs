@@ -184,5 +184,30 @@ namespace Elsavio.Tests
                 Harness.RunUntil(() => !overlay.activeSelf);
             }
         }
+
+        [Fact]
+        public void TheOpeningMoviePlaysTheDevicesMovieThenLoadsTheSceneNamed()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("Master/ConfigMaster", "{'MasterVersion': 'm1', 'OpeningMovieVersionHash': 'v2'}");
+                var server = h.Server;
+                var loaded = false;
+                GlobalContainer.LoadMinimum().Subscribe(_ => loaded = true);
+                Harness.RunUntil(() => loaded);
+                var output = new System.IO.StringWriter();
+                var console = System.Console.Out;
+                System.Console.SetOut(output);
+                try
+                {
+                    // What Login's opening button sets before it loads the movie's scene.
+                    OpeningMovieController.setAfterOpeningMovieSceneName("Login");
+                    SceneManager.LoadScene("OpeningMovie");
+                    Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Login");
+                }
+                finally { System.Console.SetOut(console); }
+                Assert.Contains("PlayFullScreenMovie: " + System.IO.Path.Combine(h.DeviceDir, "OpeningMovie", "v2.mp4"), output.ToString());
+            }
+        }
     }
 }

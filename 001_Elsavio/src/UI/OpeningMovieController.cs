@@ -23,6 +23,15 @@ namespace Elsavio.UI
             _afterOpeningMovieSceneName = sceneName;
         }
 
+        /// <summary>
+        /// 動画を全画面で再生し (再生中は端末が止まる)、終われば決めておいたシーンへ進む。
+        /// </summary>
+        void Start()
+        {
+            Handheld.PlayFullScreenMovie(getOpeningMoviePath());
+            UnityEngine.SceneManagement.SceneManager.LoadScene(_afterOpeningMovieSceneName);
+        }
+
         public static string getOpeningMoviePath()
         {
             var directory = Path.Combine(Application.persistentDataPath, "OpeningMovie");

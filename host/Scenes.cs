@@ -15,12 +15,16 @@ namespace Host
         {
             Root<Elsavio.GlobalModal.GlobalModalController>("GlobalModal");
             Root<Elsavio.UI.ContactController>("Contact");
-            EngineLoop.RegisterScene("Shop", () =>
+            Shop<Elsavio.UI.ShopFrontCharacter, Elsavio.UI.ItemShopInnerCharacter>("Shop", Elsavio.UI.ShopController.ShopType.ItemShop);
+            Shop<Elsavio.UI.MedalShopFrontCharacter, Elsavio.UI.MedalShopInnerCharacter>("MedalShop", Elsavio.UI.ShopController.ShopType.MedalShop);
+            Root<Elsavio.UI.OpeningMovieController>("OpeningMovie");
+            // The gem charge modal (PlayerInfo holds one): a pack picture for each pack number 1 to 14 in its row and
+            // its confirm panel; the confirm and error panels stay hidden until opened.
+            EngineLoop.RegisterPrefab<Elsavio.UI.GemChargeModal>(modal =>
             {
-                // The item shop's inner character is the item shop's own (its voices and bought state).
-                var shop = new GameObject("Shop").AddComponent<Elsavio.UI.ShopController>();
-                UnityEngine.Object.DestroyImmediate(shop.transform.Find("innerCharacter").gameObject);
-                shop.GetType().GetField("innerCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(shop, Child<Elsavio.UI.ItemShopInnerCharacter>(shop.transform, "innerCharacter"));
+                Fill(modal.transform.Find("prefChargesItem").GetComponent<Elsavio.UI.ChargesItem>(), "spriteItemList", 14);
+                Fill(modal.transform.Find("chargesConfirmPanel").GetComponent<Elsavio.UI.ChargesConfirmPanel>(), "spriteItemList", 14);
+                Hide(modal, "chargesConfirmPanel", "errorPanel");
             });
             Root<Elsavio.UI.ExpeditionController>("Expedition");
             EngineLoop.RegisterScene("Login", () =>
@@ -264,6 +268,19 @@ namespace Host
                 // A notice row's unread marks and category labels show when the code turns them on.
                 Hide(main.transform.Find("informationController/informationPanelPref"), "iconUnread", "iconUnreceived", "labelImportant", "labelEvent", "labelCampaign", "labelApology", "labelPresent", "labelGacha");
                 Profile(main.transform.Find("playerStatusController"));
+                main.transform.Find("btnMedalShop").GetComponent<Elsavio.UI.BtnLoadLevel>().SetSceneName("MedalShop");
+                // The lucky box (the login bonus holds it) has three rewards; its open button, a picture greyed until
+                // the box can be opened, and its notice stand on the page; the panel, its curtain and its closed-sale
+                // buttons stay hidden until shown.
+                var box = main.GetComponentInChildren<Elsavio.UI.LuckyBoxPanel>(true);
+                Fill(box, "luckyBoxItemList", 3);
+                var open = box.transform.Find("btnOpenLuckyBoxPanel").GetComponent<Elsavio.BtnCommon>();
+                open.gameObject.AddComponent<UnityEngine.UI.Image>().color = Color.gray;
+                open.SetEnable(false);
+                Hide(box, "noticeBalloon", "curtain", "closePurchaseBtnWrapper");
+                open.transform.SetParent(main.transform, false);
+                box.transform.Find("noticeBalloon").SetParent(main.transform, false);
+                box.gameObject.SetActive(false);
             });
         }
 
@@ -340,6 +357,20 @@ namespace Host
             var child = new GameObject(name);
             child.transform.SetParent(parent, false);
             return child.AddComponent<T>();
+        }
+
+        // A shop of its type (the server's shop ID) with its front character.
+        // A shop of its type, with the front and inner characters that shop holds (the inner one's own voices and bought state).
+        private static void Shop<TFront, TInner>(string name, Elsavio.UI.ShopController.ShopType type) where TFront : Component where TInner : Elsavio.UI.ShopInnerCharacter
+        {
+            EngineLoop.RegisterScene(name, () =>
+            {
+                var shop = new GameObject(name).AddComponent<Elsavio.UI.ShopController>();
+                shop.GetType().GetField("shopType", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(shop, type);
+                shop.transform.Find("frontCharacter").gameObject.AddComponent<TFront>();
+                UnityEngine.Object.DestroyImmediate(shop.transform.Find("innerCharacter").gameObject);
+                shop.GetType().GetField("innerCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(shop, Child<TInner>(shop.transform, "innerCharacter"));
+            });
         }
 
         private static void Root<T>(string name) where T : Component

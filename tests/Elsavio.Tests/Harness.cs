@@ -20,13 +20,15 @@ namespace Elsavio.Tests
         public readonly string DataDir = Path.Combine(Path.GetTempPath(), "elsavio-test-" + Guid.NewGuid().ToString("N"));
         /// <summary>The device's own storage (Application.persistentDataPath).</summary>
         public string DeviceDir { get { return DataDir + "-device"; } }
+        /// <summary>The store's product list (ELSAVIO_STORE): one "product-id price" a line; none until a test writes it.</summary>
+        public string StoreFile { get { return Path.Combine(DataDir, "store.txt"); } }
         private StandInServer _server;
 
         public Harness()
         {
             Environment.SetEnvironmentVariable("ELSAVIO_DATA", DeviceDir);
             EngineLoop.Reset();
-            LinkPurchase.StorePrices.Clear();
+            Environment.SetEnvironmentVariable("ELSAVIO_STORE", StoreFile);
             GlobalContainer.Clear();
             Host.Scenes.Register();
             Directory.CreateDirectory(DataDir);
@@ -87,15 +89,16 @@ namespace Elsavio.Tests
         }
 
         /// <summary>
-        /// Answers each master the test has not answered with its plainest form: no items or texts,
-        /// VIP level 0 up to 100 exp, and two characters, a human hero (101) and a demon imp (102).
+        /// Answers each master the test has not answered with its plainest form: a drug (50306005) and a
+        /// misc item (90411009), no texts, VIP level 0 up to 100 exp, and two characters, a human hero
+        /// (101) and a demon imp (102).
         /// </summary>
         public void AnswerMasters()
         {
             var plain = new Dictionary<string, string>
             {
                 { "CharacterMaster", "'Characters': [{'ID': 101, 'TextKey': 'Hero', 'TagFlags': 'Human'}, {'ID': 102, 'TextKey': 'Imp', 'TagFlags': 'Demon,Deca'}], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []" },
-                { "ItemMaster", "'Souls': [], 'Drugs': [], 'Gears': [], 'GearPieces': [], 'GearEnchantMaterials': [], 'ExchangeCashGifts': [], 'RaidTickets': [], 'MiscItems': []" },
+                { "ItemMaster", "'Souls': [], 'Drugs': [{'ID': 50306005, 'TextKey': 'Drug.5', 'Rarity': 2}], 'Gears': [], 'GearPieces': [], 'GearEnchantMaterials': [], 'GearRecipes': [], 'ExchangeCashGifts': [], 'RaidTickets': [], 'MiscItems': [{'ID': 90411009, 'TextKey': 'Misc.9', 'Rarity': 1}]" },
                 { "LevelMaster", "'PlayerLevels': [], 'PlayerVipLevels': [{'Level': 0, 'Exp': 100}], 'CharacterLevels': []" },
                 { "TextMaster", "'DynamicTexts': []" },
             };

@@ -41,9 +41,9 @@ namespace Elsavio.Tests
             var bundles = Path.Combine(h.DataDir, "ab", "1.5.0", "Android");
             Directory.CreateDirectory(bundles);
             File.WriteAllText(Path.Combine(bundles, "Android"), "item\n");
-            File.WriteAllText(Path.Combine(bundles, "item"), "");
+            File.WriteAllText(Path.Combine(bundles, "item"), "Assets/Elsavio/AssetBundles/Item/90411009.png\nAssets/Elsavio/AssetBundles/Item/50306005.png\n");
             h.Answer("PlayerStatus/Get", status).Answer("Notice/MyPage", notice);
-            foreach (var list in new[] { "Quest/List:Quests", "Quest/DailyList:Quests", "LoginBonus/List:LoginBonuses", "Information/List:Informations", "PresentBox/List:PresentBoxes", "Character/List:PlayerCharacters", "Inventory/Get:PossessionObjects" })
+            foreach (var list in new[] { "Quest/List:Quests", "Quest/DailyList:Quests", "LoginBonus/List:LoginBonuses", "Information/List:Informations", "PresentBox/List:PresentBoxes", "Character/List:PlayerCharacters", "Inventory/Get:PossessionObjects", "Purchase/List:Products" })
             {
                 var parts = list.Split(':');
                 plain(parts[0], "{'" + parts[1] + "': []}");
@@ -160,6 +160,86 @@ namespace Elsavio.Tests
                 Assert.Null(Harness.Find<BeginnerPurchaseModal>());
                 Close(incentive);
                 Harness.Shown<BeginnerPurchaseModal>();
+            }
+        }
+
+        [Fact]
+        public void LoginBonusPlaysTheCharacterThenTheOpening()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("LoginBonus/List", "{'LoginBonuses': [{'ID': 1, 'TextKey': 'Bonus', 'Category': 1, 'CurrentNum': 2, 'Rewards': [{'Num': 1, 'PossessionObject': {'Category': 9, 'ID': 3, 'Num': 5}}, {'Num': 2, 'PossessionObject': {'Category': 9, 'ID': 4, 'Num': 8}}]}]}");
+                var bonus = Harness.Part<LoginBonusController>(Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60}"), "loginBonusController");
+                var character = Harness.Part<StartUpLoginBonusCharacter>(bonus, "character");
+                var played = new System.Collections.Generic.List<string>();
+                character.OnPlayAppear.Subscribe(_ => played.Add("appear"));
+                character.OnPlayGet.Subscribe(_ => played.Add("get"));
+                bonus.OnPlayOpeningEffect.Subscribe(_ => played.Add("opening"));
+                Harness.RunUntil(() => played.Contains("get"));
+                Assert.Equal("x8", Harness.Part<Text>(Harness.Part<SellItem>(bonus, "todayReward"), "txtNum").text);
+                Harness.Tap(Harness.Part<BtnCommon>(bonus, "btnClose"));
+                Assert.Equal(new[] { "appear", "get", "opening" }, played);
+                Assert.False(Harness.Part(bonus, "bonusPanel").activeSelf);
+            }
+        }
+
+        [Fact]
+        public void ANotBoughtLuckyBoxShowsTheStoresPriceAndBuyingOpensTheGemChargeAtTheBox()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("Purchase/List", "{'Products': [{'ID': 101, 'TextKey': 'Gem.S', 'PlatformProductID': 'gem_s', 'Price': 120, 'CanAddProduct': true}, " +
+                    "{'ID': 113, 'TextKey': 'Gem.Lucky', 'PlatformProductID': 'gem_lucky', 'Price': 3000, 'CanAddProduct': true}]}");
+                File.WriteAllText(h.StoreFile, "gem_s 160\ngem_lucky 3200\n");
+                var page = Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60}");
+                Harness.RunUntil(() => Harness.Part(page, "noticeBalloon").activeSelf);
+                var box = Harness.Find<LuckyBoxPanel>();
+                Assert.Equal("3200", Harness.Part<Text>(box, "txtPrice").text);
+                Assert.Equal(new[] { "120UI.Noun.Gem", "Misc.9.Namex3", "Drug.5.Name" }, box.GetComponentsInChildren<LuckyBoxItem>(true).Select(i => Harness.Part<Text>(i, "txtItemName").text));
+
+                Harness.Tap(Harness.Part<BtnCommon>(page, "btnOpenLuckyBoxPanel"));
+                // The buy button comes once the box has dropped in.
+                Harness.RunUntil(() => Harness.Part(box, "btnBuyLuckyBox").activeSelf);
+                Harness.Tap(Harness.Part<BtnCommon>(box, "btnBuyLuckyBox"));
+                var confirm = Harness.Shown<ChargesConfirmPanel>();
+                Assert.False(box.gameObject.activeSelf);
+                Assert.Equal(new[] { "Gem.Lucky.Title", "3200" }, new[] { "txtItemTitle", "txtPrice" }.Select(f => Harness.Part<Text>(confirm, f).text));
+            }
+        }
+
+        [Fact]
+        public void AReceivedLuckyBoxIsDeliveredAndTheOpeningFollowsItsClose()
+        {
+            using (var h = new Harness())
+            {
+                h.Answer("LoginBonus/List", "{'LoginBonuses': [], 'BoughtPurchaseBox': true, 'ReceivedPurchaseBox': true, 'DaysLeftPurchaseBoxRight': 5}");
+                var page = Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60, 'TotalGem': 100}");
+                var box = Harness.Shown<LuckyBoxPanel>();
+                Assert.Equal(new[] { "5", "220" }, new[] { Harness.Part<Text>(box, "txtRemainDay").text, PlayerInfo.Instance.HaveGem.ToString() });
+                Assert.True(Harness.Part(page, "seaWave").activeSelf);
+                Harness.RunUntil(() => Harness.Part(box, "btnCloseLuckyBoxPanel").activeSelf);
+                Harness.Tap(Harness.Part<BtnCommon>(box, "btnCloseLuckyBoxPanel"));
+                Assert.False(Harness.Part(page, "seaWave").activeSelf);
+            }
+        }
+
+        [Fact]
+        public void TheMedalShopButtonOpensTheMedalShopWithItsFrontCharacterTalking()
+        {
+            using (var h = new Harness())
+            {
+                var item = "{'ID': 11, 'DisplayNo': 1, 'CanBuy': true, 'MerchandisePossessionObject': {'Category': 9, 'ID': 5, 'Num': 1}, 'PaymentPossessionObject': {'Category': 11, 'ID': 1, 'Num': 300}}";
+                h.Answer("Shop/List", "{'Shops': [{'ID': 1, 'Merchandises': []}, {'ID': 2, 'Merchandises': [" + item + "]}]}");
+                var page = Open(h, "{'PlayerID': 7, 'Name': 'Ann', 'Level': 10, 'TutorialStep': 60}");
+                var button = Harness.Part<BtnLoadLevel>(page, "btnMedalShop");
+                Harness.RunUntil(() => button.gameObject.activeSelf);
+                EngineLoop.RunFrame();
+                Harness.Tap(button);
+                Harness.RunUntil(() => SceneManager.GetActiveScene().name == "MedalShop");
+                var shop = Harness.Shown<ShopController>();
+                Harness.RunUntil(() => Harness.Part(shop, "merchandiseWrapper").GetComponentsInChildren<ShopItem>().Length == 1);
+                var front = Harness.Part<MedalShopFrontCharacter>(shop, "frontCharacter");
+                Assert.Contains(Harness.Part<SkeletonAnimation>(front, "skeletonAnimation").state.ToString(), new[] { "top_talk0", "top_idle0" });
             }
         }
 

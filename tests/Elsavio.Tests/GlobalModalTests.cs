@@ -53,16 +53,25 @@ namespace Elsavio.Tests
                 OpenAndWait<InvalidMasterVersionPanel>(GlobalModalPanel.InvalidMasterVersionPanel, false, "Default", closed).ClearMaster();
                 Assert.Null(GlobalContainer.MasterVersion);
 
-                var maintenance = OpenAndWait<MaintenancePanel>(GlobalModalPanel.MaintenancePanel, false, "Default", closed, 1500000000u, 1500003600u, "http://127.0.0.1/");
-                var times = maintenance.GetComponentsInChildren<UnityEngine.UI.Text>(true).Select(t => t.text).ToArray();
-                Assert.Contains(new System.DateTime(2017, 7, 14, 2, 40, 0, System.DateTimeKind.Utc).ToLocalTime().ToString("yyyy/MM/dd HH:mm"), times);
-                Assert.Contains(new System.DateTime(2017, 7, 14, 3, 40, 0, System.DateTimeKind.Utc).ToLocalTime().ToString("yyyy/MM/dd HH:mm"), times);
-                maintenance.TransitToLoginScene();
-                Harness.RunUntil(() => GlobalContainer.GlobalModalHandler.CurrentPanel == null);
                 OpenAndWait<SystemErrorPanel>(GlobalModalPanel.SystemErrorPanel, false, "TimeOut", closed, false).TransitToCustomerSupportScene();
                 Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Contact");
 
-                Assert.Equal(new[] { GlobalModalCommand.ClearSession, GlobalModalCommand.ClearMaster, GlobalModalCommand.TransitToLoginScene, GlobalModalCommand.TransitToCustomerSupportScene }, closed);
+                var maintenance = OpenAndWait<MaintenancePanel>(GlobalModalPanel.MaintenancePanel, false, "Default", closed, 1500000000u, 1500003600u, "http://127.0.0.1/site");
+                var times = maintenance.GetComponentsInChildren<UnityEngine.UI.Text>(true).Select(t => t.text).ToArray();
+                Assert.Contains(new System.DateTime(2017, 7, 14, 2, 40, 0, System.DateTimeKind.Utc).ToLocalTime().ToString("yyyy/MM/dd HH:mm"), times);
+                Assert.Contains(new System.DateTime(2017, 7, 14, 3, 40, 0, System.DateTimeKind.Utc).ToLocalTime().ToString("yyyy/MM/dd HH:mm"), times);
+                var output = new System.IO.StringWriter();
+                var console = System.Console.Out;
+                System.Console.SetOut(output);
+                try
+                {
+                    maintenance.TransitToOfficialWeb();
+                    Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Login");
+                }
+                finally { System.Console.SetOut(console); }
+                Assert.Contains("OpenURL: http://127.0.0.1/site", output.ToString());
+
+                Assert.Equal(new[] { GlobalModalCommand.ClearSession, GlobalModalCommand.ClearMaster, GlobalModalCommand.TransitToCustomerSupportScene, GlobalModalCommand.TransitToOfficialWebsite }, closed);
             }
         }
     }

@@ -29,6 +29,11 @@ namespace Elsavio.GlobalModal
             return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(unixTime).ToLocalTime().ToString(TIME_FORMAT);
         }
 
+        public void TransitToOfficialWeb()
+        {
+            _transitToOfficialWeb();
+        }
+
         public void TransitToLoginScene()
         {
             _transitToLoginScene();

@@ -359,8 +359,8 @@ namespace Host
             return child.AddComponent<T>();
         }
 
-        // A shop of its type (the server's shop ID) with its front character.
         // A shop of its type, with the front and inner characters that shop holds (the inner one's own voices and bought state).
+        // The inner character has six talk animations: ItemShopInnerCharacter greets for 1 to 5 and plays its idle line for 6.
         private static void Shop<TFront, TInner>(string name, Elsavio.UI.ShopController.ShopType type) where TFront : Component where TInner : Elsavio.UI.ShopInnerCharacter
         {
             EngineLoop.RegisterScene(name, () =>
@@ -369,7 +369,9 @@ namespace Host
                 shop.GetType().GetField("shopType", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(shop, type);
                 shop.transform.Find("frontCharacter").gameObject.AddComponent<TFront>();
                 UnityEngine.Object.DestroyImmediate(shop.transform.Find("innerCharacter").gameObject);
-                shop.GetType().GetField("innerCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(shop, Child<TInner>(shop.transform, "innerCharacter"));
+                var inner = Child<TInner>(shop.transform, "innerCharacter");
+                typeof(Elsavio.UI.ShopInnerCharacter).GetField("talkAnimationNum", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(inner, 6);
+                shop.GetType().GetField("innerCharacter", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(shop, inner);
             });
         }
 

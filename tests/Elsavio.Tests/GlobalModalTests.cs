@@ -60,16 +60,12 @@ namespace Elsavio.Tests
                 var times = maintenance.GetComponentsInChildren<UnityEngine.UI.Text>(true).Select(t => t.text).ToArray();
                 Assert.Contains(new System.DateTime(2017, 7, 14, 2, 40, 0, System.DateTimeKind.Utc).ToLocalTime().ToString("yyyy/MM/dd HH:mm"), times);
                 Assert.Contains(new System.DateTime(2017, 7, 14, 3, 40, 0, System.DateTimeKind.Utc).ToLocalTime().ToString("yyyy/MM/dd HH:mm"), times);
-                var output = new System.IO.StringWriter();
-                var console = System.Console.Out;
-                System.Console.SetOut(output);
-                try
+                var printed = Harness.Printed(() =>
                 {
                     maintenance.TransitToOfficialWeb();
                     Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Login");
-                }
-                finally { System.Console.SetOut(console); }
-                Assert.Contains("OpenURL: http://127.0.0.1/site", output.ToString());
+                });
+                Assert.Contains("OpenURL: http://127.0.0.1/site", printed);
 
                 Assert.Equal(new[] { GlobalModalCommand.ClearSession, GlobalModalCommand.ClearMaster, GlobalModalCommand.TransitToCustomerSupportScene, GlobalModalCommand.TransitToOfficialWebsite }, closed);
             }

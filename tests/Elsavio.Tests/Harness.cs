@@ -129,6 +129,17 @@ namespace Elsavio.Tests
             return () => battle;
         }
 
+        /// <summary>What the action prints to the console (the engine's Debug.Log and the host's screen).</summary>
+        public static string Printed(Action action)
+        {
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try { action(); }
+            finally { Console.SetOut(console); }
+            return output.ToString();
+        }
+
         /// <summary>A tap on the object, as the event system delivers it.</summary>
         public static void Tap(Component target)
         {

@@ -22,12 +22,8 @@ namespace Elsavio.Tests
                 var server = h.Server;
                 var dated = Harness.Collect(GlobalContainer.WebApiRequester.Post<Core.WebApi.Response.FrameWork.CheckSpeedResponse>("FrameWork/CheckSpeed"));
                 Harness.RunUntil(() => dated.Count == 1);
-                var output = new System.IO.StringWriter();
-                var console = System.Console.Out;
-                System.Console.SetOut(output);
-                try { Host.Program.Main(new[] { "--server", "http://127.0.0.1:" + server.Port, "--seconds", "1" }); }
-                finally { System.Console.SetOut(console); }
-                var screen = output.ToString().Split('\n').Select(l => l.Trim()).ToList();
+                var printed = Harness.Printed(() => Host.Program.Main(new[] { "--server", "http://127.0.0.1:" + server.Port, "--seconds", "1" }));
+                var screen = printed.Split('\n').Select(l => l.Trim()).ToList();
 
                 Assert.Contains("Login/refundPanel/infoBox", screen);
                 Assert.DoesNotContain("Login/refundPanel/btnRefundMenu", screen);
@@ -170,18 +166,14 @@ namespace Elsavio.Tests
                 var loaded = false;
                 GlobalContainer.LoadMinimum().Subscribe(_ => loaded = true);
                 Harness.RunUntil(() => loaded);
-                var output = new System.IO.StringWriter();
-                var console = System.Console.Out;
-                System.Console.SetOut(output);
-                try
+                var printed = Harness.Printed(() =>
                 {
                     // What Login's opening button sets before it loads the movie's scene.
                     OpeningMovieController.setAfterOpeningMovieSceneName("Login");
                     SceneManager.LoadScene("OpeningMovie");
                     Harness.RunUntil(() => SceneManager.GetActiveScene().name == "Login");
-                }
-                finally { System.Console.SetOut(console); }
-                Assert.Contains("PlayFullScreenMovie: " + System.IO.Path.Combine(h.DeviceDir, "OpeningMovie", "v2.mp4"), output.ToString());
+                });
+                Assert.Contains("PlayFullScreenMovie: " + System.IO.Path.Combine(h.DeviceDir, "OpeningMovie", "v2.mp4"), printed);
             }
         }
     }

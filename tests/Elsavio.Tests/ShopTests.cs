@@ -47,7 +47,7 @@ namespace Elsavio.Tests
             using (var h = new Harness())
             {
                 h.Answer("Shop/List", "{'Shops': [{'ID': 2, 'Merchandises': [" + ITEM + "}]}, {'ID': 1, 'Merchandises': [" + ITEM + "}, " + BOUGHT + "]}]}");
-                // The item shop's talk lines (3510102, 3510106, 3510119, 3510105, 3510202) in a voice bundle.
+                // The item shop's talk lines, served in a voice bundle.
                 var talk = new[] { 3510102, 3510106, 3510119, 3510105, 3510202 };
                 h.Answer("Master/ConfigMaster", "{'MasterVersion': 'm1', 'AssetBundleBaseUrl': 'http://127.0.0.1:" + h.Server.Port + "/ab/', 'AssetBundleVersionHash': 'h1'}");
                 h.Answer("Master/AssetBundleMaster", "{'MasterVersion': 'm1', 'AssetBundles': [{'ID': 1, 'Step': 'Minimum', 'ResourceType': 'Voice', 'Version': 1, 'BundleName': 'voice'}]}");

@@ -30,22 +30,16 @@ namespace Elsavio.Tests
             nobody.Start();
             var images = "http://127.0.0.1:" + ((IPEndPoint)nobody.LocalEndpoint).Port + "/";
             nobody.Stop();
-            var bundles = Path.Combine(h.DataDir, "ab", "1.5.0", "Android");
-            Directory.CreateDirectory(bundles);
-            Directory.CreateDirectory(Path.Combine(bundles, "item"));
-            File.WriteAllText(Path.Combine(bundles, "Android"), "sound\nitem/1\n");
-            File.WriteAllText(Path.Combine(bundles, "sound"), "Assets/Elsavio/AssetBundles/Sound/se01.ogg\n");
-            File.WriteAllText(Path.Combine(bundles, "item", "1"), "Assets/Elsavio/AssetBundles/Item/90411009.png\nAssets/Elsavio/AssetBundles/Item/50306005.png\n");
             h.Answer("Master/ConfigMaster", "{'MasterVersion': 'm1', 'AssetBundleBaseUrl': '" + host + "ab/', 'AssetBundleVersionHash': 'h1', 'ImageBaseUrl': '" + images + "', 'ImageVersionHash': 'i1'}")
                 .Answer("Master/AssetBundleMaster", "{'MasterVersion': 'm1', 'AssetBundles': [{'ID': 1, 'Step': 'Minimum', 'ResourceType': 'BGM', 'Version': 1, 'BundleName': 'sound'}, {'ID': 2, 'Step': 'Standalone', 'ResourceType': 'Item', 'Version': 1, 'BundleName': 'item/1'}]}")
                 .Answer("Master/CharacterMaster", "{'MasterVersion': 'm1', 'Characters': [{'ID': 101, 'TextKey': 'Character.101'}], 'Actions': [], 'Attributes': [], 'ShadowCharacters': [], 'CharacterEffects': []}")
                 .Answer("PlayerStatus/Get", "{'PlayerID': 7, 'Level': 10, 'TotalGem': 100, 'Gold': 5000, 'TutorialStep': 50}");
-            h.AnswerMasters();
             GlobalContainer.SetPlayerIDAndSessionID(7, "s-1");
-            var loaded = false;
-            GlobalContainer.LoadAll(Core.Game.AssetBundle.Step.Standalone, new ScheduledNotifier<Type>(), new ScheduledNotifier<ProgressStatus>(), new ScheduledNotifier<ProgressStatus>())
-                .Subscribe(_ => loaded = true);
-            RunUntil(() => loaded);
+            h.LoadAll(new System.Collections.Generic.Dictionary<string, string>
+            {
+                { "sound", "Assets/Elsavio/AssetBundles/Sound/se01.ogg\n" },
+                { "item/1", "Assets/Elsavio/AssetBundles/Item/90411009.png\nAssets/Elsavio/AssetBundles/Item/50306005.png\n" },
+            });
         }
 
         /// <summary>The Gacha scene once it has laid out the server's entry points.</summary>

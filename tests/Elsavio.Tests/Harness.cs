@@ -113,6 +113,27 @@ namespace Elsavio.Tests
         }
 
         /// <summary>
+        /// Writes the asset bundles (name, then the asset paths it holds, a line each) where ConfigMaster's
+        /// AssetBundleBaseUrl points on the stand-in server, with their manifest, answers the masters the test
+        /// has not, and loads masters and bundles as Login does.
+        /// </summary>
+        public void LoadAll(IDictionary<string, string> bundles)
+        {
+            var root = Path.Combine(DataDir, "ab", "1.5.0", "Android");
+            foreach (var bundle in bundles)
+            {
+                var file = Path.Combine(root, bundle.Key);
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, bundle.Value);
+            }
+            File.WriteAllText(Path.Combine(root, "Android"), string.Concat(bundles.Keys.Select(name => name + "\n")));
+            AnswerMasters();
+            var loaded = false;
+            UniRx.Observable.Subscribe(GlobalContainer.LoadAll(Core.Game.AssetBundle.Step.Standalone, new UniRx.ScheduledNotifier<Type>(), new UniRx.ScheduledNotifier<ProgressStatus>(), new UniRx.ScheduledNotifier<ProgressStatus>()), _ => loaded = true);
+            RunUntil(() => loaded);
+        }
+
+        /// <summary>
         /// What Login would have left: player 7's session and every master loaded from the server's
         /// answers; "BattleScene" becomes a bare scene. Returns whether that scene was loaded.
         /// </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using Elsavio.Core.Game.AssetBundle;
 using Elsavio.UI;
 using UniRx;
 using UnityEngine;
@@ -36,12 +35,7 @@ namespace Elsavio.Tests
                 }
             };
             h.Answer("Master/ConfigMaster", "{'MasterVersion': 'm1', 'AssetBundleBaseUrl': 'http://127.0.0.1:" + server.Port + "/ab/'}")
-                .Answer("Master/AssetBundleMaster", "{'MasterVersion': 'm1', 'AssetBundles': [{'ID': 1, 'Step': 'Standalone', 'ResourceType': 'Item', 'Version': 1, 'BundleName': 'item'}]}")
-                .AnswerMasters();
-            var bundles = Path.Combine(h.DataDir, "ab", "1.5.0", "Android");
-            Directory.CreateDirectory(bundles);
-            File.WriteAllText(Path.Combine(bundles, "Android"), "item\n");
-            File.WriteAllText(Path.Combine(bundles, "item"), "Assets/Elsavio/AssetBundles/Item/90411009.png\nAssets/Elsavio/AssetBundles/Item/50306005.png\n");
+                .Answer("Master/AssetBundleMaster", "{'MasterVersion': 'm1', 'AssetBundles': [{'ID': 1, 'Step': 'Standalone', 'ResourceType': 'Item', 'Version': 1, 'BundleName': 'item'}]}");
             h.Answer("PlayerStatus/Get", status).Answer("Notice/MyPage", notice);
             foreach (var list in new[] { "Quest/List:Quests", "Quest/DailyList:Quests", "LoginBonus/List:LoginBonuses", "Information/List:Informations", "PresentBox/List:PresentBoxes", "Character/List:PlayerCharacters", "Inventory/Get:PossessionObjects", "Purchase/List:Products" })
             {
@@ -49,9 +43,7 @@ namespace Elsavio.Tests
                 plain(parts[0], "{'" + parts[1] + "': []}");
             }
             GlobalContainer.SetPlayerIDAndSessionID(7, "session");
-            var loaded = false;
-            GlobalContainer.LoadAll(Step.Standalone, new ScheduledNotifier<Type>(), new ScheduledNotifier<ProgressStatus>(), new ScheduledNotifier<ProgressStatus>()).Subscribe(_ => loaded = true);
-            Harness.RunUntil(() => loaded);
+            h.LoadAll(new System.Collections.Generic.Dictionary<string, string> { { "item", "Assets/Elsavio/AssetBundles/Item/90411009.png\nAssets/Elsavio/AssetBundles/Item/50306005.png\n" } });
             SceneManager.LoadScene("Main");
             Harness.RunUntil(() => Harness.Find<MyPageController>() != null);
             return Harness.Find<MyPageController>();

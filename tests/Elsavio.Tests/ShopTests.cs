@@ -52,14 +52,7 @@ namespace Elsavio.Tests
                 h.Answer("Master/ConfigMaster", "{'MasterVersion': 'm1', 'AssetBundleBaseUrl': 'http://127.0.0.1:" + h.Server.Port + "/ab/', 'AssetBundleVersionHash': 'h1'}");
                 h.Answer("Master/AssetBundleMaster", "{'MasterVersion': 'm1', 'AssetBundles': [{'ID': 1, 'Step': 'Minimum', 'ResourceType': 'Voice', 'Version': 1, 'BundleName': 'voice'}]}");
                 h.Answer("Master/SoundMaster", "{'MasterVersion': 'm1', 'Sounds': [" + string.Join(", ", talk.Select(id => "{'ID': " + id + ", 'Path': 'v" + id + "', 'Type': 'Voice', 'PlayType': 'Once'}")) + "]}");
-                var root = System.IO.Path.Combine(h.DataDir, "ab", "1.5.0", "Android");
-                System.IO.Directory.CreateDirectory(root);
-                System.IO.File.WriteAllText(System.IO.Path.Combine(root, "Android"), "voice\n");
-                System.IO.File.WriteAllText(System.IO.Path.Combine(root, "voice"), string.Concat(talk.Select(id => "Assets/Elsavio/AssetBundles/Sound/v" + id + ".ogg\n")));
-                h.AnswerMasters();
-                var loaded = false;
-                GlobalContainer.LoadAll(Elsavio.Core.Game.AssetBundle.Step.Standalone, new ScheduledNotifier<System.Type>(), new ScheduledNotifier<ProgressStatus>(), new ScheduledNotifier<ProgressStatus>()).Subscribe(_ => loaded = true);
-                Harness.RunUntil(() => loaded);
+                h.LoadAll(new System.Collections.Generic.Dictionary<string, string> { { "voice", string.Concat(talk.Select(id => "Assets/Elsavio/AssetBundles/Sound/v" + id + ".ogg\n")) } });
                 var shop = Open<ShopController>(h, "Shop");
                 // Once the shopkeeper has appeared, the talk animation plays one of its lines.
                 Harness.RunUntil(() => Harness.All<Elsavio.Sound.SoundPlayer>().Any(p => p.AudioSource.clip != null && talk.Any(id => p.AudioSource.clip.name == "v" + id)));

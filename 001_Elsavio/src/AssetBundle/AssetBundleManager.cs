@@ -374,11 +374,22 @@ namespace Elsavio.AssetBundle
 
 			_assetBundleNameToAssetBundleContainerMap.Remove(assetBundleName);
 
-			// Keys are removed by raw asset path, while _cacheAssetBundleContainer stores
-			// normalized names.
+			// Keys are removed by the same normalized names that _cacheAssetBundleContainer stores,
+			// and only where they still point at this container.
 			foreach (var assetName in assetNames)
 			{
-				_assetNameToAssetBundleContainerMap.Remove(assetName);
+				var str = assetName;
+				for (var j = 0 ; j < ASSETBUNDLE_ROOT.Length ; j ++) {
+					if (str.ToLower().IndexOf(ASSETBUNDLE_ROOT [j].ToLower ()) == 0) {
+						str = str.Substring (ASSETBUNDLE_ROOT [j].Length);
+					}
+				}
+				var normalizedAssetName = _normalizeAssetName(assetBundleContainer.Master.ResourceType, str);
+				AssetBundleContainer registered;
+				if (normalizedAssetName != null && _assetNameToAssetBundleContainerMap.TryGetValue(normalizedAssetName, out registered) && registered == assetBundleContainer)
+				{
+					_assetNameToAssetBundleContainerMap.Remove(normalizedAssetName);
+				}
 			}
 		}
 

@@ -115,10 +115,13 @@ namespace Elsavio.BattleScene.Actions
 
 				// 基準座標との間隔が指定されている場合は、その間隔を残した位置に引き付ける
 				if (_targetToRelativeDistance != null) {
-					// The set gap is kept only when the target is farther than it. For example, a
-					// gap of 6 with 2 kept moves the target 4 cells.
+					// A target farther than the set gap, on either side, is pulled until the gap is
+					// left, and a nearer one stays. For example, a gap of 6 with 2 kept moves the
+					// target 4 cells.
 					if(Math.Abs(relativeDistance) > _targetToRelativeDistance.Value) {
-						relativeDistance -= _targetToRelativeDistance.Value;
+						relativeDistance -= Math.Sign(relativeDistance) * _targetToRelativeDistance.Value;
+					} else {
+						relativeDistance = 0;
 					}
 				}
 

@@ -96,7 +96,7 @@ namespace Elsavio.BattleScene.Actions
 			foreach(var target in targets)
 			{
 				direction = target.GetDirection() == Grid.Direction.Left ? Grid.Direction.Right : Grid.Direction.Left;
-				if (executor.GetDirection() == target.GetDirection()) { moveGrid = 10; } else { moveGrid = -10; }
+				if (executor.GetDirection() == target.GetDirection()) { moveGrid = _attractedMove.Value; } else { moveGrid = -_attractedMove.Value; }
 				target.HorizontalMoveWithJump(direction, moveGrid, 0.75f);
 			}
 		}

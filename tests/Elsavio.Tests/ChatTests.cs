@@ -119,6 +119,12 @@ namespace Elsavio.Tests
                 team.Init(GlobalContainer.ChatManager.GetEventChatHandler(12), "Team A");
                 Assert.Equal("Team A", Harness.Part<UnityEngine.UI.Text>(team, "txtForceName").text);
                 Harness.RunUntil(() => team.transform.Find("chatWrapper").childCount == 1);
+                // A load that fails, and that the player cancels, does not end the polling.
+                System.IO.File.Delete(System.IO.Path.Combine(h.DataDir, "Chat/EventChatMessageList.json"));
+                Harness.Shown<GlobalModal.SystemErrorPanel>();
+                GlobalContainer.GlobalModalHandler.Close(new GlobalModal.GlobalModalEvent { Command = GlobalModal.GlobalModalCommand.Cancel });
+                h.Answer("Chat/EventChatMessageList", Messages(Message(1, "hi", BOB), Message(2, "back", BOB)));
+                Harness.RunUntil(() => team.transform.Find("chatWrapper").childCount == 2);
                 Harness.Part<UnityEngine.UI.InputField>(team, "inputField").text = "go";
                 Harness.Tap(Harness.Part<BtnCommon>(team, "btnPost"));
                 Harness.RunUntil(() => h.Requests("Chat/PostEventChatMessage").Any());

@@ -48,19 +48,19 @@ namespace Elsavio.Chat
 
         public IObservable<Unit> _polling(IObservable<long> timer)
         {
-            // Each timer value starts a load, which after succeeding subscribes to the timer
-            // again.
+            // Each timer value starts a load, which after succeeding or failing subscribes to the
+            // timer again.
             return timer.SelectMany(_ => _loadChatMessagesAndPolling(timer));
         }
 
         private IObservable<Unit> _loadChatMessagesAndPolling(IObservable<long> timer)
         {
             var onLoadChatMessages = new Subject<ChatMessageListResponse>();
-            // Load errors are swallowed. A failed load emits nothing, so no further polling
-            // follows from it.
-            _loadChatMessages().Subscribe(res => { onLoadChatMessages.OnNext(res); }, ex => { }, () => { onLoadChatMessages.OnCompleted(); });
+            // Load errors are swallowed. A failed load is passed on as null, so polling still
+            // continues after it.
+            _loadChatMessages().Subscribe(res => { onLoadChatMessages.OnNext(res); }, ex => { onLoadChatMessages.OnNext(null); onLoadChatMessages.OnCompleted(); }, () => { onLoadChatMessages.OnCompleted(); });
             return onLoadChatMessages.AsObservable()
-                .Do(_onReloadChatMessageList)
+                .Do(res => { if (res != null) _onReloadChatMessageList(res); })
                 .SelectMany(_ => _polling(timer))
                 .Select(_ => Unit.Default);
         }
@@ -84,10 +84,10 @@ namespace Elsavio.Chat
         public void LoadOldChatMessages()
         {
             // With an empty list, nothing is requested.
-            var lastChatMessage = _chatMessages.LastOrDefault();
-            if (lastChatMessage != null)
+            var oldestChatMessage = _chatMessages.FirstOrDefault();
+            if (oldestChatMessage != null)
             {
-                _loadOldChatMessages(lastChatMessage.CreatedAt, lastChatMessage.ID)
+                _loadOldChatMessages(oldestChatMessage.CreatedAt, oldestChatMessage.ID)
                     .Subscribe(_onLoadOldChatMessages);
             }
         }

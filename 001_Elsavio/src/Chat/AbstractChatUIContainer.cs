@@ -153,7 +153,7 @@ namespace Elsavio.Chat
             processing.SetActive(true);
             btnPost.SetEnable(false);
             // Each listed exception is swallowed and ends the stream, so the success branch below
-            // never runs for it. Other error types are not caught here.
+            // never runs for it. Other error types only restore the controls.
             _chatHandler.PostChatMessage(message)
                 .CatchIgnore((LimitedException ex) => {
                     _catchExceptionAtPostChatMessage(ex);
@@ -178,6 +178,9 @@ namespace Elsavio.Chat
                     // editing.
                     inputField.text = string.Empty;
                     GlobalContainer.GooglePlayGameServiceManager.CompleteAchievementGreeting();
+                }, ex => {
+                    processing.SetActive(false);
+                    btnPost.SetEnable(true);
                 });
         }
 

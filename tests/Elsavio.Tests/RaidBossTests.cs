@@ -301,6 +301,7 @@ namespace Elsavio.Tests
             var calculator = new RaidBossRewardCalculator();
             Assert.Equal(30u, calculator.GetRemainingDamageToNextDamageRatioBonus(null, 1000, RaidBossGroupType.HanbokoEvent));
             Assert.Equal(50u, calculator.GetRemainingDamageToNextDamageRatioBonus(100, 1000, RaidBossGroupType.Guild));
+            Assert.Equal(28u, calculator.GetRemainingDamageToNextDamageRatioBonus(2, 1000, RaidBossGroupType.Guild));
             Assert.Null(calculator.GetRemainingDamageToNextDamageRatioBonus(150, 1000, RaidBossGroupType.Guild));
             Assert.Equal(40u, calculator.ApplyDamageRatioBonusToGuildPoint(10, 0.2f));
             Assert.Equal(6u, calculator.ApplyDamageRatioBonusToMiniBPRecoveryItemNum(2, 0.1f));

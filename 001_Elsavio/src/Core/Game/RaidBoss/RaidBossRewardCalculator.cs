@@ -26,7 +26,7 @@ namespace Elsavio.Core.Game.RaidBoss {
             }
 
             // With maxHp 1000, damage 150 and a next threshold of 0.2, this gives 50, truncated.
-            return (nextRatio != null) ? (uint?)((float)maxHp * (nextRatio.Value - ratio)) : null;
+            return (nextRatio != null) ? (uint?)((float)maxHp * nextRatio.Value - (float)currentDamage.GetValueOrDefault()) : null;
         }
 
         public uint ApplyDamageRatioBonusToGuildPoint(uint guildPoint, float damageRatio) {

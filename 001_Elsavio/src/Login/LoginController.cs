@@ -261,6 +261,11 @@ namespace Elsavio.Login
                         .RestoreLinkAuthToken(() =>
                         {
                             _setLActiveWithLinkManagerOverlayObject(false);
+                        })
+                        .CatchIgnore((Exception ex) =>
+                        {
+                            Debug.LogWarning("RestoreLinkAuthToken failed : " + ex.Message);
+                            _setLActiveWithLinkManagerOverlayObject(false);
                         });
                 })
                 .Subscribe(

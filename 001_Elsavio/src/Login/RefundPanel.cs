@@ -162,18 +162,18 @@ namespace Elsavio.Login
         }            
         
         /// <summary>
-        /// Reads the displayed textComponent rather than InputField.text, so what is sent is
-        /// exactly what the player sees. The server validates the values; only a success moves on
+        /// Reads InputField.text rather than the displayed textComponent, so the whole value is
+        /// sent even when it is wider than the field. The server validates the values; only a success moves on
         /// to the confirm step.
         /// </summary>
         void ConfirmInput()
         {
-            var inputMailAddressString = this.inputMailAddress.textComponent.text;
-            var inputBankNameString = this.inputBankName.textComponent.text;
-            var inputBranchNameString = this.inputBranchName.textComponent.text;
+            var inputMailAddressString = this.inputMailAddress.text;
+            var inputBankNameString = this.inputBankName.text;
+            var inputBranchNameString = this.inputBranchName.text;
             var seletedAccountType = (ElsavioGame.AccountType)(accountTypeSelector.value == 0 ? ElsavioGame.AccountType.Normal : ElsavioGame.AccountType.Current);
-            var inputAccountNumberString = this.inputAccountNumber.textComponent.text;
-            var inputAccountHolderString = this.inputAccountHolder.textComponent.text;
+            var inputAccountNumberString = this.inputAccountNumber.text;
+            var inputAccountHolderString = this.inputAccountHolder.text;
 
             alertMailAddressError.SetActive(false);
             alertAccountNumberError.SetActive(false);
@@ -218,12 +218,12 @@ namespace Elsavio.Login
         {
             var localizationManager = GlobalContainer.LocalizationManager;
 
-            txtConfirmMailAddress.text = this.inputMailAddress.textComponent.text;
-            txtConfirmBankName.text = this.inputBankName.textComponent.text;
-            txtConfirmBranchName.text = this.inputBranchName.textComponent.text;
+            txtConfirmMailAddress.text = this.inputMailAddress.text;
+            txtConfirmBankName.text = this.inputBankName.text;
+            txtConfirmBranchName.text = this.inputBranchName.text;
             txtConfirmAccountType.text = accountTypeSelector.value == 0 ? localizationManager.GetText("Refund.Noun.AccountTypeNormal") : localizationManager.GetText("Refund.Noun.AccountTypeCurrent");
-            txtConfirmAccountNumber.text = this.inputAccountNumber.textComponent.text;
-            txtConfirmAccountHolder.text = this.inputAccountHolder.textComponent.text;
+            txtConfirmAccountNumber.text = this.inputAccountNumber.text;
+            txtConfirmAccountHolder.text = this.inputAccountHolder.text;
 
             refundBox.SetActive(false);
             confirmBox.SetActive(true);

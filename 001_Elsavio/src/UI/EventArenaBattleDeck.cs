@@ -84,11 +84,14 @@ namespace Elsavio.UI
 							.Do(res =>
 							{
 								// デッキ編成を完了したときに受信する情報
-								if (res.Error != null && res.Error.ExsitsSamaCahracterAnotherDeck)
+								if (res.Error != null)
 								{
-									// On this error the panel stays open and the icons and score
+									// On an error the panel stays open and the icons and score
 									// are left as they were.
-									BattleCharacterSelect.Instance.ShowSameCharacterInAnotherDeckAlert();
+									if (res.Error.ExsitsSamaCahracterAnotherDeck)
+									{
+										BattleCharacterSelect.Instance.ShowSameCharacterInAnotherDeckAlert();
+									}
 								}
 								else
 								{

@@ -113,7 +113,7 @@ namespace Elsavio.UI
             {
                 var characterStatusModel = new Elsavio.Game.CharacterStatus(c, GlobalContainer.MasterManager.CharacterMaster.Get(c.CharacterID));
                 totalScore += (int)characterStatusModel.Score;
-                if (characterStatusModel.Score > highScore)
+                if (select == null || characterStatusModel.Score > highScore)
                 {
                     highScore = characterStatusModel.Score;
                     select = c;
@@ -128,19 +128,22 @@ namespace Elsavio.UI
                     rank = arenaEvnetRank.Rank;
                 }
             }
-            var characterID = select.CharacterID;
-            var characterData = GlobalContainer.MasterManager.CharacterMaster.Get(characterID);
-            var isDeca = new CharacterTagSet(characterData.TagFlags).IsDeca;
-
-            if (this.character != null)
+            if (select != null)
             {
-                GameObject.DestroyImmediate(this.character);
-                GlobalContainer.AssetBundleManager.UnloadCharacter(this.characterID, true);
+                var characterID = select.CharacterID;
+                var characterData = GlobalContainer.MasterManager.CharacterMaster.Get(characterID);
+                var isDeca = new CharacterTagSet(characterData.TagFlags).IsDeca;
+
+                if (this.character != null)
+                {
+                    GameObject.DestroyImmediate(this.character);
+                    GlobalContainer.AssetBundleManager.UnloadCharacter(this.characterID, true);
+                }
+                this.characterID = characterID;
+                this.skinLevel = new Skin(select.EvolutionLevel, isDeca).GetSkinLevel();
+                this.orderInLayer = characterData.OrderInLayer;
+                CreateCharacter();          //キャラクター読み込み
             }
-            this.characterID = characterID;
-            this.skinLevel = new Skin(select.EvolutionLevel, isDeca).GetSkinLevel();
-            this.orderInLayer = characterData.OrderInLayer;
-            CreateCharacter();          //キャラクター読み込み
             txtName.text = data.Name.ToString();         //アリーナプレイヤーネーム
             txtRank.text = rank != 0 ? rank.ToString() : "-"; //ランキング
             txtTotalScore.text = string.Format("{0:#,0}\r", totalScore);  //合計スコア

@@ -41,19 +41,22 @@ namespace Elsavio.UI
 
         private uint eventID;
 
+        private bool recovering;
+
         public Subject<ArenaEventPlayer> OnRecoverRemainNum = new Subject<ArenaEventPlayer>();
 
         void Start()
         {
-            // OK and its sound react only to the first click for this component's whole lifetime.
-            // This stops repeated paid requests, but a second Open on the same instance will not
-            // send again.
-            btnOK.OnEnableClick.First().Subscribe(_ =>
+            // OK sends only one request each time the panel is opened.
+            // This stops repeated paid requests, while a later Open can send again.
+            btnOK.OnEnableClick.Subscribe(_ =>
             {
+                if (recovering) return;
+                recovering = true;
                 RecoverRemainNum();
             });
 
-            btnOK.OnPlaySE.First().Subscribe(_ =>
+            btnOK.OnPlaySE.Subscribe(_ =>
             {
                 SoundController.Instance.PlaySE(SoundController.SE_ID.ID_TAP_BUY);
             });
@@ -108,6 +111,7 @@ namespace Elsavio.UI
             // layout when the player's total gems are below 60.
             uint totalBP = 60;
             eventID = eID;
+            recovering = false;
 
             if (totalBP > PlayerInfo.Instance.GetPlayerStatus().TotalGem)
             {

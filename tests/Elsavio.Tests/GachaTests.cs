@@ -63,6 +63,7 @@ namespace Elsavio.Tests
                     Entry(12, 1, 10, 9000, ", 'CanLot': true"),
                     Entry(21, 2, 1, 50, ", 'CanLot': false, 'MaxDailyFreeLotNum': 1, 'TodayFreeLotNum': 1"),
                     Entry(22, 2, 10, 12000, ", 'CanLot': false"),
+                    Entry(41, 4, 1, 300, ", 'CanLot': true, 'NecessaryVipLevel': 3, 'MaxTotalLotNum': 5"),
                     Entry(71, 7, 5, 5, ", 'CanLot': true, 'MaxTotalLotNum': 10, 'TotalLotNum': 4, 'ClosedAt': 1900000000"));
 
                 Assert.Equal("UI.Noun.Free", Part<Text>(gacha, "txtNeedGoldToNormal").text);
@@ -72,6 +73,8 @@ namespace Elsavio.Tests
                 Assert.Equal("50\r", Part<Text>(gacha, "txtNeedGemToHero").text);
                 Assert.Equal(Constant.TEXT_COLOR_NEGATIVE_LIGHT, Part<Text>(gacha, "txtNeedGemToHeroMulti").color);
                 Assert.Equal("6", Part<Text>(gacha, "txtRemainLuckyBagNum").text);
+                // A VIP draw above the player's VIP level has no remaining count yet.
+                Assert.Equal("300\r", Part<Text>(gacha, "txtNeedGemToVIP").text);
                 Assert.True(Part(gacha, "tabList6").activeSelf);
                 Assert.False(Part(gacha, "tabList5").activeSelf);
                 Assert.True(Part(gacha, "gachaPanelList0").activeSelf);

@@ -751,7 +751,7 @@ namespace Elsavio.UI
             btnGachaList[(int)GachaController.GachaType.Normal - 1].SetEnable(true);
             isFreeNormal = gachaData.CanFreeLot;
             // Counts the free draws left today. For example, a maximum of 3 with 1 used leaves 2.
-            remainNormalFreeNum = (gachaData.MaxDailyFreeLotNum - gachaData.TodayFreeLotNum).Value;
+            remainNormalFreeNum = (gachaData.MaxDailyFreeLotNum - gachaData.TodayFreeLotNum).GetValueOrDefault();
             txtRemainNormalFreeNum.text = (gachaData.MaxDailyFreeLotNum - gachaData.TodayFreeLotNum).ToString();
             txtMaxNormalFreeNum.text = gachaData.MaxDailyFreeLotNum.ToString();
         }
@@ -966,7 +966,7 @@ namespace Elsavio.UI
         /// Below that level, canLotList is left unchanged and alert 0 is shown.
         /// </summary>
         private void SetVIPGachaState(GachaEntryPoint gachaData) {
-            remainVipGachaNum = (int)gachaData.RemainingVipGachaNum;
+            remainVipGachaNum = (int)gachaData.RemainingVipGachaNum.GetValueOrDefault();
             txtNeedGemToVIP.text = String.Format("{0:#,0}\r", gachaData.Payment.Num);
             txtNeedGemToVIPConfirm.text = String.Format("{0:#,0}\r", gachaData.Payment.Num);
             // Every alert is hidden first, so exactly one alert is active after this method.

@@ -298,19 +298,23 @@ namespace Elsavio.UI
         /// </summary>
         void StartNoticeView(int index)
         {
-            noticeList[index].SetActive(true);
-            TweenNull.Add(noticeList[index], 1.5f).Then(() =>
+            var list = noticeList;
+            list[index].SetActive(true);
+            TweenNull.Add(list[index], 1.5f).Then(() =>
             {
-                noticeList[index].SetActive(false);
-                if (index < noticeList.Count - 1) StartNoticeView(index + 1);
+                if (list != noticeList) return;
+                list[index].SetActive(false);
+                if (index < list.Count - 1) StartNoticeView(index + 1);
             });
         }
 
         //ギルド新着メッセージをセットする
         public void SetNoticeMessage(string[] messageList)
         {
-            // New pieces are appended to noticeList, which is never cleared, so later calls keep
-            // earlier pieces in the list.
+            // Pieces from earlier calls are destroyed and noticeList is replaced, so each call
+            // shows only its own pieces.
+            foreach (var old in noticeList) Destroy(old);
+            noticeList = new List<GameObject>();
             foreach (var message in messageList)
             {
                 var piece = Instantiate(noticeChatPiecePref);
@@ -323,11 +327,12 @@ namespace Elsavio.UI
                 piece.SetComment(message);
             }
 
-            // After 2 s the sequence always starts again from index 0, so it includes pieces from
-            // earlier calls.
+            // After 2 s the sequence starts from index 0 of this call's pieces, unless a later
+            // call has replaced them.
+            var list = noticeList;
             TweenNull.Add(gameObject, 2f).Then(() =>
             {
-                StartNoticeView(0);
+                if (list == noticeList && list.Count > 0) StartNoticeView(0);
             });
         }
     }

@@ -239,7 +239,7 @@ namespace Elsavio.UI
                     this.processing.SetActive(false);
                     this.isSetReward = true;
                     this.OpenDetail();
-                }).Subscribe(_ => { });
+                }).Subscribe(_ => { }, _ => this.processing.SetActive(false));
         }
 
         #endregion

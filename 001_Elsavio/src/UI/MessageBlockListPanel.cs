@@ -67,7 +67,7 @@ namespace Elsavio.UI
         }
 
         /// <summary>
-        /// The row is hidden rather than destroyed. The spinner is only cleared on success.
+        /// The row is hidden rather than destroyed. The spinner is cleared on success or error.
         /// </summary>
         void UnblockPlayer(OtherPlayerStatus playerStatus, GameObject panel)
         {
@@ -77,7 +77,7 @@ namespace Elsavio.UI
                 processing.SetActive(false);
                 alertUnblocked.OnOpen();
                 panel.SetActive(false);
-            }).Subscribe(_ => { });
+            }).Subscribe(_ => { }, ex => processing.SetActive(false));
         }
 
         void SetBlockList()
@@ -101,7 +101,7 @@ namespace Elsavio.UI
                     })
                     .AddTo(this);
                 }
-            }).Subscribe(_ => { });
+            }).Subscribe(_ => { }, ex => processing.SetActive(false));
         }
 
         public void OpenBlockList()

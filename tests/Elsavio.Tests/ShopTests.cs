@@ -115,6 +115,12 @@ namespace Elsavio.Tests
                 Assert.Equal("1,200\r", Text(panel, "txtGoldNum"));
                 Assert.True(Harness.Part(panel, "goldWrapper").activeSelf);
                 Assert.False(Harness.Part(panel, "soulCoinWrapper").activeSelf);
+
+                // A second sale lists only what it sold.
+                Harness.Tap(Harness.Part<BtnCommon>(panel, "btnClose"));
+                h.Answer("Shop/SellAutomatically", "{'Gold': 100, 'SoulPoint': 0, 'SoldObjects': [{'Category': 9, 'ID': 7, 'Num': 4}]}");
+                Harness.Tap(Harness.Part<BtnCommon>(shop, "btnSell"));
+                Assert.Equal("x4", Text(Rows<SellItem>(panel, "sellItemWrapper", 1)[0], "txtNum"));
             }
         }
 

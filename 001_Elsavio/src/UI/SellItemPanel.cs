@@ -46,6 +46,11 @@ namespace Elsavio.UI
             goldWrapper.SetActive(data.Gold != 0);
             soulCoinWrapper.SetActive(data.SoulPoint != 0);
 
+            foreach (var old in sellItemWrapper.GetComponentsInChildren<SellItem>(true))
+            {
+                Destroy(old.gameObject);
+            }
+
             foreach (var item in data.SoldObjects)
             {
                 // SetParent keeps the world scale by default, so the local scale is reset to 1 for

@@ -110,7 +110,7 @@ namespace Elsavio.Tests
         }
 
         [Fact]
-        public void AnUnconfirmedOpeningStoryIsConfirmedAndPlaysItsLinesUntilSkipReturns()
+        public void AnUnconfirmedOpeningStoryIsConfirmedAndPlaysItsLinesUntilSkipReturnsAndTheProloguePlaysItAgain()
         {
             using (var h = new Harness())
             {
@@ -126,6 +126,13 @@ namespace Elsavio.Tests
                 Assert.Equal("Line2", text.text);
                 Find<TopContainer>().OnClickSkipButton();
                 RunUntil(() => SceneManager.GetActiveScene().name == "Story");
+
+                // Once seen, the episode's map shows, and its prologue button plays the story again.
+                h.Answer("Story/ConfirmEpisodeOpeningStory", "{'HasConfirmedOpeningStory': true}");
+                var map = Shown<StoryMap>();
+                RunUntil(() => Part<Text>(map, "txtEpisodeTitle").text == "Ep202.Name");
+                Tap(Part<BtnCommon>(map, "btnPrologue"));
+                RunUntil(() => Part<Text>(Shown<GameStoryController>(), "txtMessage").text == "Line1");
             }
         }
 

@@ -191,6 +191,7 @@ namespace Elsavio.UI
 					UILoading.Instance.SetQuery("SelectedEpisode", (int)this.chapterData.EpisodeDataList[epiIndex].ID);
 					UILoading.Instance.SetQuery("WorldType", worldType);
 					UILoading.Instance.SetQuery("GameStoryID", (int)this.chapterData.EpisodeDataList[epiIndex].GameStoryID);
+					UILoading.Instance.LoadScene("GameStory");
 				});
 
 			btnAchievement.OnEnableClick
@@ -248,8 +249,8 @@ namespace Elsavio.UI
 					else if (this.isGoToNextStage)
 					{
 						this.isGoToNextStage = false;
-						// The normal list is always used here, so this path assumes normal mode.
-						this.normalEpisodeList[this.normalWorldIndex].GoToNextStage();
+						// The list of the current world is used here.
+						(this.isNormalWorld ? this.normalEpisodeList[this.normalWorldIndex] : this.eliteEpisodeList[this.eliteWorldIndex]).GoToNextStage();
 					}
 				});
 

@@ -186,7 +186,7 @@ namespace Elsavio.UI
                 processing.SetActive(false);
                 isSetReward = true;
                 this.OpenDetail();
-            }).Subscribe((_) => { });
+            }).Subscribe((_) => { }, (_) => processing.SetActive(false));
         }
 
         private void OpenDetail()

@@ -124,7 +124,7 @@ namespace Elsavio.UI
 					{
 						this.processing.SetActive(false);
 						this.btnBlock.SetEnable(true);
-					}).Subscribe(__ => { });
+					}).Subscribe(__ => { }, __ => this.processing.SetActive(false));
 				}
 			);
 			this.btnBlock.OnPlaySE.Subscribe(

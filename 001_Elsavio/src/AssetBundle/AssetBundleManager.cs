@@ -378,13 +378,7 @@ namespace Elsavio.AssetBundle
 			// and only where they still point at this container.
 			foreach (var assetName in assetNames)
 			{
-				var str = assetName;
-				for (var j = 0 ; j < ASSETBUNDLE_ROOT.Length ; j ++) {
-					if (str.ToLower().IndexOf(ASSETBUNDLE_ROOT [j].ToLower ()) == 0) {
-						str = str.Substring (ASSETBUNDLE_ROOT [j].Length);
-					}
-				}
-				var normalizedAssetName = _normalizeAssetName(assetBundleContainer.Master.ResourceType, str);
+				var normalizedAssetName = _normalizeBundledAssetName(assetBundleContainer, assetName);
 				AssetBundleContainer registered;
 				if (normalizedAssetName != null && _assetNameToAssetBundleContainerMap.TryGetValue(normalizedAssetName, out registered) && registered == assetBundleContainer)
 				{
@@ -638,21 +632,26 @@ namespace Elsavio.AssetBundle
 			}
 		}
 
+		string _normalizeBundledAssetName(AssetBundleContainer assetBundleContainer, string assetName)
+		{
+			// Strips a known root prefix, compared case-insensitively, so
+			// "Assets/Elsavio/AssetBundles/Item/5.png" becomes "Item/5.png" before
+			// normalizing, matching the resource paths the public loaders build.
+			var str = assetName;
+			for (var j = 0 ; j < ASSETBUNDLE_ROOT.Length ; j ++) {
+				if (str.ToLower().IndexOf(ASSETBUNDLE_ROOT [j].ToLower ()) == 0) {
+					str = str.Substring (ASSETBUNDLE_ROOT [j].Length);
+				}
+			}
+			return _normalizeAssetName(assetBundleContainer.Master.ResourceType, str);
+		}
+
 		void _cacheAssetBundleContainer(AssetBundleContainer assetBundleContainer)
 		{
 			_assetBundleNameToAssetBundleContainerMap[_getAssetBundleName(assetBundleContainer.Master)] = assetBundleContainer;
 			foreach (var assetName in assetBundleContainer.AssetBundle.GetAllAssetNames())
 			{
-				// Strips a known root prefix, compared case-insensitively, so
-				// "Assets/Elsavio/AssetBundles/Item/5.png" becomes "Item/5.png" before
-				// normalizing, matching the resource paths the public loaders build.
-				var str = assetName;
-				for (var j = 0 ; j < ASSETBUNDLE_ROOT.Length ; j ++) {
-					if (str.ToLower().IndexOf(ASSETBUNDLE_ROOT [j].ToLower ()) == 0) {
-						str = str.Substring (ASSETBUNDLE_ROOT [j].Length);
-					}
-				}
-				var normalizedAssetName = _normalizeAssetName(assetBundleContainer.Master.ResourceType, str);
+				var normalizedAssetName = _normalizeBundledAssetName(assetBundleContainer, assetName);
 				// The first bundle to register an asset name keeps it; a later bundle with the
 				// same normalized name does not overwrite it. Resource types that normalize to
 				// null are not registered at all.

@@ -117,20 +117,22 @@ namespace Elsavio.Tests
             {
                 h.Answer("PlayerStatus/Get", "{'PlayerID': 7}")
                     .Answer("PlayerStatus/GetOther", "{'PlayerID': 9, 'Name': 'Bob'}")
-                    .Answer("Character/List", "{'PlayerCharacters': [{'ID': 11, 'CharacterID': 101, 'Level': 5}]}")
+                    .Answer("Character/List", "{'PlayerCharacters': [{'ID': 11, 'CharacterID': 101, 'Level': 5}, {'ID': 12, 'CharacterID': 102}]}")
                     .Answer("Inventory/Get", "{'PossessionObjects': [{'Category': 5, 'ID': 2, 'Num': 4}]}");
                 var server = h.Server;
                 var repositories = GlobalContainer.RepositoryManager;
                 var own = Harness.Collect(repositories.PlayerStatusRepository.Get());
                 var other = Harness.Collect(repositories.PlayerStatusRepository.Get(9));
                 var characters = Harness.Collect(repositories.PlayerCharacterRepository.GetAll());
+                var character = Harness.Collect(repositories.PlayerCharacterRepository.Get(12));
                 var inventory = Harness.Collect(repositories.InventoryRepository.Get());
-                Harness.RunUntil(() => inventory.Count == 1);
+                Harness.RunUntil(() => inventory.Count == 1 && character.Count == 1);
 
                 Assert.Equal(7u, own.Single().PlayerID);
                 Assert.Equal("Bob", other.Single().Name);
                 Assert.Equal("9", h.Requests("PlayerStatus/GetOther").Single().Field("ID"));
-                Assert.Equal(101u, characters.Single().Single().CharacterID);
+                Assert.Equal(new uint[] { 101, 102 }, characters.Single().Select(c => c.CharacterID));
+                Assert.Equal(102u, character.Single().CharacterID);
                 Assert.Equal(4u, inventory[0].PossessionObjects.Single().Num);
             }
         }

@@ -17,7 +17,7 @@ namespace Elsavio.Repositories.Server
 
         virtual public IObservable<T> Get(uint id)
         {
-            return GetAll().Select(ts => ts.FirstOrDefault());
+            return GetAll().Select(ts => ts.Where(t => id.Equals(typeof(T).GetProperty("ID").GetValue(t, null))).FirstOrDefault());
         }
 
         virtual public IObservable<T[]> GetAll()

@@ -41,8 +41,10 @@ namespace Elsavio.Tests
         [Fact]
         public void EachCommandDoesWhatItSays()
         {
-            using (new Harness())
+            using (var h = new Harness())
             {
+                // The Contact scene loads the player's status; answered, no error modal races the ones opened here.
+                var server = h.Answer("PlayerStatus/Get", "{'PlayerID': 7}").Server;
                 var closed = new List<GlobalModalCommand>();
                 GlobalContainer.SetPlayerIDAndSessionID(7, "session");
                 OpenAndWait<InvalidSessionPanel>(GlobalModalPanel.InvalidSessionPanel, false, "Default", closed).ClearSession();
